@@ -1,0 +1,11 @@
+namespace DraleRa
+{
+	using UnityEngine;
+	using UnityEngine.UI;
+
+
+	public class MicInput : MonoBehaviour
+	{
+
+	}
+}

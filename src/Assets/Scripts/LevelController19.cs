@@ -1,0 +1,215 @@
+using System.Collections;
+using System.Collections.Generic;
+using DG.Tweening;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.SceneManagement;
+
+namespace DraleRa
+{
+    public class LevelController19 : ILevelController
+    {
+        public List<Collider2D> colliderOffList = new List<Collider2D>();
+        public LevelInfoGame levelInfoGame;
+        public DoorController doorController;
+        public TouchController touchController;
+        public DataController dataController;
+        public GameController gameController;
+        public SafeCrackerController safeCrackerController;
+        [Tooltip("For QuestSafeCracker object")]
+        public Transform questPanel;
+
+        [SerializeField] private SpriteRenderer leftSpriteMask;
+        [SerializeField] private SpriteRenderer rightSpriteMask;
+
+        [Tooltip("For CountBeforeGame object")]
+        [SerializeField] private GameObject countPanelUI;
+        [Tooltip("For CountText object")]
+        [SerializeField] private Text countTextUI;
+
+        private bool b_loadScene;
+
+        public override void LevelConditionToFinish()
+        {
+
+        }
+
+        public override void LevelFinish()
+        {
+            if (AchievementManager.Instance != null)
+            {
+                AchievementManager.Instance.m_achievementsTexts.f_AchieveNewbie();
+            }
+
+            StartCoroutine("EnumFinish");
+        }
+
+        public override void LevelImplementation()
+        {
+
+        }
+
+        public override void LoadNextLevel()
+        {
+            if (!b_loadScene)
+            {
+                b_loadScene = true;
+
+                GoogleAnalyticsManager.LogLevelCompleted(levelInfoGame.currentNameScene, GetComponent<GameController>().m_timeOnLevel);
+
+                doorController.doorCollider.enabled = false;
+
+                GameController.repeatLevel = false;
+
+                if (FindObjectOfType<LevelManager>())
+                {
+                    FindObjectOfType<LevelManager>().CompleteLevel();
+                }
+
+                dataController.Save();
+                SavePrefs.ExitTime = string.Empty;
+
+                GetComponent<GameController>().f_LoadNextSceneOrReload("Level" + (levelInfoGame.currentNameScene + 1));
+            }
+        }
+
+        public override void ReloadLevel()
+        {
+            if (!b_loadScene)
+            {
+                b_loadScene = true;
+
+                GameController.repeatLevel = true;
+
+                dataController.Save();
+                SavePrefs.ExitTime = string.Empty;
+
+                GetComponent<GameController>().f_LoadNextSceneOrReload("Level" + levelInfoGame.currentNameScene);
+            }
+        }
+
+        public override void ReloadLevelIfLose()
+        {
+            GameController.repeatLevel = true;
+            dataController.Save();
+
+            SavePrefs.CurrentTimeBeforeUse = GetComponent<GameController>().SetTime;
+
+            SceneManager.LoadSceneAsync("Level" + levelInfoGame.currentNameScene);
+        }
+
+        public override void ResetObject(GameObject obj)
+        {
+
+        }
+
+        public override void StartLevel()
+        {
+            if (GameController.repeatLevel)
+            {
+                questPanel.transform.position = Vector3.zero;
+
+                leftSpriteMask.enabled = true;
+                rightSpriteMask.enabled = true;
+                CountBeforeStart();
+            }
+            else
+            {
+                questPanel.DOMove(new Vector3(0, 0, 0), 1.5f).OnComplete(() =>
+                {
+                    leftSpriteMask.enabled = true;
+                    rightSpriteMask.enabled = true;
+                    CountBeforeStart();
+                });
+            }
+        }
+
+        public override void SwipeObject(GameObject obj)
+        {
+
+        }
+
+        public override void TapObject(GameObject obj)
+        {
+        }
+
+        private void CountBeforeStart()
+        {
+            StartCoroutine("EnumCountBeforeStart");
+        }
+
+        IEnumerator EnumCountBeforeStart()
+        {
+            countPanelUI.SetActive(true);
+
+            countTextUI.text = "3";
+            countTextUI.rectTransform.DOScale(Vector3.zero, 1.5f);
+            yield return new WaitForSeconds(1.5f);
+            countTextUI.text = "2";
+            countTextUI.transform.localScale = Vector3.one;
+            countTextUI.rectTransform.DOScale(Vector3.zero, 1.5f);
+            yield return new WaitForSeconds(1.5f);
+            countTextUI.text = "1";
+            countTextUI.transform.localScale = Vector3.one;
+            countTextUI.rectTransform.DOScale(Vector3.zero, 1.5f);
+            yield return new WaitForSeconds(1.5f);
+
+            gameController.endCountBeforeStart = true;
+
+            safeCrackerController.Setup();
+            yield return null;
+        }
+
+        IEnumerator EnumFinish()
+        {
+            if (SoundController.Instance != null)
+            {
+                SoundController.Instance.PlayMainSound(20);
+            }
+
+            gameController.isWin = true;
+
+            TranslateTexts.YouWinText(countTextUI);
+            countTextUI.transform.localScale = Vector3.one;
+            yield return new WaitForSeconds(1f);
+            countTextUI.rectTransform.DOScale(Vector3.zero, 1f);
+            yield return new WaitForSeconds(1f);
+
+            leftSpriteMask.enabled = false;
+            rightSpriteMask.enabled = false;
+            questPanel.DOMove(new Vector3(0, 9.25f, 2f), 1f).OnComplete(() =>
+            {
+                doorController.OpenDoor();
+            });
+        }
+
+        public override void GameOver()
+        {
+            StopCoroutine("EnumGameOver");
+            StartCoroutine("EnumGameOver");
+        }
+
+        IEnumerator EnumGameOver()
+        {
+            if (SoundController.Instance != null)
+            {
+                SoundController.Instance.PlayMainSound(19);
+            }
+
+            yield return new WaitForSeconds(2f);
+            leftSpriteMask.enabled = false;
+            rightSpriteMask.enabled = false;
+            safeCrackerController.TurnOffAllQuestObjs();
+
+            questPanel.DOMove(new Vector3(0, 9.25f, 0), 0.5f).OnComplete(() =>
+            {
+                GameController.repeatLevel = false;
+                dataController.Save();
+
+                SavePrefs.CurrentTimeBeforeUse = GetComponent<GameController>().SetTime;
+
+                SceneManager.LoadSceneAsync("Level" + levelInfoGame.currentNameScene);
+            });
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class OffObjectOnStart : MonoBehaviour
+{
+    void Start()
+    {
+        gameObject.SetActive(false);
+    }
+}

@@ -1,0 +1,8 @@
+namespace DraleRa
+{
+	using UnityEngine;
+	
+	public class Level87RopePull : MonoBehaviour
+	{
+	}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace DraleRa {
+    public class Level31ButtonInfo : MonoBehaviour {
+
+        public Level31Info buttonInfo;        
+    }
+}

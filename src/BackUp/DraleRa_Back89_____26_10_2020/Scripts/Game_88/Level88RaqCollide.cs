@@ -1,0 +1,35 @@
+using DG.Tweening;
+using UnityEngine;
+
+namespace DraleRa
+{
+    public class Level88RaqCollide : MonoBehaviour
+    {
+        [SerializeField] SpriteRenderer m_ownSpriteRend;
+        [SerializeField] LevelController88 m_levelController;
+        private bool b_oneTime = true;
+        private float m_time = 1;
+
+        private void OnTriggerStay2D(Collider2D collision)
+        {
+            if (collision.transform.CompareTag("InventoryItem"))
+            {
+                m_time -= Time.deltaTime*0.25f;
+                if (m_time > 0)
+                {
+                    m_ownSpriteRend.DOFade(m_time, 0.1f);
+                }
+
+                if (m_time < 0.25f)
+                {
+                    if (b_oneTime == true)
+                    {
+                        b_oneTime = false;
+                        m_levelController.m_winCount++;
+                        m_levelController.LevelConditionToFinish();
+                    }
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Level33RotateInfo : MonoBehaviour
+{
+    public float currentRotation;
+}

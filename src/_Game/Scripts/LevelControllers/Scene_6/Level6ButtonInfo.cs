@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace DraleRa {
+public class Level6ButtonInfo : MonoBehaviour {
+public string num;
+public SpriteRenderer m_spriteRend;
+}
+}
