@@ -11,6 +11,7 @@ namespace DraleRa {
         // Use this for initialization
         void Awake() {
             instance = this;
+            Initialize();
         }
 
 

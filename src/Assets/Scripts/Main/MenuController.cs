@@ -1,5 +1,4 @@
 using Deploy;
-using Facebook.Unity;
 using UnityEngine;
 using UnityEngine.UI;
 

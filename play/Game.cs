@@ -1,0 +1,160 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+namespace Play
+{
+    /// <summary>
+    /// The Unity player's part: registers the scene builders in build order, loads the menu
+    /// and turns the player's commands into touches, presses and frames.
+    /// </summary>
+    public static class Game
+    {
+        /// <summary>The rooms that have a builder, by number.</summary>
+        public static readonly Dictionary<int, Action> Rooms = new Dictionary<int, Action>();
+
+        public static void Register()
+        {
+            Host.AddScene(1, "Menu", Menu.Build);
+            foreach (var room in Rooms) Host.AddScene(room.Key + 1, "Level" + room.Key, room.Value);
+        }
+
+        public static void Start()
+        {
+            Register();
+            SceneManager.LoadScene("Menu");
+            Host.Frame();
+        }
+
+        /// <summary>Runs one command; false when the game quits.</summary>
+        public static bool Command(string line)
+        {
+            string[] words = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            if (words.Length == 0) return true;
+            string arg = words.Length > 1 ? words[1] : null;
+            switch (words[0])
+            {
+                case "load": SceneManager.LoadScene(arg); Host.Frame(); break;
+                case "click": Click(arg); break;
+                case "tap": Touch(arg, 0f); break;
+                case "hold": Touch(arg, Number(words[2])); break;
+                case "drag": Drag(arg, new Vector3(Number(words[2]), Number(words[3]), 0f)); break;
+                case "swipe": Swipe(arg, words[2]); break;
+                case "shake": Host.Shake(); Host.Frame(); break;
+                case "back": Host.PressKey(KeyCode.Escape); Host.Frame(); break;
+                case "wait": Host.Run(Number(arg)); break;
+                case "show": Show(arg); break;
+                case "quit": Host.Quit(); return false;
+                default: Host.Print("unknown command: " + line); break;
+            }
+            return true;
+        }
+
+        static float Number(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
+
+        /// <summary>The active object of that name (or path Parent/Child), else any of that name.</summary>
+        public static GameObject Find(string name)
+        {
+            var all = UnityEngine.Object.FindObjectsOfType<Transform>().Select(t => t.gameObject).ToList();
+            Func<GameObject, bool> match = g => g.name == name || name.Contains("/") && PathOf(g).EndsWith(name);
+            var found = all.FirstOrDefault(match);
+            if (found == null) Host.Print("no active object named " + name);
+            return found;
+        }
+
+        static string PathOf(GameObject g)
+        {
+            return g.transform.parent == null ? g.name : PathOf(g.transform.parent.gameObject) + "/" + g.name;
+        }
+
+        public static void Click(string name)
+        {
+            var g = Find(name);
+            var button = g == null ? null : g.GetComponent<Button>();
+            if (button == null) { Host.Print("no button named " + name); return; }
+            button.Press();
+            Host.Frame();
+        }
+
+        /// <summary>Where the object is on the screen: its collider's centre, else its position.</summary>
+        public static Vector2 ScreenPoint(GameObject g)
+        {
+            var collider = g.GetComponent<Collider2D>();
+            Vector3 world = collider != null && collider.enabled ? collider.bounds.center : g.transform.position;
+            return Camera.main.WorldToScreenPoint(world);
+        }
+
+        static void Touch(string name, float seconds)
+        {
+            var g = Find(name);
+            if (g == null) return;
+            Host.Press(0, ScreenPoint(g));
+            Host.Frame();
+            if (seconds > 0f) Host.Run(seconds);
+            Host.Release(0);
+            Host.Frame();
+        }
+
+        static void Drag(string name, Vector3 target)
+        {
+            var g = Find(name);
+            if (g == null) return;
+            Vector2 from = ScreenPoint(g), to = Camera.main.WorldToScreenPoint(target);
+            Host.Press(0, from);
+            Host.Frame();
+            const int steps = 10;
+            for (int i = 1; i <= steps; i++)
+            {
+                Host.Move(0, Vector2.Lerp(from, to, i / (float)steps));
+                Host.Frame();
+            }
+            Host.Release(0);
+            Host.Frame();
+        }
+
+        static void Swipe(string name, string direction)
+        {
+            var g = Find(name);
+            if (g == null) return;
+            Vector2 dir = direction == "left" ? Vector2.left : direction == "right" ? Vector2.right : direction == "up" ? Vector2.up : Vector2.down;
+            Vector2 from = ScreenPoint(g);
+            Host.Press(0, from);
+            Host.Frame();
+            Host.Move(0, from + dir * 150f);
+            Host.Frame();
+            Host.Move(0, from + dir * 300f);
+            Host.Frame();
+            Host.Release(0);
+            Host.Frame();
+        }
+
+        static void Show(string name)
+        {
+            if (name == null)
+            {
+                foreach (var t in UnityEngine.Object.FindObjectsOfType<Transform>())
+                    Host.Print(PathOf(t.gameObject) + " [" + t.gameObject.tag + "] " + t.position);
+                return;
+            }
+            var g = Find(name);
+            if (g == null) return;
+            Host.Print(PathOf(g) + " [" + g.tag + "] active=" + g.activeInHierarchy + " position=" + g.transform.position);
+            foreach (var c in g.GetComponents<Component>().Where(c => !(c is Transform)))
+            {
+                Host.Print("  " + c.GetType().Name);
+                foreach (var f in c.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
+                {
+                    object value = f.GetValue(c);
+                    Host.Print("    " + f.Name + " = " + (value is UnityEngine.Object o && o != null ? o.name : value));
+                }
+                foreach (var p in c.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
+                    if (p.GetIndexParameters().Length == 0 && p.CanRead) Host.Print("    " + p.Name + " = " + p.GetValue(c));
+            }
+        }
+    }
+}

@@ -1,0 +1,16 @@
+// Stand-in for the Google Mobile Ads plug-in's GoogleAds component: it starts only with internet,
+// and each call prints one line and shows nothing.
+using UnityEngine;
+
+public class GoogleAds : MonoBehaviour
+{
+    public static GoogleAds Instance;
+
+    void Awake()
+    {
+        if (Application.internetReachability != NetworkReachability.NotReachable) Instance = this;
+    }
+
+    public void ShowSmallBanner() { Host.Print("[ads] banner"); }
+    public void ShowIntersitialAds() { Host.Print("[ads] interstitial"); }
+}

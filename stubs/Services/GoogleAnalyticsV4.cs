@@ -1,0 +1,16 @@
+// Stand-in for the Google Analytics v4 plug-in: each call prints one line and sends nothing.
+using UnityEngine;
+
+public class GoogleAnalyticsV4 : MonoBehaviour
+{
+    public static GoogleAnalyticsV4 instance;
+
+    void Awake() { instance = this; }
+
+    public void LogEvent(string category, string action, string label, long value)
+    {
+        Host.Print("[analytics] event " + category + " / " + action + " / " + label + " / " + value);
+    }
+
+    public void LogScreen(string title) { Host.Print("[analytics] screen " + title); }
+}

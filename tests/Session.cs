@@ -1,0 +1,54 @@
+using System;
+using System.IO;
+using System.Linq;
+using Play;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Tests
+{
+    /// <summary>One player's game: a reset host over its own empty data folder, started on the menu.</summary>
+    public class Session : IDisposable
+    {
+        public readonly string DataFolder = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
+
+        public Session()
+        {
+            Environment.SetEnvironmentVariable("GAME_DATA", DataFolder);
+            Environment.SetEnvironmentVariable("GAME_ONLINE", null);
+            Start();
+        }
+
+        public void Start()
+        {
+            Host.Reset();
+            Game.Start();
+        }
+
+        /// <summary>Quits the game and starts it again on the same saved data.</summary>
+        public void Restart()
+        {
+            Host.Quit();
+            Start();
+        }
+
+        public void Run(params string[] commands)
+        {
+            foreach (string c in commands) Game.Command(c);
+        }
+
+        public GameObject Find(string name) { return Game.Find(name); }
+
+        public T Get<T>() where T : UnityEngine.Object { return UnityEngine.Object.FindObjectOfType<T>(); }
+
+        public bool Printed(string line) { return Host.Lines.Any(l => l.Contains(line)); }
+
+        public void Dispose()
+        {
+            Host.Reset();
+            if (Directory.Exists(DataFolder)) Directory.Delete(DataFolder, true);
+        }
+    }
+}
