@@ -15,13 +15,16 @@ namespace Play
     /// </summary>
     public static class Game
     {
-        /// <summary>The rooms that have a builder, by number.</summary>
-        public static readonly Dictionary<int, Action> Rooms = new Dictionary<int, Action>();
-
+        /// <summary>Menu at build index 1, then each room LevelN that has a builder (a class Play.Levels.LevelN with Build()) at N + 1.</summary>
         public static void Register()
         {
             Host.AddScene(1, "Menu", Menu.Build);
-            foreach (var room in Rooms) Host.AddScene(room.Key + 1, "Level" + room.Key, room.Value);
+            foreach (var type in typeof(Game).Assembly.GetTypes().Where(t => t.Namespace == "Play.Levels" && t.Name.StartsWith("Level")))
+            {
+                if (!int.TryParse(type.Name.Substring(5), out int n)) continue;
+                var build = type.GetMethod("Build", BindingFlags.Public | BindingFlags.Static);
+                Host.AddScene(n + 1, type.Name, () => build.Invoke(null, null));
+            }
         }
 
         public static void Start()
@@ -43,7 +46,7 @@ namespace Play
                 case "click": Click(arg); break;
                 case "tap": Touch(arg, 0f); break;
                 case "hold": Touch(arg, Number(words[2])); break;
-                case "drag": Drag(arg, new Vector3(Number(words[2]), Number(words[3]), 0f)); break;
+                case "drag": Drag(arg, new Vector3(Number(words[2]), Number(words[3]), 0f), words.Length > 4 ? Number(words[4]) : 0f); break;
                 case "swipe": Swipe(arg, words[2]); break;
                 case "shake": Host.Shake(); Host.Frame(); break;
                 case "back": Host.PressKey(KeyCode.Escape); Host.Frame(); break;
@@ -100,7 +103,7 @@ namespace Play
             Host.Frame();
         }
 
-        static void Drag(string name, Vector3 target)
+        static void Drag(string name, Vector3 target, float holdSeconds)
         {
             var g = Find(name);
             if (g == null) return;
@@ -113,6 +116,7 @@ namespace Play
                 Host.Move(0, Vector2.Lerp(from, to, i / (float)steps));
                 Host.Frame();
             }
+            if (holdSeconds > 0f) Host.Run(holdSeconds);
             Host.Release(0);
             Host.Frame();
         }

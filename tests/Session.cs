@@ -41,6 +41,18 @@ namespace Tests
 
         public GameObject Find(string name) { return Game.Find(name); }
 
+        /// <summary>The room's door was opened and tapped: the game went on to that scene (loaded, or Unity's error for a room with no code).</summary>
+        public bool WentTo(string scene)
+        {
+            return Printed("scene " + scene + " loaded") || Printed("Scene '" + scene + "' couldn't be loaded");
+        }
+
+        /// <summary>The rooms saved as done in the progress file.</summary>
+        public int[] DoneRooms()
+        {
+            return DraleRa.DataSerialiser.Load("LevelProgress").recipeData.Where(d => d.isComplete).Select(d => d.levelIndex).ToArray();
+        }
+
         public T Get<T>() where T : UnityEngine.Object { return UnityEngine.Object.FindObjectOfType<T>(); }
 
         public bool Printed(string line) { return Host.Lines.Any(l => l.Contains(line)); }

@@ -78,7 +78,7 @@ namespace UnityEngine
                 if (!g.activeInHierarchy) continue;
                 if (g is T self) result.Add(self);
                 foreach (var c in g.components)
-                    if (c is T t && !c.destroyed && (!(c is Behaviour b) || b.enabled)) result.Add(t);
+                    if (c is T t && !c.destroyed) result.Add(t);
             }
             return result.ToArray();
         }
