@@ -29,6 +29,8 @@ namespace Play
 
         public static void Start()
         {
+            string seed = Environment.GetEnvironmentVariable("GAME_SEED");
+            if (!string.IsNullOrEmpty(seed)) UnityEngine.Random.InitState(int.Parse(seed));
             Register();
             SceneManager.LoadScene("Menu");
             Host.Frame();
