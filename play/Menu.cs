@@ -58,7 +58,10 @@ namespace Play
             Set(menu, "soundOffButton", Button("SoundOffButton", settings, menu.ChangeSoundStatus).gameObject);
             Button("PlayButton", main, () => windows.fSwitchWindow(3));
             Button("SettingsButton", main, () => windows.fSwitchWindow(1));
-            foreach (var window in new[] { settings, levels })
+            Button("ShopButton", main, () => windows.fSwitchWindow(2));
+            Button("AchievementsButton", main, () => windows.fSwitchWindow(4));
+            Button("VideoButton", main, menu.ShowInter);
+            foreach (var window in windows.windows.GetRange(1, 6).ConvertAll(w => w.transform))
                 Button("BackButton", window, () => windows.fSwitchWindow(0));
 
             var levelManager = Add<LevelManager>("LevelManager");
@@ -91,6 +94,56 @@ namespace Play
             exit.exitPopUp = Obj("ExitPopUp", canvas, false);
             Button("ExitYes", exit.exitPopUp.transform, Application.Quit);
             Button("ExitNo", exit.exitPopUp.transform, () => exit.exitPopUp.SetActive(false));
+
+            var shop = Add<ShopMenuController>("ShopMenuController");
+            shop.dataController = data;
+            Transform shopWindow = windows.windows[2].transform;
+            string[] items = { "Hint", "Guide", "Master", "EndlessTime" };
+            ShopItems[] kinds = { ShopItems.Advise, ShopItems.Guide, ShopItems.Master, ShopItems.TimeEndless };
+            int[] prices = { 200, 300, 500, 500 };
+            for (int i = 0; i < items.Length; i++)
+            {
+                int num = (int)kinds[i];
+                shop.itemMenuShopList.Add(new ShopMenuController.ItemMenuShop
+                {
+                    shopItems = kinds[i], goldCost = prices[i], objForOpen = Obj(items[i] + "Bought", shopWindow, false),
+                    buttonOffIfBought = Button("Buy" + items[i], shopWindow, () => shop.CheckGoldCount(num))
+                });
+            }
+            foreach (string product in new[] { "coins100", "coins300", "coins1000" })
+                Button("Buy_" + product, shopWindow, () => shop.BuyPurchase(product));
+            Button("ShopPageButton", shopWindow, shop.ChangeShop);
+
+            var bonus = Add<DailyBonusController>("DailyBonusController");
+            bonus.windowController = windows;
+            bonus.dataController = data;
+            bonus.shopMenuController = shop;
+            bonus.bonusPanel = windows.windows[5];
+            int[] coins = { 5, 10, 15, 25, 35, 50, 0 };
+            for (int day = 0; day < coins.Length; day++)
+            {
+                var item = Add<DailyBonusItem>("BonusDay" + (day + 1), bonus.bonusPanel.transform);
+                item.bonusItem = new BonusItem { numOfCoins = coins[day], changeImage = Add<Image>(item.gameObject), objAppearIfRecieveBonus = Obj("Received", item.transform, false) };
+                bonus.dailyBonusItemList.Add(item);
+            }
+
+            var share = Add<ShareUs>("ShareUs");
+            var shareBack = new GameObject("ShareBackImage", typeof(RectTransform));
+            shareBack.transform.SetParent(windows.windows[6].transform, false);
+            Set(share, "m_shareUsGameObject", windows.windows[6]);
+            Set(share, "m_shareUsBackImage", (RectTransform)shareBack.transform);
+            var noInternet = Add<Text>("NoInternetText", shareBack.transform);
+            noInternet.enabled = false;
+            Set(share, "m_noInternetText", noInternet);
+            Set(share, "m_appShare", Add<AppShare>(share.gameObject));
+            Set(share, "m_dataController", data);
+            Button("ShareButton", main, share.f_OpenShareUsWindow);
+            Button("ShareUsButton", shareBack.transform, share.f_ShareUsBtn);
+            Button("CloseShareButton", shareBack.transform, share.f_CloseShareUsWindowBtn);
+
+            Add<GoogleAds>("GoogleAds");
+            Add<GoogleAnalyticsV4>("GoogleAnalyticsV4");
+            Add<Purchaser>("Purchaser");
 
             Add<LocalizationManager>("LocalizationManager");
             var language = Obj("Language", canvas);

@@ -13,12 +13,12 @@ namespace Tests
             using (var s = new Session())
             {
                 Assert.True(s.Printed("scene Menu loaded"));
-                s.Run("wait 0.5");
-                Assert.True(s.Find("MainWindow").activeSelf);
-                Assert.False(s.Find("LevelsWindow") != null);
-                Assert.Equal(100000, s.Get<DataController>().GoldCount);
+                Assert.True(s.Find("DailyBonusWindow").activeSelf);
+                Assert.Equal(100000 + 5, s.Get<DataController>().GoldCount);
                 s.Restart();
-                Assert.Equal(100000, s.Get<DataController>().GoldCount);
+                Assert.True(s.Find("MainWindow").activeSelf);
+                Assert.Null(s.Find("LevelsWindow"));
+                Assert.Equal(100000 + 5, s.Get<DataController>().GoldCount);
             }
         }
 
@@ -53,7 +53,7 @@ namespace Tests
         {
             using (var s = new Session())
             {
-                s.Run("click SettingsButton", "click MusicOnButton", "click SoundOnButton");
+                s.Run("click BackButton", "click SettingsButton", "click MusicOnButton", "click SoundOnButton");
                 Assert.True(s.Find("MusicOffButton").activeSelf);
                 Assert.False(SoundController.Instance.isSoundsOn);
                 s.Restart();
@@ -76,6 +76,172 @@ namespace Tests
                 Assert.True(s.Find("ExitPopUp").activeSelf);
                 s.Run("click ExitNo");
                 Assert.Null(s.Find("ExitPopUp"));
+            }
+        }
+    }
+}
+
+namespace Tests
+{
+    public class MenuJobTests
+    {
+        static int Gold() { return UnityEngine.Object.FindObjectOfType<DataController>().GoldCount; }
+
+        static void Restart(Session s)
+        {
+            s.Restart();
+            s.Run("wait 0.2");
+        }
+
+        [Fact]
+        public void ChosenLanguageLeadsTheAchievementsAndIsKept()
+        {
+            using (var s = new Session())
+            {
+                s.Run("click BackButton", "click SettingsButton", "click LanguageButton", "click Russian");
+                Assert.Equal(1, SavePrefs.GetLanguage);
+                Assert.Contains(AchievementManager.Instance.achievements, a => a.title == "Ценитель");
+                MenuController.Instance.ChangeLang("Klingon.txt");
+                Assert.Equal(1, SavePrefs.GetLanguage);
+                Restart(s);
+                Assert.Equal(1, SavePrefs.GetLanguage);
+                Assert.Equal("Ценитель", AchievementManager.Instance.achievements[1].title);
+            }
+        }
+
+        [Fact]
+        public void RateAndInviteGiveGoldAndAchievementOnce()
+        {
+            using (var s = new Session())
+            {
+                int gold = Gold();
+                s.Run("click BackButton", "click RateButton", "click InviteButton");
+                Assert.Equal(gold + 20 + 20 + 20 + 20, Gold());
+                Assert.False(MenuController.Instance.goldImageRate.activeSelf);
+                Assert.False(MenuController.Instance.goldImageInvite.activeSelf);
+                Assert.True(s.Printed("[url] http://play.google.com/store/apps/details?id="));
+                Assert.True(AchievementManager.Instance.achievements.Find(a => a.title == "Connoisseur").earned);
+                s.Run("click RateButton", "click InviteButton");
+                Assert.Equal(gold + 80, Gold());
+                Restart(s);
+                Assert.False(MenuController.Instance.goldImageRate.activeSelf);
+            }
+        }
+
+        [Fact]
+        public void ShareGivesGoldOnlineOnceAndSaysNoInternetOffline()
+        {
+            using (var s = new Session())
+            {
+                int gold = Gold();
+                s.Run("click BackButton", "click ShareButton", "click ShareUsButton");
+                Assert.True(s.Find("NoInternetText").GetComponent<UnityEngine.UI.Text>().enabled);
+                Assert.Equal(gold, Gold());
+                System.Environment.SetEnvironmentVariable("GAME_ONLINE", "1");
+                s.Run("click ShareUsButton", "wait 1.2");
+                Assert.Equal(gold + 50, Gold());
+                Assert.True(s.Printed("[share] "));
+                Assert.Null(s.Find("ShareWindow"));
+                s.Run("click ShareButton");
+                Assert.Null(s.Find("ShareWindow"));
+            }
+        }
+
+        [Fact]
+        public void MenuShopBuysForGoldAndShowsItAtTheNextStart()
+        {
+            using (var s = new Session())
+            {
+                int gold = Gold();
+                s.Run("click BackButton", "click ShopButton", "click BuyHint");
+                Assert.Equal(gold - 200, Gold());
+                Assert.False(s.Find("BuyHint").GetComponent<UnityEngine.UI.Button>().interactable);
+                Assert.True(s.Get<DataController>().AdvicesBuyBool);
+                Restart(s);
+                s.Run("click ShopButton");
+                Assert.True(s.Find("HintBought").activeSelf);
+                Assert.False(s.Find("BuyHint").GetComponent<UnityEngine.UI.Button>().interactable);
+                s.Run("click Buy_coins100");
+                Assert.True(s.Printed("[toast] "));
+                Assert.Equal(gold - 200 + 1000, Gold());
+            }
+        }
+
+        [Fact]
+        public void MenuShopWithTooLittleGoldBuysNothing()
+        {
+            using (var s = new Session())
+            {
+                s.Get<DataController>().GoldCount = 100;
+                s.Run("click BackButton", "click ShopButton", "click BuyGuide");
+                Assert.Equal(100, Gold());
+                Assert.False(s.Get<DataController>().GuidesBuyBool);
+                Assert.Equal("other21", SoundController.Instance.m_otherMainAudioSource.clip.name);
+            }
+        }
+
+        [Fact]
+        public void DailyBonusGivesOncePerDayGoesOnNextDayAndStartsAgainAfterAMissedDay()
+        {
+            using (var s = new Session())
+            {
+                Assert.True(s.Find("DailyBonusWindow").activeSelf);
+                Assert.Equal(100005, Gold());
+                Restart(s);
+                Assert.Equal(100005, Gold());
+                Assert.Null(s.Find("DailyBonusWindow"));
+                SavePrefs.LastBonusGetTime = System.DateTime.Now.AddDays(-1).ToLongDateString();
+                Restart(s);
+                Assert.Equal(100015, Gold());
+                Assert.Equal(2, SavePrefs.DateCount);
+                SavePrefs.LastBonusGetTime = System.DateTime.Now.AddDays(-3).ToLongDateString();
+                Restart(s);
+                Assert.Equal(100020, Gold());
+                Assert.Equal(1, SavePrefs.DateCount);
+            }
+        }
+
+        [Fact]
+        public void SeventhDayOfBonusGivesHints()
+        {
+            using (var s = new Session())
+            {
+                SavePrefs.DateCount = 6;
+                SavePrefs.LastBonusGetTime = System.DateTime.Now.AddDays(-1).ToLongDateString();
+                Restart(s);
+                Assert.True(s.Get<DataController>().AdvicesBuyBool);
+                s.Run("click BackButton", "click ShopButton");
+                Assert.True(s.Find("HintBought").activeSelf);
+            }
+        }
+
+        [Fact]
+        public void ScreenTapsEarnKnockKnockAtTheThousandthAndPayOnce()
+        {
+            using (var s = new Session())
+            {
+                int gold = Gold();
+                var texts = AchievementManager.Instance.m_achievementsTexts;
+                for (int i = 0; i < 999; i++) texts.f_AchieveKnock_Knock();
+                Assert.False(AchievementManager.Instance.achievements.Find(a => a.title == "Knock-Knock").earned);
+                texts.f_AchieveKnock_Knock();
+                texts.f_AchieveKnock_Knock();
+                Assert.True(AchievementManager.Instance.achievements.Find(a => a.title == "Knock-Knock").earned);
+                Assert.Equal(gold + 30, Gold());
+            }
+        }
+
+        [Fact]
+        public void AdsReachTheStandInOnlyOnline()
+        {
+            using (var s = new Session())
+            {
+                s.Run("click BackButton", "click VideoButton");
+                Assert.False(s.Printed("[ads]"));
+                System.Environment.SetEnvironmentVariable("GAME_ONLINE", "1");
+                Restart(s);
+                s.Run("click VideoButton");
+                Assert.True(s.Printed("[ads] banner") && s.Printed("[ads] interstitial"));
             }
         }
     }

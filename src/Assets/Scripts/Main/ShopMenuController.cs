@@ -39,7 +39,7 @@ namespace DraleRa {
 
         private void Start()
         {
-
+            LoadShopData();
         }
 
         public void SetAdviseBonusDays()
