@@ -49,6 +49,7 @@ namespace Play
                 case "tap": Touch(arg, 0f); break;
                 case "hold": Touch(arg, Number(words[2])); break;
                 case "drag": Drag(arg, new Vector3(Number(words[2]), Number(words[3]), 0f), words.Length > 4 ? Number(words[4]) : 0f); break;
+                case "drag2": Drag2(words); break;
                 case "swipe": Swipe(arg, words[2]); break;
                 case "shake": Host.Shake(); Host.Frame(); break;
                 case "back": Host.PressKey(KeyCode.Escape); Host.Frame(); break;
@@ -120,6 +121,24 @@ namespace Play
             }
             if (holdSeconds > 0f) Host.Run(holdSeconds);
             Host.Release(0);
+            Host.Frame();
+        }
+
+        /// <summary>Two fingers at once: each touches its object and moves to its world point, then both lift.</summary>
+        static void Drag2(string[] w)
+        {
+            GameObject a = Find(w[1]), b = Find(w[4]);
+            if (a == null || b == null) return;
+            Vector2[] from = { ScreenPoint(a), ScreenPoint(b) };
+            Vector2[] to = { Camera.main.WorldToScreenPoint(new Vector3(Number(w[2]), Number(w[3]), 0f)), Camera.main.WorldToScreenPoint(new Vector3(Number(w[5]), Number(w[6]), 0f)) };
+            for (int f = 0; f < 2; f++) Host.Press(f, from[f]);
+            Host.Frame();
+            for (int i = 1; i <= 10; i++)
+            {
+                for (int f = 0; f < 2; f++) Host.Move(f, Vector2.Lerp(from[f], to[f], i / 10f));
+                Host.Frame();
+            }
+            for (int f = 0; f < 2; f++) Host.Release(f);
             Host.Frame();
         }
 

@@ -173,6 +173,8 @@ namespace UnityEngine
     {
         public bool orthographic = true;
         public float orthographicSize = 5f;
+        public float nearClipPlane = 0.3f;
+        public float farClipPlane = 1000f;
         public Color backgroundColor = Color.black;
 
         public static Camera main

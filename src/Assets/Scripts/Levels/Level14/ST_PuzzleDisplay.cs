@@ -58,7 +58,8 @@ namespace DraleRa
 			foreach (var hit in Physics2D.RaycastAll(point, Vector2.zero))
 			{
 				ST_PuzzleTile tile = hit.collider.GetComponent<ST_PuzzleTile>();
-				if (tile != null && tile.enabled && allPuzzleTile.Contains(tile) && IsNextToGap(tile))
+				MeshCollider mesh = tile != null ? tile.GetComponent<MeshCollider>() : null;   // Выключенный MeshCollider: плитка больше не нажимается
+				if (tile != null && tile.enabled && (mesh == null || mesh.enabled) && allPuzzleTile.Contains(tile) && IsNextToGap(tile))
 				{
 					Slide(tile);
 					if (IsSolved())

@@ -1,0 +1,145 @@
+using System.Linq;
+using DraleRa;
+using UnityEngine;
+using Xunit;
+
+namespace Tests
+{
+    public class Rooms12To16Tests
+    {
+        /// <summary>A game whose saved progress has the rooms before this one done, as a player who reached it has.</summary>
+        static Session ReachedRoom(int room)
+        {
+            var s = new Session();
+            var progress = DataSerialiser.Load("LevelProgress");
+            for (int n = 1; n < room; n++) progress.recipeData.Add(new DataHolder { levelIndex = n, isComplete = true });
+            progress.Save();
+            s.Restart();
+            return s;
+        }
+
+        static void OpensAndLeadsTo(Session s, int room)
+        {
+            Assert.True(s.Get<DoorController>().doorCollider.enabled);
+            s.Run("tap Door", "wait 2");
+            Assert.True(s.WentTo("Level" + (room + 1)));
+            Assert.Contains(room, s.DoneRooms());
+            Assert.Empty(Host.Errors);
+        }
+
+        [Fact]
+        public void Room12TheKeypadCodeOpensTheDoor()
+        {
+            using (var s = ReachedRoom(12))
+            {
+                s.Run("load Level12", "wait 1");
+                s.Run("9512357".Select(d => "tap Button" + d).ToArray());
+                s.Run("wait 1");
+                OpensAndLeadsTo(s, 12);
+            }
+        }
+
+        [Fact]
+        public void Room12AWrongCodeIsWipedOut()
+        {
+            using (var s = new Session())
+            {
+                s.Run("load Level12", "wait 1");
+                s.Run("1234567".Select(d => "tap Button" + d).ToArray());
+                Assert.Equal("", s.Get<LevelController12>().currentCode);
+                Assert.False(s.Get<DoorController>().doorCollider.enabled);
+            }
+        }
+
+        [Fact]
+        public void Room13PullingBothPanelsApartAtOnceOpensTheDoor()
+        {
+            using (var s = ReachedRoom(13))
+            {
+                s.Run("load Level13", "wait 1", "drag2 LeftDoor -2.81 1.8 RightDoor 2.6 1.8", "wait 1");
+                OpensAndLeadsTo(s, 13);
+            }
+        }
+
+        [Fact]
+        public void Room13OnePanelAloneSlidesBack()
+        {
+            using (var s = new Session())
+            {
+                s.Run("load Level13", "wait 1", "drag LeftDoor -2.81 1.8", "wait 1.5");
+                Assert.False(s.Get<DoorController>().doorCollider.enabled);
+                Assert.Equal(-0.375f, s.Find("LeftDoor").transform.position.x, 3);
+            }
+        }
+
+        [Fact]
+        public void Room14PuttingTheBoardInOrderOpensTheDoor()
+        {
+            using (var s = ReachedRoom(14))
+            {
+                s.Run("load Level14", "wait 7");
+                s.Run(SlidingPuzzle.Solve(s.Get<ST_PuzzleDisplay>()).Select(tile => "tap " + tile).ToArray());
+                s.Run("wait 4");
+                OpensAndLeadsTo(s, 14);
+            }
+        }
+
+        [Fact]
+        public void Room14TimeRunningOutStartsTheRoomAgain()
+        {
+            using (var s = new Session())
+            {
+                s.Run("load Level14", "wait 67");
+                Assert.True(s.Printed("Lose"));
+                var board = s.Get<ST_PuzzleDisplay>();
+                var before = board.allPuzzleTile.Select(t => t.gridLocation).ToArray();
+                s.Run(board.allPuzzleTile.Select(t => "tap " + t.name).ToArray());
+                Assert.Equal(before, board.allPuzzleTile.Select(t => t.gridLocation));
+                s.Run("wait 3");
+                Assert.Equal(2, Host.Lines.Count(l => l == "scene Level14 loaded"));
+                Assert.False(s.Get<DoorController>().doorCollider.enabled);
+            }
+        }
+
+        [Fact]
+        public void Room15BothPlanksOnTheirButtonsOpenTheDoor()
+        {
+            using (var s = ReachedRoom(15))
+            {
+                s.Run("load Level15", "wait 1", "drag Doska1 -2 -0.5", "drag Doska3 -2 -2.5", "wait 2.5");
+                OpensAndLeadsTo(s, 15);
+            }
+        }
+
+        [Fact]
+        public void Room15APlankTurnedOffItsButtonNoLongerCounts()
+        {
+            using (var s = new Session())
+            {
+                s.Run("load Level15", "wait 1", "drag Doska1 -2 -0.5", "drag Doska1 3 -0.5", "drag Doska3 -2 -2.5", "wait 2.5");
+                Assert.False(s.Get<LevelController15>().oneButtonCollide);
+                Assert.False(s.Get<DoorController>().doorCollider.enabled);
+            }
+        }
+
+        [Fact]
+        public void Room16OneStrokeOverTheFirstThirdAndSixthStringOpensTheDoor()
+        {
+            using (var s = ReachedRoom(16))
+            {
+                s.Run("load Level16", "wait 1", "drag First 2.6 -2", "wait 2");
+                OpensAndLeadsTo(s, 16);
+            }
+        }
+
+        [Fact]
+        public void Room16TheStringsInTheWrongOrderDoNothing()
+        {
+            using (var s = new Session())
+            {
+                s.Run("load Level16", "wait 1", "drag Six -2.6 -2", "wait 2");
+                Assert.False(s.Get<DoorController>().doorCollider.enabled);
+            }
+        }
+    }
+}
