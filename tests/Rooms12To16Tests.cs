@@ -8,16 +8,6 @@ namespace Tests
     public class Rooms12To16Tests
     {
         /// <summary>A game whose saved progress has the rooms before this one done, as a player who reached it has.</summary>
-        static Session ReachedRoom(int room)
-        {
-            var s = new Session();
-            var progress = DataSerialiser.Load("LevelProgress");
-            for (int n = 1; n < room; n++) progress.recipeData.Add(new DataHolder { levelIndex = n, isComplete = true });
-            progress.Save();
-            s.Restart();
-            return s;
-        }
-
         static void OpensAndLeadsTo(Session s, int room)
         {
             Assert.True(s.Get<DoorController>().doorCollider.enabled);
@@ -30,7 +20,7 @@ namespace Tests
         [Fact]
         public void Room12TheKeypadCodeOpensTheDoor()
         {
-            using (var s = ReachedRoom(12))
+            using (var s = Session.ReachedRoom(12))
             {
                 s.Run("load Level12", "wait 1");
                 s.Run("9512357".Select(d => "tap Button" + d).ToArray());
@@ -54,7 +44,7 @@ namespace Tests
         [Fact]
         public void Room13PullingBothPanelsApartAtOnceOpensTheDoor()
         {
-            using (var s = ReachedRoom(13))
+            using (var s = Session.ReachedRoom(13))
             {
                 s.Run("load Level13", "wait 1", "drag2 LeftDoor -2.81 1.8 RightDoor 2.6 1.8", "wait 1");
                 OpensAndLeadsTo(s, 13);
@@ -75,7 +65,7 @@ namespace Tests
         [Fact]
         public void Room14PuttingTheBoardInOrderOpensTheDoor()
         {
-            using (var s = ReachedRoom(14))
+            using (var s = Session.ReachedRoom(14))
             {
                 s.Run("load Level14", "wait 7");
                 s.Run(SlidingPuzzle.Solve(s.Get<ST_PuzzleDisplay>()).Select(tile => "tap " + tile).ToArray());
@@ -104,7 +94,7 @@ namespace Tests
         [Fact]
         public void Room15BothPlanksOnTheirButtonsOpenTheDoor()
         {
-            using (var s = ReachedRoom(15))
+            using (var s = Session.ReachedRoom(15))
             {
                 s.Run("load Level15", "wait 1", "drag Doska1 -2 -0.5", "drag Doska3 -2 -2.5", "wait 2.5");
                 OpensAndLeadsTo(s, 15);
@@ -125,7 +115,7 @@ namespace Tests
         [Fact]
         public void Room16OneStrokeOverTheFirstThirdAndSixthStringOpensTheDoor()
         {
-            using (var s = ReachedRoom(16))
+            using (var s = Session.ReachedRoom(16))
             {
                 s.Run("load Level16", "wait 1", "drag First 2.6 -2", "wait 2");
                 OpensAndLeadsTo(s, 16);

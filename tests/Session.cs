@@ -27,6 +27,17 @@ namespace Tests
             Game.Start();
         }
 
+        /// <summary>A player who has done rooms 1 to room - 1 (so that finishing this room saves it as done).</summary>
+        public static Session ReachedRoom(int room)
+        {
+            var s = new Session();
+            var progress = DraleRa.DataSerialiser.Load("LevelProgress");
+            for (int n = 1; n < room; n++) progress.recipeData.Add(new DraleRa.DataHolder { levelIndex = n, isComplete = true });
+            progress.Save();
+            s.Restart();
+            return s;
+        }
+
         /// <summary>Quits the game and starts it again on the same saved data.</summary>
         public void Restart()
         {
