@@ -51,6 +51,7 @@ namespace Play
                 case "drag": Drag(arg, new Vector3(Number(words[2]), Number(words[3]), 0f), words.Length > 4 ? Number(words[4]) : 0f); break;
                 case "swipe": Swipe(arg, words[2]); break;
                 case "shake": Host.Shake(); Host.Frame(); break;
+                case "tilt": Host.Tilt(new Vector3(Number(words[1]), Number(words[2]), -1f)); Host.Run(Number(words[3])); Host.Tilt(new Vector3(0f, 0f, -1f)); break;
                 case "back": Host.PressKey(KeyCode.Escape); Host.Frame(); break;
                 case "wait": Host.Run(Number(arg)); break;
                 case "show": Show(arg); break;
