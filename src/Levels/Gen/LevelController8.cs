@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using DG.Tweening;
 using UnityEngine.SceneManagement;
-using Assets.Scripts.Managers;
-using Stores;
 
 /// <summary>
 /// Класс уровня.

@@ -8,7 +8,6 @@ using DraleRa;
 
 using DG.Tweening;
 
-using GA_Scripts;
 
 namespace DraleRa
 {

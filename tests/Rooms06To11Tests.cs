@@ -1,0 +1,160 @@
+using DraleRa;
+using UnityEngine;
+using Xunit;
+
+namespace Tests
+{
+    public class Rooms06To11Tests
+    {
+        /// <summary>A game whose player has done the rooms before this one, so that its door saves this room as done.</summary>
+        static Session Reached(int room)
+        {
+            var s = new Session();
+            var progress = DataSerialiser.Load("LevelProgress");
+            for (int i = 1; i < room; i++) progress.recipeData.Add(new DataHolder { levelIndex = i, isComplete = true });
+            progress.Save();
+            s.Restart();
+            return s;
+        }
+
+        static void Solved(Session s, int room, string next)
+        {
+            Assert.True(s.WentTo(next));
+            Assert.Contains(room, s.DoneRooms());
+            Assert.Empty(Host.Errors);
+        }
+
+        [Fact]
+        public void Room6PressingTheLampsBlinkCountsOpensTheDoor()
+        {
+            using (var s = Reached(6))
+            {
+                s.Run("load Level6", "wait 1", "tap Button4", "tap Button2", "tap Button5", "tap Button1", "wait 2", "tap Door", "wait 2");
+                Solved(s, 6, "Level7");
+            }
+        }
+
+        [Fact]
+        public void Room6AWrongCodeIsClearedAndTheDoorStaysShut()
+        {
+            using (var s = new Session())
+            {
+                s.Run("load Level6", "wait 1", "tap Button1", "tap Button2", "tap Button3", "tap Button5", "wait 2");
+                Assert.Equal("", s.Get<LevelController6>().currentCode);
+                Assert.False(s.Get<DoorController>().doorCollider.enabled);
+            }
+        }
+
+        [Fact]
+        public void Room7CrowbarLittleDoorAndKeyOpenTheDoor()
+        {
+            using (var s = Reached(7))
+            {
+                s.Run("load Level7", "wait 1", "swipe Closet left", "wait 1", "tap Crowbar", "drag Slot1 1.56 0.4", "wait 1",
+                    "swipe LittleDoor up", "wait 1", "tap Key", "drag Slot1 0.9 1.5", "wait 2", "tap Door", "wait 2");
+                Solved(s, 7, "Level8");
+            }
+        }
+
+        [Fact]
+        public void Room7TheLittleDoorWillNotSlideUpBeforeItIsPried()
+        {
+            using (var s = new Session())
+            {
+                s.Run("load Level7", "wait 1", "swipe Closet left", "wait 1", "swipe LittleDoor up", "wait 1");
+                Assert.Equal(0.4f, s.Find("LittleDoor").transform.localPosition.y, 3);
+                Assert.False(s.Get<LevelController7>().keyLeftCollider.enabled);
+            }
+        }
+
+        [Fact]
+        public void Room8TheTorchLitAtTheCandleBurnsTheCurtain()
+        {
+            using (var s = Reached(8))
+            {
+                s.Run("load Level8", "wait 1", "drag Torch 1.8 0.5", "wait 1.5", "drag Torch 0 1.8 3", "wait 2", "tap Door", "wait 2");
+                Solved(s, 8, "Level9");
+            }
+        }
+
+        [Fact]
+        public void Room8AnUnlitTorchDoesNotBurnTheCurtain()
+        {
+            using (var s = new Session())
+            {
+                s.Run("load Level8", "wait 1", "drag Torch 0 1.8 3", "wait 2");
+                Assert.True(s.Find("Curtain").activeSelf);
+                Assert.False(s.Get<DoorController>().doorCollider.enabled);
+            }
+        }
+
+        [Fact]
+        public void Room8TakingTheTorchAwayTooSoonPutsTheFireOut()
+        {
+            using (var s = new Session())
+            {
+                s.Run("load Level8", "wait 1", "drag Torch 1.8 0.5", "wait 1.5", "drag Torch 0 1.8 1", "wait 3");
+                Assert.True(s.Find("Curtain").activeSelf);
+                Assert.Equal(0f, s.Get<LevelController8>().time);
+            }
+        }
+
+        [Fact]
+        public void Room9GatheringTheCardsOnTheFinishCellOpensTheDoor()
+        {
+            using (var s = Reached(9))
+            {
+                s.Run("load Level9", "wait 7", "tap CellB2", "wait 1", "tap CellB3", "wait 5", "tap Door", "wait 2");
+                Solved(s, 9, "Level10");
+            }
+        }
+
+        [Fact]
+        public void Room9AMoveThatLeavesNoMoveLosesAndRestartsTheRoom()
+        {
+            using (var s = new Session())
+            {
+                s.Run("load Level9", "wait 7", "tap CellA1", "wait 1");
+                Assert.True(s.Printed("Lose2"));
+                Host.Lines.Clear();
+                s.Run("wait 4");
+                Assert.True(s.Printed("scene Level9 loaded"));
+            }
+        }
+
+        [Fact]
+        public void Room9RunningOutOfTimeEndsTheGame()
+        {
+            using (var s = new Session())
+            {
+                s.Run("load Level9", "wait 67");
+                Assert.True(s.Get<StopkaController>().b_gameLoose);
+                Host.Lines.Clear();
+                s.Run("wait 4");
+                Assert.True(s.Printed("scene Level9 loaded"));
+            }
+        }
+
+        [Fact]
+        public void Room11TheKeyBehindTheFirstPictureOpensTheLockBehindTheThird()
+        {
+            using (var s = Reached(11))
+            {
+                s.Run("load Level11", "wait 1", "swipe Picture1 up", "wait 2", "tap Key", "swipe Picture3 up", "wait 2",
+                    "drag Slot1 1.8 0.3", "wait 2", "tap Door", "wait 2");
+                Solved(s, 11, "Level12");
+            }
+        }
+
+        [Fact]
+        public void Room11APictureSwipedDownStaysOnTheWall()
+        {
+            using (var s = new Session())
+            {
+                s.Run("load Level11", "wait 1", "swipe Picture1 down", "wait 2");
+                Assert.Equal(3.2f, s.Find("Picture1").transform.position.y, 3);
+                Assert.False(s.Get<LevelController11>().keyCollider.enabled);
+            }
+        }
+    }
+}
