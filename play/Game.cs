@@ -48,6 +48,7 @@ namespace Play
                 case "click": Click(arg); break;
                 case "tap": Touch(arg, 0f); break;
                 case "hold": Touch(arg, Number(words[2])); break;
+                case "hold2": HoldTwo(arg, words[2], Number(words[3])); break;
                 case "drag": Drag(arg, new Vector3(Number(words[2]), Number(words[3]), 0f), words.Length > 4 ? Number(words[4]) : 0f); break;
                 case "swipe": Swipe(arg, words[2]); break;
                 case "shake": Host.Shake(); Host.Frame(); break;
@@ -102,6 +103,20 @@ namespace Play
             Host.Frame();
             if (seconds > 0f) Host.Run(seconds);
             Host.Release(0);
+            Host.Frame();
+        }
+
+        /// <summary>Two fingers on two objects at once, kept down that long, then both lifted.</summary>
+        static void HoldTwo(string first, string second, float seconds)
+        {
+            GameObject a = Find(first), b = Find(second);
+            if (a == null || b == null) return;
+            Host.Press(0, ScreenPoint(a));
+            Host.Press(1, ScreenPoint(b));
+            Host.Frame();
+            Host.Run(seconds);
+            Host.Release(0);
+            Host.Release(1);
             Host.Frame();
         }
 

@@ -1,0 +1,65 @@
+using System.Collections.Generic;
+using DraleRa;
+using UnityEngine;
+using static Play.Scene;
+
+namespace Play.Levels
+{
+    /// <summary>
+    /// Room 49, timed safe-cracker: the key (x 0, y 2.5) drops one row (0.96) at each tap on SafeButton, which stops that row's bar.
+    /// The three bars come in from the side to the key's column (0.5 s), stay there 0.5 s, go back and wait: the key must drop
+    /// while the bars are away; a key that lands on a bar loses and the room starts again.
+    /// </summary>
+    public static class Level49
+    {
+        public static void Build()
+        {
+            var r = Frame.Build<LevelController49>(49, true, 60f);
+            var panel = Obj("QuestSafeCracker").transform;
+            var safe = Add<SafeCrackerController>("SafeCracker", panel);
+            var key = r.Obj("Key", 0f, 2.5f, "Untagged", panel);
+            key.transform.localScale = new Vector3(0.5f, 0.5f, 1f);
+            key.GetComponent<BoxCollider2D>().isTrigger = true;
+            key.AddComponent<Rigidbody2D>().bodyType = RigidbodyType2D.Kinematic;
+            var collide = key.AddComponent<MoveObjectCollide>();
+            collide.safeCrackerController = safe;
+            Set(collide, "c_gameController", r.game);
+            Set(safe, "obj", key.transform);
+            Set(safe, "objAnimator", Add<Animator>("KeyChild", key.transform));
+            Set(safe, "countOfMovingObjects", 3);
+            var bars = new List<Transform>();
+            var moves = new List<MoveObjectControll>();
+            for (int i = 1; i <= 3; i++)
+            {
+                float from = i % 2 == 1 ? -2f : 2f;
+                var bar = r.Obj("Bar" + i, from, 2.5f - 0.96f * i, "Player", panel);
+                bar.transform.localScale = new Vector3(0.5f, 0.5f, 1f);
+                var move = bar.AddComponent<MoveObjectControll>();
+                Set(move, "objectToMove", bar.transform);
+                Set(move, "speedMove", 0.5f);
+                move.timeBeforeRestart = 1f;
+                move.moveTo = 0f;
+                move.moveFrom = from;
+                bars.Add(bar.transform);
+                moves.Add(move);
+                bar.SetActive(false);
+            }
+            Set(safe, "movingObjectsList", bars);
+            Set(safe, "moveObjectContollList", moves);
+            Set(safe, "levelController", r.level);
+            Set(safe, "colliderOff", r.Obj("SafeButton", 0f, -2.5f, "Button", panel).GetComponent<BoxCollider2D>());
+            r.touch.safeCrackerGame = true;
+            r.touch.safeCrackerController = safe;
+            r.level.safeCrackerController = safe;
+            foreach (string side in new[] { "leftSpriteMask", "rightSpriteMask" })
+            {
+                var mask = Add<SpriteRenderer>(side, panel);
+                mask.enabled = false;
+                Set(r.level, side, mask);
+            }
+            panel.position = new Vector3(0f, 9.25f, 0f);
+            r.level.questPanel = panel;
+            Level39.Countdown(r.level);
+        }
+    }
+}
