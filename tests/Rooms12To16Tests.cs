@@ -8,15 +8,6 @@ namespace Tests
     public class Rooms12To16Tests
     {
         /// <summary>A game whose saved progress has the rooms before this one done, as a player who reached it has.</summary>
-        static void OpensAndLeadsTo(Session s, int room)
-        {
-            Assert.True(s.Get<DoorController>().doorCollider.enabled);
-            s.Run("tap Door", "wait 2");
-            Assert.True(s.WentTo("Level" + (room + 1)));
-            Assert.Contains(room, s.DoneRooms());
-            Assert.Empty(Host.Errors);
-        }
-
         [Fact]
         public void Room12TheKeypadCodeOpensTheDoor()
         {
@@ -25,7 +16,7 @@ namespace Tests
                 s.Run("load Level12", "wait 1");
                 s.Run("9512357".Select(d => "tap Button" + d).ToArray());
                 s.Run("wait 1");
-                OpensAndLeadsTo(s, 12);
+                s.OpensAndLeadsTo(12);
             }
         }
 
@@ -47,7 +38,7 @@ namespace Tests
             using (var s = Session.ReachedRoom(13))
             {
                 s.Run("load Level13", "wait 1", "drag2 LeftDoor -2.81 1.8 RightDoor 2.6 1.8", "wait 1");
-                OpensAndLeadsTo(s, 13);
+                s.OpensAndLeadsTo(13);
             }
         }
 
@@ -70,7 +61,7 @@ namespace Tests
                 s.Run("load Level14", "wait 7");
                 s.Run(SlidingPuzzle.Solve(s.Get<ST_PuzzleDisplay>()).Select(tile => "tap " + tile).ToArray());
                 s.Run("wait 4");
-                OpensAndLeadsTo(s, 14);
+                s.OpensAndLeadsTo(14);
             }
         }
 
@@ -97,7 +88,7 @@ namespace Tests
             using (var s = Session.ReachedRoom(15))
             {
                 s.Run("load Level15", "wait 1", "drag Doska1 -2 -0.5", "drag Doska3 -2 -2.5", "wait 2.5");
-                OpensAndLeadsTo(s, 15);
+                s.OpensAndLeadsTo(15);
             }
         }
 
@@ -118,7 +109,7 @@ namespace Tests
             using (var s = Session.ReachedRoom(16))
             {
                 s.Run("load Level16", "wait 1", "drag First 2.6 -2", "wait 2");
-                OpensAndLeadsTo(s, 16);
+                s.OpensAndLeadsTo(16);
             }
         }
 

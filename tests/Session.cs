@@ -58,6 +58,16 @@ namespace Tests
             return Printed("scene " + scene + " loaded") || Printed("Scene '" + scene + "' couldn't be loaded");
         }
 
+        /// <summary>The solved room's door is open; a tap on it saves the room as done and goes on (to the next room unless named).</summary>
+        public void OpensAndLeadsTo(int room, string next = null)
+        {
+            Assert.True(UnityEngine.Object.FindObjectOfType<DraleRa.DoorController>().doorCollider.enabled);
+            Run("tap Door", "wait 2");
+            Assert.True(WentTo(next ?? "Level" + (room + 1)));
+            Assert.Contains(room, DoneRooms());
+            Assert.Empty(Host.Errors);
+        }
+
         /// <summary>The rooms saved as done in the progress file.</summary>
         public int[] DoneRooms()
         {
