@@ -75,6 +75,8 @@ namespace Play
             r.level = gameObj.AddComponent<T>();
             r.game.levelWithTimeBool = timed;
             r.game.levelTime = levelTime;
+            foreach (var (field, colour) in new[] { ("middleColor", Color.yellow), ("endColor", Color.red), ("fontTimeMiddleColor", Color.black), ("endlessTimeColor", Color.cyan) })
+                Set(r.game, field, colour);
 
             r.touch = Add<TouchController>("TouchController");
             r.inventory = Add<InventoryController>("Inventory");

@@ -1,4 +1,6 @@
+using System.Linq;
 using DraleRa;
+using Play;
 using UnityEngine;
 using Xunit;
 
@@ -29,6 +31,120 @@ namespace Tests
                 s.Run("load Level1", "wait 1", "drag Wheel -1.5 -1.5 1", "wait 8");
                 Assert.False(s.Get<DoorController>().doorCollider.enabled);
                 Assert.Equal(0f, s.Find("Wheel").transform.eulerAngles.z);
+            }
+        }
+
+        [Fact]
+        public void ReloadButtonStartsTheRoomAgain()
+        {
+            using (var s = new Session())
+            {
+                s.Run("load Level4", "wait 1", "tap Small", "wait 1");
+                Assert.Equal(1, s.Get<LevelController4>().count);
+                s.Run("click ReloadButton", "wait 2");
+                Assert.Equal(2, Host.Lines.Count(l => l == "scene Level4 loaded"));
+                Assert.Equal(0, s.Get<LevelController4>().count);
+            }
+        }
+
+        [Fact]
+        public void MenuButtonGoesBackToTheMenuKeepingThePlayTime()
+        {
+            using (var s = new Session())
+            {
+                s.Run("load Level3", "wait 6", "click MenuButton", "wait 2");
+                Assert.Equal(2, Host.Lines.Count(l => l == "scene Menu loaded"));
+                Assert.True(SavePrefs.AchieveTimerCount >= 5f);
+                s.Run("load Level3", "wait 1");
+                Assert.True(s.Get<GameController>().timerForAchievements >= 6f);
+            }
+        }
+
+        [Fact]
+        public void InventoryTakesTheKeySendsItBackFromElsewhereAndUsesItOnTheLock()
+        {
+            using (var s = new Session())
+            {
+                s.Run("load Level5", "wait 1", "shake", "wait 2", "shake", "wait 2", "shake", "wait 2", "shake", "wait 2", "tap Key");
+                var slot = s.Find("Slot1").GetComponent<SlotController>();
+                Assert.True(slot.slotInfo.isActive);
+                s.Run("drag Slot1 -1 -1", "wait 1");
+                Assert.Equal(Vector3.zero, slot.transform.localPosition);
+                Assert.True(slot.slotInfo.isActive);
+                Assert.False(s.Get<DoorController>().doorCollider.enabled);
+                s.Run("drag Slot1 0.5 1.5", "wait 1");
+                Assert.False(slot.slotInfo.isActive);
+                Assert.True(s.Get<DoorController>().doorCollider.enabled);
+            }
+        }
+
+        [Fact]
+        public void ShopSellsForGoldPerRoomMasterOpensTheDoorAndTooLittleGoldBuysNothing()
+        {
+            using (var s = new Session())
+            {
+                s.Run("load Level4", "wait 1");
+                var data = s.Get<DataController>();
+                data.GoldCount = 130;
+                s.Run("click ShopButton", "click BuyHint", "click OpenDoorButton", "wait 1");
+                Assert.Equal(10, data.GoldCount);
+                Assert.True(s.Find("Hint").activeSelf);
+                Assert.True(s.Get<DoorController>().doorCollider.enabled);
+                s.Run("click ShopButton", "click BuyGuide");
+                Assert.Equal(10, data.GoldCount);
+                Assert.True(s.Find("RealShopPanel").activeSelf);
+                s.Run("click CloseShopButton", "click ReloadButton", "wait 2");
+                Assert.True(s.Find("Hint").activeSelf);
+                var bought = s.Get<DataController>().gameInfoData.Single(d => d.levelNum == 4);
+                Assert.True(bought.isboughtAdvise && bought.isboughtMaster && !bought.isboughtGuide);
+            }
+        }
+
+        [Fact]
+        public void TimedRoomCountsDownChangesColourAtHalfAndQuarterAndEndsInGameOver()
+        {
+            using (var s = new Session())
+            {
+                // A timed room of 12 seconds whose controller has ended its count before the start.
+                Host.AddScene(200, "TimedRoom", () => Frame.Build<LevelController4>(4, timed: true, levelTime: 12f).game.endCountBeforeStart = true);
+                s.Run("load TimedRoom", "wait 1");
+                var windows = s.Get<WindowController>();
+                Assert.True(windows.timeMiniGamesPanel.activeSelf);
+                Assert.Equal("11", windows.textTimeMiniGames.text);
+                s.Run("wait 7");
+                Assert.Equal(Color.yellow, windows.moveTimeIamge.color);
+                s.Run("wait 3");
+                Assert.Equal(Color.red, windows.moveTimeIamge.color);
+                Assert.False(s.Printed("Lose"));
+                s.Run("wait 1.5");
+                Assert.True(s.Printed("Lose"));
+                Assert.Equal("0", windows.textTimeMiniGames.text);
+            }
+        }
+
+        [Fact]
+        public void DoorHintTimerIsKeptAcrossAPauseAndARestart()
+        {
+            using (var s = new Session())
+            {
+                s.Run("load Level2", "wait 1");
+                s.Get<GameController>().SetTime = 10f; // nothing in the game's code starts the hint with a time: a scene event would
+                var windows = s.Get<WindowController>();
+                Assert.True(windows.timePanel.activeSelf && !windows.openDoorButton.interactable);
+                s.Run("wait 3");
+                Host.Pause(true);
+                Assert.InRange(SavePrefs.CurrentTimeBeforeUse, 6.5f, 7.5f);
+                Assert.NotEqual("", SavePrefs.ExitTime);
+                Host.Pause(false);
+                s.Run("wait 1");
+                Assert.StartsWith("00:00:0", windows.timeText.text);
+                s.Restart();
+                s.Run("load Level2", "wait 1");
+                windows = s.Get<WindowController>();
+                Assert.True(windows.timePanel.activeSelf && !windows.openDoorButton.interactable);
+                s.Run("wait 6");
+                Assert.False(windows.timePanel.activeSelf);
+                Assert.True(windows.openDoorButton.interactable);
             }
         }
     }
