@@ -10,6 +10,10 @@ namespace DraleRa
 	{
 		public enum MusicName
 		{
+			ErrorAnd = 9,
+			Loser = 19,
+			Win = 20,
+			CellWin = 23,
 		}
 
 		public static SoundController Instance;
