@@ -14,7 +14,12 @@ namespace Play.Levels
     {
         public static void Build()
         {
-            var r = Frame.Build<LevelController49>(49, true, 60f);
+            SafeCracker(Frame.Build<LevelController49>(49, true, 60f));
+        }
+
+        /// <summary>The safe-cracker panel, its key, three bars and SafeButton, on the room's controller (rooms 49 and 94).</summary>
+        internal static void SafeCracker<T>(Room<T> r) where T : ILevelController
+        {
             var panel = Obj("QuestSafeCracker").transform;
             var safe = Add<SafeCrackerController>("SafeCracker", panel);
             var key = r.Obj("Key", 0f, 2.5f, "Untagged", panel);
@@ -50,7 +55,7 @@ namespace Play.Levels
             Set(safe, "colliderOff", r.Obj("SafeButton", 0f, -2.5f, "Button", panel).GetComponent<BoxCollider2D>());
             r.touch.safeCrackerGame = true;
             r.touch.safeCrackerController = safe;
-            r.level.safeCrackerController = safe;
+            Set(r.level, "safeCrackerController", safe);
             foreach (string side in new[] { "leftSpriteMask", "rightSpriteMask" })
             {
                 var mask = Add<SpriteRenderer>(side, panel);
@@ -58,7 +63,7 @@ namespace Play.Levels
                 Set(r.level, side, mask);
             }
             panel.position = new Vector3(0f, 9.25f, 0f);
-            r.level.questPanel = panel;
+            Set(r.level, "questPanel", panel);
             Level39.Countdown(r.level);
         }
     }
