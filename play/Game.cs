@@ -54,6 +54,7 @@ namespace Play
                 case "swipe": Swipe(arg, words[2]); break;
                 case "shake": Host.Shake(); Host.Frame(); break;
                 case "tilt": Host.Tilt(new Vector3(Number(words[1]), Number(words[2]), -1f)); Host.Run(Number(words[3])); Host.Tilt(new Vector3(0f, 0f, -1f)); break;
+                case "flip": Host.Tilt(new Vector3(0f, 0f, 1f)); Host.Run(Number(arg)); Host.Tilt(new Vector3(0f, 0f, -1f)); break;
                 case "back": Host.PressKey(KeyCode.Escape); Host.Frame(); break;
                 case "wait": Host.Run(Number(arg)); break;
                 case "show": Show(arg); break;

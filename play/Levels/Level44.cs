@@ -7,9 +7,11 @@ namespace Play.Levels
     /// <summary>Room 44, timed: a shuffled 3x3 sliding-tile board comes down on its panel, counts 3-2-1, and leaves when it is whole.</summary>
     public static class Level44
     {
-        public static void Build()
+        public static void Build() { Board(Frame.Build<LevelController44>(44, true, 60f)); }
+
+        /// <summary>The board on its panel, for a room controller with questPanel, puzzleDisplay and the count-down (rooms 44, 74).</summary>
+        internal static void Board<T>(Room<T> r) where T : ILevelController
         {
-            var r = Frame.Build<LevelController44>(44, true, 60f);
             var panel = Obj("QuestPanel", null, 0f, 9.25f).transform;
             var board = Add<ST_PuzzleDisplay>("Board", panel);
             board.transform.localPosition = new Vector3(0f, -1.5f, 0f);
@@ -23,7 +25,7 @@ namespace Play.Levels
                 board.allPuzzleTile.Add(piece);
             }
             board.whitePart = Add<SpriteRenderer>("WhitePart", board.transform);
-            r.level.questPanel = panel;
+            Set(r.level, "questPanel", panel);
             Set(r.level, "puzzleDisplay", board);
             Level39.Countdown(r.level);
         }

@@ -12,9 +12,11 @@ namespace Play.Levels
     /// </summary>
     public static class Level49
     {
-        public static void Build()
+        public static void Build() { Safe(Frame.Build<LevelController49>(49, true, 60f)); }
+
+        /// <summary>The safe on its panel, for a room controller with safeCrackerController, questPanel, the two masks and the count-down (rooms 49, 79).</summary>
+        internal static void Safe<T>(Room<T> r) where T : ILevelController
         {
-            var r = Frame.Build<LevelController49>(49, true, 60f);
             var panel = Obj("QuestSafeCracker").transform;
             var safe = Add<SafeCrackerController>("SafeCracker", panel);
             var key = r.Obj("Key", 0f, 2.5f, "Untagged", panel);
@@ -50,7 +52,7 @@ namespace Play.Levels
             Set(safe, "colliderOff", r.Obj("SafeButton", 0f, -2.5f, "Button", panel).GetComponent<BoxCollider2D>());
             r.touch.safeCrackerGame = true;
             r.touch.safeCrackerController = safe;
-            r.level.safeCrackerController = safe;
+            Set(r.level, "safeCrackerController", safe);
             foreach (string side in new[] { "leftSpriteMask", "rightSpriteMask" })
             {
                 var mask = Add<SpriteRenderer>(side, panel);
@@ -58,7 +60,7 @@ namespace Play.Levels
                 Set(r.level, side, mask);
             }
             panel.position = new Vector3(0f, 9.25f, 0f);
-            r.level.questPanel = panel;
+            Set(r.level, "questPanel", panel);
             Level39.Countdown(r.level);
         }
     }

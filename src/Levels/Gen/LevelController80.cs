@@ -3,8 +3,6 @@ using DG.Tweening;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 using System;
-using Assets.Scripts.Managers;
-using Stores;
 
 namespace DraleRa 
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using DG.Tweening;
-using DarkTonic.MasterAudio;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 namespace DraleRa
