@@ -17,7 +17,7 @@ namespace Play.Levels
             SafeCracker(Frame.Build<LevelController49>(49, true, 60f));
         }
 
-        /// <summary>The safe-cracker panel, its key, three bars and SafeButton, on the room's controller (rooms 49 and 94).</summary>
+        /// <summary>The safe-cracker panel, its key, three bars and SafeButton, on the room's controller (rooms 49, 79 and 94).</summary>
         internal static void SafeCracker<T>(Room<T> r) where T : ILevelController
         {
             var panel = Obj("QuestSafeCracker").transform;
