@@ -50,10 +50,12 @@ namespace Play
                 case "hold": Touch(arg, Number(words[2])); break;
                 case "hold2": HoldTwo(arg, words[2], Number(words[3])); break;
                 case "drag": Drag(arg, new Vector3(Number(words[2]), Number(words[3]), 0f), words.Length > 4 ? Number(words[4]) : 0f); break;
+                case "dragshake": Drag(arg, new Vector3(Number(words[2]), Number(words[3]), 0f), 0f, true); break;
                 case "drag2": Drag2(words); break;
+                case "pull": Pull(arg, new Vector3(Number(words[2]), Number(words[3]), 0f), Number(words[4]), words.Length > 5 ? words[5] : null); break;
                 case "swipe": Swipe(arg, words[2]); break;
                 case "shake": Host.Shake(); Host.Frame(); break;
-                case "tilt": Host.Tilt(new Vector3(Number(words[1]), Number(words[2]), -1f)); Host.Run(Number(words[3])); Host.Tilt(new Vector3(0f, 0f, -1f)); break;
+                case "tilt": Host.Tilt(new Vector3(Number(words[1]), Number(words[2]), words.Length > 4 ? Number(words[4]) : -1f)); Host.Run(Number(words[3])); Host.Tilt(new Vector3(0f, 0f, -1f)); break;
                 case "back": Host.PressKey(KeyCode.Escape); Host.Frame(); break;
                 case "wait": Host.Run(Number(arg)); break;
                 case "show": Show(arg); break;
@@ -122,7 +124,7 @@ namespace Play
             Host.Frame();
         }
 
-        static void Drag(string name, Vector3 target, float holdSeconds)
+        static void Drag(string name, Vector3 target, float holdSeconds, bool shake = false)
         {
             var g = Find(name);
             if (g == null) return;
@@ -136,7 +138,28 @@ namespace Play
                 Host.Frame();
             }
             if (holdSeconds > 0f) Host.Run(holdSeconds);
+            if (shake) { Host.Shake(); Host.Frame(); }
             Host.Release(0);
+            Host.Frame();
+        }
+
+        /// <summary>The finger on the object moves to the world point a little each frame for that long, while a second finger (if named) keeps HOLD down.</summary>
+        static void Pull(string name, Vector3 target, float seconds, string hold)
+        {
+            GameObject g = Find(name), h = hold == null ? null : Find(hold);
+            if (g == null || hold != null && h == null) return;
+            Vector2 from = ScreenPoint(g), to = Camera.main.WorldToScreenPoint(target);
+            Host.Press(0, from);
+            if (h != null) Host.Press(1, ScreenPoint(h));
+            Host.Frame();
+            int steps = Mathf.Max(1, Mathf.RoundToInt(seconds * 60f));
+            for (int i = 1; i <= steps; i++)
+            {
+                Host.Move(0, Vector2.Lerp(from, to, i / (float)steps));
+                Host.Frame();
+            }
+            Host.Release(0);
+            if (h != null) Host.Release(1);
             Host.Frame();
         }
 

@@ -1,6 +1,4 @@
-using Assets.Scripts.Managers;
 using DG.Tweening;
-using Stores;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
