@@ -238,7 +238,7 @@ namespace Tests
         {
             using (var s = Session.ReachedRoom(80))
             {
-                s.Run("load Level80", "wait 1", "flip 0.5", "tap Stone", "wait 1");
+                s.Run("load Level80", "wait 1", "tilt 0 0 0.5 1", "tap Stone", "wait 1");
                 s.OpensAndLeadsTo(80);
             }
         }
