@@ -52,6 +52,7 @@ namespace Play
                 case "drag2": Drag2(words); break;
                 case "swipe": Swipe(arg, words[2]); break;
                 case "shake": Host.Shake(); Host.Frame(); break;
+                case "tilt": Host.Tilt(new Vector3(Number(words[1]), Number(words[2]), -1f)); if (words.Length > 3) { Host.Run(Number(words[3])); Host.Tilt(new Vector3(0f, 0f, -1f)); } else Host.Frame(); break;
                 case "back": Host.PressKey(KeyCode.Escape); Host.Frame(); break;
                 case "wait": Host.Run(Number(arg)); break;
                 case "show": Show(arg); break;

@@ -239,6 +239,7 @@ namespace UnityEngine
         static readonly HashSet<KeyCode> keysPressed = new HashSet<KeyCode>();
         static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
         static bool shakePending;
+        static Vector3 tilt = new Vector3(0f, 0f, -1f);
         static Touch[] current = new Touch[0];
 
         public static Vector3 acceleration { get; private set; } = new Vector3(0f, 0f, -1f);
@@ -275,13 +276,14 @@ namespace UnityEngine
 
         internal static void PressKey(KeyCode key) { keysPressed.Add(key); }
         internal static void Shake() { shakePending = true; }
+        internal static void Tilt(Vector3 a) { tilt = a; }
 
         internal static void BeginFrame()
         {
             keysDown.Clear();
             keysDown.UnionWith(keysPressed);
             keysPressed.Clear();
-            acceleration = shakePending ? new Vector3(2.5f, 2.5f, -1f) : new Vector3(0f, 0f, -1f);
+            acceleration = shakePending ? new Vector3(2.5f, 2.5f, -1f) : tilt;
             shakePending = false;
             var list = new List<Touch>();
             foreach (var f in fingers)
@@ -311,7 +313,7 @@ namespace UnityEngine
             keysDown.Clear();
             current = new Touch[0];
             shakePending = false;
-            acceleration = new Vector3(0f, 0f, -1f);
+            acceleration = tilt = new Vector3(0f, 0f, -1f);
             mousePosition = Vector3.zero;
         }
     }

@@ -378,6 +378,8 @@ namespace UnityEngine
         public static void Release(int finger) { Input.Release(finger); }
         public static void PressKey(KeyCode key) { Input.PressKey(key); }
         public static void Shake() { Input.Shake(); }
+        /// <summary>Holds the phone tilted: Input.acceleration reads this until the next tilt ((0, 0, -1) lies flat).</summary>
+        public static void Tilt(Vector3 acceleration) { Input.Tilt(acceleration); }
 
         /// <summary>Sends OnApplicationPause to every script, as when the phone leaves or comes back to the game.</summary>
         public static void Pause(bool paused)

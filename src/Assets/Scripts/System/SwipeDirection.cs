@@ -10,6 +10,10 @@ namespace DraleRa
 		Left = 1,
 		Right = 2,
 		Up = 4,
-		Down = 8
+		Down = 8,
+		LeftUp = Left | Up,
+		LeftDown = Left | Down,
+		RightUp = Right | Up,
+		RightDown = Right | Down
 	}
 }

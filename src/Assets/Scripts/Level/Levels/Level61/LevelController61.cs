@@ -5,7 +5,6 @@ using UnityEngine;
 
 using DraleRa;
 using DG.Tweening;
-using GA_Scripts;
 
 namespace DraleRa
 {

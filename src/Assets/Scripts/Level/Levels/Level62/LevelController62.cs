@@ -6,7 +6,6 @@ using UnityEngine.UI;
 
 using DraleRa;
 using DG.Tweening;
-using GA_Scripts;
 
 namespace DraleRa
 {
