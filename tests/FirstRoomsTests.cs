@@ -9,19 +9,12 @@ namespace Tests
     {
         static void PlayToNext(string[] moves, int room)
         {
-            using (var s = new Session())
+            using (var s = Session.ReachedRoom(room))
             {
-                // A player who has come this far: the rooms before it are done.
-                var progress = DataSerialiser.Load("LevelProgress");
-                for (int i = 1; i < room; i++) progress.recipeData.Add(new DataHolder { levelIndex = i, isComplete = true });
-                progress.Save();
-                s.Restart();
                 s.Run("load Level" + room, "wait 1");
                 s.Run(moves);
-                s.Run("wait 2", "tap Door", "wait 2");
-                Assert.True(s.WentTo("Level" + (room + 1)));
-                Assert.Contains(room, s.DoneRooms());
-                Assert.Empty(Host.Errors);
+                s.Run("wait 2");
+                s.OpensAndLeadsTo(room);
             }
         }
 
@@ -49,7 +42,7 @@ namespace Tests
             using (var s = new Session())
             {
                 s.Run("load Level2", "wait 1", "drag Cannon 1.5 -1.8", "wait 3");
-                Assert.False(s.Get<DoorController>().doorCollider.enabled);
+                Assert.False(s.DoorOpen);
                 Assert.Equal(0.7f, s.Find("FloorButton").transform.localPosition.y, 3);
             }
         }
@@ -60,7 +53,7 @@ namespace Tests
             using (var s = new Session())
             {
                 s.Run("load Level2", "wait 1", "drag Ball 1.5 1", "drag GlassBall 2.4 0", "wait 3");
-                Assert.False(s.Get<DoorController>().doorCollider.enabled);
+                Assert.False(s.DoorOpen);
                 Assert.Equal(0.7f, s.Find("FloorButton").transform.localPosition.y, 3);
                 Assert.Equal("GlassBroken", s.Find("GlassBall").GetComponent<SpriteRenderer>().sprite.name);
             }
@@ -72,7 +65,7 @@ namespace Tests
             using (var s = new Session())
             {
                 s.Run("load Level3", "wait 1", "tap Button", "tap Button", "hold Button 1.5", "tap Button", "wait 2");
-                Assert.False(s.Get<DoorController>().doorCollider.enabled);
+                Assert.False(s.DoorOpen);
                 Assert.True(s.Get<LevelController3>().lampList.TrueForAll(l => !l.isActive));
             }
         }
@@ -83,7 +76,7 @@ namespace Tests
             using (var s = new Session())
             {
                 s.Run("load Level4", "wait 1", "tap Small", "wait 1", "tap Large", "wait 1", "tap Big", "wait 1", "tap Large", "wait 1", "tap Largest", "wait 2");
-                Assert.False(s.Get<DoorController>().doorCollider.enabled);
+                Assert.False(s.DoorOpen);
                 Assert.Equal(0, s.Get<LevelController4>().count);
             }
         }
@@ -95,7 +88,7 @@ namespace Tests
             {
                 s.Run("load Level10", "wait 3", "hold Handle 2", "wait 4");
                 Assert.Equal(0, s.Get<LevelController>().currentNumOfBalls);
-                Assert.False(s.Get<DoorController>().doorCollider.enabled);
+                Assert.False(s.DoorOpen);
             }
         }
     }

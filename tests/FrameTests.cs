@@ -8,13 +8,20 @@ namespace Tests
 {
     public class FrameTests
     {
+        /// <summary>A timed room of 12 seconds whose controller has ended its count before the start.</summary>
+        static string TimedRoom()
+        {
+            Host.AddScene(200, "TimedRoom", () => Frame.Build<LevelController4>(4, timed: true, levelTime: 12f).game.endCountBeforeStart = true);
+            return "TimedRoom";
+        }
+
         [Fact]
         public void Room1TurnTheWheelAndHoldThenTheOpenDoorLeadsOnAndTheListShowsItDone()
         {
             using (var s = new Session())
             {
                 s.Run("click PlayButton", "click LevelButton1", "wait 1", "drag Wheel -1.5 -1.5 8", "wait 3");
-                Assert.True(s.Get<DoorController>().doorCollider.enabled);
+                Assert.True(s.DoorOpen);
                 s.Run("tap Door", "wait 2");
                 Assert.True(s.WentTo("Level2"));
                 Assert.Contains(1, s.DoneRooms());
@@ -29,7 +36,7 @@ namespace Tests
             using (var s = new Session())
             {
                 s.Run("load Level1", "wait 1", "drag Wheel -1.5 -1.5 1", "wait 8");
-                Assert.False(s.Get<DoorController>().doorCollider.enabled);
+                Assert.False(s.DoorOpen);
                 Assert.Equal(0f, s.Find("Wheel").transform.eulerAngles.z);
             }
         }
@@ -42,7 +49,7 @@ namespace Tests
                 s.Run("load Level4", "wait 1", "tap Small", "wait 1");
                 Assert.Equal(1, s.Get<LevelController4>().count);
                 s.Run("click ReloadButton", "wait 2");
-                Assert.Equal(2, Host.Lines.Count(l => l == "scene Level4 loaded"));
+                Assert.Equal(2, s.Loads("Level4"));
                 Assert.Equal(0, s.Get<LevelController4>().count);
             }
         }
@@ -53,7 +60,7 @@ namespace Tests
             using (var s = new Session())
             {
                 s.Run("load Level3", "wait 6", "click MenuButton", "wait 2");
-                Assert.Equal(2, Host.Lines.Count(l => l == "scene Menu loaded"));
+                Assert.Equal(2, s.Loads("Menu"));
                 Assert.True(SavePrefs.AchieveTimerCount >= 5f);
                 s.Run("load Level3", "wait 1");
                 Assert.True(s.Get<GameController>().timerForAchievements >= 6f);
@@ -71,10 +78,10 @@ namespace Tests
                 s.Run("drag Slot1 -1 -1", "wait 1");
                 Assert.Equal(Vector3.zero, slot.transform.localPosition);
                 Assert.True(slot.slotInfo.isActive);
-                Assert.False(s.Get<DoorController>().doorCollider.enabled);
+                Assert.False(s.DoorOpen);
                 s.Run("drag Slot1 0.5 1.5", "wait 1");
                 Assert.False(slot.slotInfo.isActive);
-                Assert.True(s.Get<DoorController>().doorCollider.enabled);
+                Assert.True(s.DoorOpen);
             }
         }
 
@@ -89,7 +96,7 @@ namespace Tests
                 s.Run("click ShopButton", "click BuyHint", "click OpenDoorButton", "wait 1");
                 Assert.Equal(10, data.GoldCount);
                 Assert.True(s.Find("Hint").activeSelf);
-                Assert.True(s.Get<DoorController>().doorCollider.enabled);
+                Assert.True(s.DoorOpen);
                 s.Run("click ShopButton", "click BuyGuide");
                 Assert.Equal(10, data.GoldCount);
                 Assert.True(s.Find("RealShopPanel").activeSelf);
@@ -105,9 +112,7 @@ namespace Tests
         {
             using (var s = new Session())
             {
-                // A timed room of 12 seconds whose controller has ended its count before the start.
-                Host.AddScene(200, "TimedRoom", () => Frame.Build<LevelController4>(4, timed: true, levelTime: 12f).game.endCountBeforeStart = true);
-                s.Run("load TimedRoom", "wait 1");
+                s.Run("load " + TimedRoom(), "wait 1");
                 var windows = s.Get<WindowController>();
                 Assert.True(windows.timeMiniGamesPanel.activeSelf);
                 Assert.Equal("11", windows.textTimeMiniGames.text);
@@ -119,6 +124,40 @@ namespace Tests
                 s.Run("wait 1.5");
                 Assert.True(s.Printed("Lose"));
                 Assert.Equal("0", windows.textTimeMiniGames.text);
+            }
+        }
+
+        [Fact]
+        public void ShopTimeExtrasLengthenATimedRoomAndEndlessStopsItsCount()
+        {
+            using (var s = new Session())
+            {
+                s.Run("load " + TimedRoom(), "wait 1", "click ShopButton");
+                var game = s.Get<GameController>();
+                var data = s.Get<DataController>();
+                int gold = data.GoldCount;
+                float left = game.levelTimerCount;
+                s.Run("click BuyTime30");
+                Assert.Equal(42f, game.levelTime);
+                Assert.Equal(left + 30f, game.levelTimerCount);
+                s.Run("click CloseShopButton", "click ShopButton");
+                left = game.levelTimerCount;
+                s.Run("click BuyTimeX2");
+                Assert.Equal(84f, game.levelTime);
+                Assert.Equal(left * 2f, game.levelTimerCount);
+                s.Run("click CloseShopButton", "wait 2");
+                Assert.InRange(game.levelTimerCount, left * 2f - 2.1f, left * 2f - 1.9f);
+                var windows = s.Get<WindowController>();
+                Assert.Equal(((int)game.levelTimerCount).ToString(), windows.textTimeMiniGames.text);
+                Assert.False(windows.infiniteImageObj.activeSelf);
+                s.Run("click ShopButton", "click BuyEndless", "click CloseShopButton");
+                left = game.levelTimerCount;
+                s.Run("wait 3");
+                Assert.Equal(left, game.levelTimerCount);
+                Assert.True(windows.infiniteImageObj.activeSelf);
+                Assert.False(windows.textTimeMiniGames.gameObject.activeSelf);
+                Assert.Equal(gold - 20 - 40 - 100, data.GoldCount);
+                Assert.Empty(Host.Errors);
             }
         }
 

@@ -25,13 +25,8 @@ namespace Tests
         [Fact]
         public void LevelListShowsDoneOpenAndLockedRoomsAndOpenCloseAll()
         {
-            using (var s = new Session())
+            using (var s = Session.ReachedRoom(3))
             {
-                var progress = DataSerialiser.Load("LevelProgress");
-                progress.recipeData.Add(new DataHolder { levelIndex = 1, isComplete = true });
-                progress.recipeData.Add(new DataHolder { levelIndex = 2, isComplete = true });
-                progress.Save();
-                s.Restart();
                 s.Run("click PlayButton");
                 var levels = LevelManager.Instance.levelsList;
                 Assert.True(levels[0].isComplete && levels[1].isComplete);

@@ -6,31 +6,13 @@ namespace Tests
 {
     public class Rooms06To11Tests
     {
-        /// <summary>A game whose player has done the rooms before this one, so that its door saves this room as done.</summary>
-        static Session Reached(int room)
-        {
-            var s = new Session();
-            var progress = DataSerialiser.Load("LevelProgress");
-            for (int i = 1; i < room; i++) progress.recipeData.Add(new DataHolder { levelIndex = i, isComplete = true });
-            progress.Save();
-            s.Restart();
-            return s;
-        }
-
-        static void Solved(Session s, int room, string next)
-        {
-            Assert.True(s.WentTo(next));
-            Assert.Contains(room, s.DoneRooms());
-            Assert.Empty(Host.Errors);
-        }
-
         [Fact]
         public void Room6PressingTheLampsBlinkCountsOpensTheDoor()
         {
-            using (var s = Reached(6))
+            using (var s = Session.ReachedRoom(6))
             {
-                s.Run("load Level6", "wait 1", "tap Button4", "tap Button2", "tap Button5", "tap Button1", "wait 2", "tap Door", "wait 2");
-                Solved(s, 6, "Level7");
+                s.Run("load Level6", "wait 1", "tap Button4", "tap Button2", "tap Button5", "tap Button1", "wait 2");
+                s.OpensAndLeadsTo(6);
             }
         }
 
@@ -41,18 +23,18 @@ namespace Tests
             {
                 s.Run("load Level6", "wait 1", "tap Button1", "tap Button2", "tap Button3", "tap Button5", "wait 2");
                 Assert.Equal("", s.Get<LevelController6>().currentCode);
-                Assert.False(s.Get<DoorController>().doorCollider.enabled);
+                Assert.False(s.DoorOpen);
             }
         }
 
         [Fact]
         public void Room7CrowbarLittleDoorAndKeyOpenTheDoor()
         {
-            using (var s = Reached(7))
+            using (var s = Session.ReachedRoom(7))
             {
                 s.Run("load Level7", "wait 1", "swipe Closet left", "wait 1", "tap Crowbar", "drag Slot1 1.56 0.4", "wait 1",
-                    "swipe LittleDoor up", "wait 1", "tap Key", "drag Slot1 0.9 1.5", "wait 2", "tap Door", "wait 2");
-                Solved(s, 7, "Level8");
+                    "swipe LittleDoor up", "wait 1", "tap Key", "drag Slot1 0.9 1.5", "wait 2");
+                s.OpensAndLeadsTo(7);
             }
         }
 
@@ -70,10 +52,10 @@ namespace Tests
         [Fact]
         public void Room8TheTorchLitAtTheCandleBurnsTheCurtain()
         {
-            using (var s = Reached(8))
+            using (var s = Session.ReachedRoom(8))
             {
-                s.Run("load Level8", "wait 1", "drag Torch 1.8 0.5", "wait 1.5", "drag Torch 0 1.8 3", "wait 2", "tap Door", "wait 2");
-                Solved(s, 8, "Level9");
+                s.Run("load Level8", "wait 1", "drag Torch 1.8 0.5", "wait 1.5", "drag Torch 0 1.8 3", "wait 2");
+                s.OpensAndLeadsTo(8);
             }
         }
 
@@ -84,7 +66,7 @@ namespace Tests
             {
                 s.Run("load Level8", "wait 1", "drag Torch 0 1.8 3", "wait 2");
                 Assert.True(s.Find("Curtain").activeSelf);
-                Assert.False(s.Get<DoorController>().doorCollider.enabled);
+                Assert.False(s.DoorOpen);
             }
         }
 
@@ -102,10 +84,10 @@ namespace Tests
         [Fact]
         public void Room9GatheringTheCardsOnTheFinishCellOpensTheDoor()
         {
-            using (var s = Reached(9))
+            using (var s = Session.ReachedRoom(9))
             {
-                s.Run("load Level9", "wait 7", "tap CellB2", "wait 1", "tap CellB3", "wait 5", "tap Door", "wait 2");
-                Solved(s, 9, "Level10");
+                s.Run("load Level9", "wait 7", "tap CellB2", "wait 1", "tap CellB3", "wait 5");
+                s.OpensAndLeadsTo(9);
             }
         }
 
@@ -138,11 +120,11 @@ namespace Tests
         [Fact]
         public void Room11TheKeyBehindTheFirstPictureOpensTheLockBehindTheThird()
         {
-            using (var s = Reached(11))
+            using (var s = Session.ReachedRoom(11))
             {
                 s.Run("load Level11", "wait 1", "swipe Picture1 up", "wait 2", "tap Key", "swipe Picture3 up", "wait 2",
-                    "drag Slot1 1.8 0.3", "wait 2", "tap Door", "wait 2");
-                Solved(s, 11, "Level12");
+                    "drag Slot1 1.8 0.3", "wait 2");
+                s.OpensAndLeadsTo(11);
             }
         }
 

@@ -1,13 +1,11 @@
 using System.Linq;
 using DraleRa;
-using UnityEngine;
 using Xunit;
 
 namespace Tests
 {
     public class Rooms12To16Tests
     {
-        /// <summary>A game whose saved progress has the rooms before this one done, as a player who reached it has.</summary>
         [Fact]
         public void Room12TheKeypadCodeOpensTheDoor()
         {
@@ -28,7 +26,7 @@ namespace Tests
                 s.Run("load Level12", "wait 1");
                 s.Run("1234567".Select(d => "tap Button" + d).ToArray());
                 Assert.Equal("", s.Get<LevelController12>().currentCode);
-                Assert.False(s.Get<DoorController>().doorCollider.enabled);
+                Assert.False(s.DoorOpen);
             }
         }
 
@@ -48,7 +46,7 @@ namespace Tests
             using (var s = new Session())
             {
                 s.Run("load Level13", "wait 1", "drag LeftDoor -2.81 1.8", "wait 1.5");
-                Assert.False(s.Get<DoorController>().doorCollider.enabled);
+                Assert.False(s.DoorOpen);
                 Assert.Equal(-0.375f, s.Find("LeftDoor").transform.position.x, 3);
             }
         }
@@ -77,8 +75,8 @@ namespace Tests
                 s.Run(board.allPuzzleTile.Select(t => "tap " + t.name).ToArray());
                 Assert.Equal(before, board.allPuzzleTile.Select(t => t.gridLocation));
                 s.Run("wait 3");
-                Assert.Equal(2, Host.Lines.Count(l => l == "scene Level14 loaded"));
-                Assert.False(s.Get<DoorController>().doorCollider.enabled);
+                Assert.Equal(2, s.Loads("Level14"));
+                Assert.False(s.DoorOpen);
             }
         }
 
@@ -99,7 +97,7 @@ namespace Tests
             {
                 s.Run("load Level15", "wait 1", "drag Doska1 -2 -0.5", "drag Doska1 3 -0.5", "drag Doska3 -2 -2.5", "wait 2.5");
                 Assert.False(s.Get<LevelController15>().oneButtonCollide);
-                Assert.False(s.Get<DoorController>().doorCollider.enabled);
+                Assert.False(s.DoorOpen);
             }
         }
 
@@ -119,7 +117,7 @@ namespace Tests
             using (var s = new Session())
             {
                 s.Run("load Level16", "wait 1", "drag Six -2.6 -2", "wait 2");
-                Assert.False(s.Get<DoorController>().doorCollider.enabled);
+                Assert.False(s.DoorOpen);
             }
         }
     }

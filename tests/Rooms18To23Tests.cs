@@ -9,26 +9,13 @@ namespace Tests
 {
     public class Rooms18To23Tests
     {
-        static void Finish(Session s, int room)
-        {
-            s.Run("tap Door", "wait 2");
-            Assert.True(s.WentTo("Level" + (room + 1)));
-            Assert.NotEmpty(s.DoneRooms()); // the progress records the save's first open room, not the room loaded
-
-            Assert.Empty(Host.Errors);
-        }
-
-        static bool DoorOpen(Session s) { return s.Get<DoorController>().doorCollider.enabled; }
-
-        static int Loads(string scene) { return Host.Lines.Count(l => l.Contains("scene " + scene + " loaded")); }
-
         [Fact]
         public void Room18DropBothBoxesIntoTheHoles()
         {
-            using (var s = new Session())
+            using (var s = Session.ReachedRoom(18))
             {
                 s.Run("load Level18", "wait 1", "drag Box1 -1.6 1.5", "wait 2", "drag Box2 1.6 1.5", "wait 2");
-                Finish(s, 18);
+                s.OpensAndLeadsTo(18);
             }
         }
 
@@ -38,20 +25,17 @@ namespace Tests
             using (var s = new Session())
             {
                 s.Run("load Level18", "wait 1", "drag Box1 -1.6 1.5", "wait 3");
-                Assert.False(DoorOpen(s));
+                Assert.False(s.DoorOpen);
             }
         }
 
         /// <summary>Waits out the count: the bars show up and start moving.</summary>
-        static void WaitForBars()
-        {
-            for (int f = 0; f < 600 && Object.FindObjectOfType<MoveObjectControll>() == null; f++) Host.Frame();
-        }
+        static void WaitForBars(Session s) { s.Until(() => s.Get<MoveObjectControll>() != null); }
 
         /// <summary>Watches the safe as a player does, and taps while the next row's bar is off to a side.</summary>
         static void CrackSafe(Session s)
         {
-            WaitForBars();
+            WaitForBars(s);
             for (int i = 1; i <= 4; i++)
             {
                 for (int f = 0; f < 600 && Mathf.Abs(s.Find("Bar" + i).transform.position.x) < 1.2f; f++) Host.Frame();
@@ -62,12 +46,12 @@ namespace Tests
         [Fact]
         public void Room19DropThePinPastEveryBar()
         {
-            using (var s = new Session())
+            using (var s = Session.ReachedRoom(19))
             {
                 s.Run("load Level19");
                 CrackSafe(s);
                 s.Run("wait 4");
-                Finish(s, 19);
+                s.OpensAndLeadsTo(19);
             }
         }
 
@@ -77,10 +61,10 @@ namespace Tests
             using (var s = new Session())
             {
                 s.Run("load Level19");
-                WaitForBars();
+                WaitForBars(s);
                 s.Run("tap ClickCollider", "wait 3");
-                Assert.Equal(2, Loads("Level19"));
-                Assert.False(DoorOpen(s));
+                Assert.Equal(2, s.Loads("Level19"));
+                Assert.False(s.DoorOpen);
             }
         }
 
@@ -90,28 +74,28 @@ namespace Tests
             using (var s = new Session())
             {
                 s.Run("load Level19", "wait 40");
-                Assert.Equal(2, Loads("Level19"));
+                Assert.Equal(2, s.Loads("Level19"));
             }
         }
 
         [Fact]
         public void Room20ShakeDownTheKeyAndOpenTheLock()
         {
-            using (var s = new Session())
+            using (var s = Session.ReachedRoom(20))
             {
                 s.Run("load Level20", "wait 1", "shake", "wait 2", "shake", "wait 2", "shake", "wait 2",
                     "tap ItemToInventory", "drag Slot1 0 -0.3", "wait 2");
-                Finish(s, 20);
+                s.OpensAndLeadsTo(20);
             }
         }
 
         [Fact]
         public void Room21TiltTheBallUpToTheButton()
         {
-            using (var s = new Session())
+            using (var s = Session.ReachedRoom(21))
             {
                 s.Run("load Level21", "wait 1", "tilt 0 0.6 2", "wait 2");
-                Finish(s, 21);
+                s.OpensAndLeadsTo(21);
             }
         }
 
@@ -127,10 +111,10 @@ namespace Tests
         [Fact]
         public void Room22TurnEachWheelByItsStepsThenPressTheButton()
         {
-            using (var s = new Session())
+            using (var s = Session.ReachedRoom(22))
             {
                 s.Run(TurnWheels(2, 3, 4, 6));
-                Finish(s, 22);
+                s.OpensAndLeadsTo(22);
             }
         }
 
@@ -140,7 +124,7 @@ namespace Tests
             using (var s = new Session())
             {
                 s.Run(TurnWheels(2, 3, 4, 5));
-                Assert.False(DoorOpen(s));
+                Assert.False(s.DoorOpen);
                 Assert.Equal(0f, s.Find("Wheel4").transform.localEulerAngles.z, 2);
             }
         }
@@ -172,12 +156,12 @@ namespace Tests
         [Fact]
         public void Room23SixRightAnswersInARow()
         {
-            using (var s = new Session())
+            using (var s = Session.ReachedRoom(23))
             {
                 s.Run("load Level23", "wait 1");
                 AnswerRight(s, 6);
                 s.Run("wait 1");
-                Finish(s, 23);
+                s.OpensAndLeadsTo(23);
             }
         }
 
@@ -191,7 +175,7 @@ namespace Tests
                 s.Run("tap " + buttons.First(b => !Right(b, Shown(s))));
                 AnswerRight(s, 1);
                 s.Run("wait 1");
-                Assert.False(DoorOpen(s));
+                Assert.False(s.DoorOpen);
             }
         }
     }

@@ -1,4 +1,3 @@
-using System.Linq;
 using DraleRa;
 using UnityEngine;
 using Xunit;
@@ -7,33 +6,13 @@ namespace Tests
 {
     public class Rooms24To28Tests
     {
-        /// <summary>A game whose saved progress has the rooms before this one done, as a player who reached it has.</summary>
-        static Session ReachedRoom(int room)
-        {
-            var s = new Session();
-            var progress = DataSerialiser.Load("LevelProgress");
-            for (int n = 1; n < room; n++) progress.recipeData.Add(new DataHolder { levelIndex = n, isComplete = true });
-            progress.Save();
-            s.Restart();
-            return s;
-        }
-
-        static void Solved(Session s, int room)
-        {
-            Assert.True(s.WentTo("Level" + (room + 1)));
-            Assert.Contains(room, s.DoneRooms());
-            Assert.Empty(Host.Errors);
-        }
-
-        static int Loads(string scene) { return Host.Lines.Count(l => l == "scene " + scene + " loaded"); }
-
         [Fact]
         public void Room24GatheringAllCardsOnTheFinishCellOpensTheDoor()
         {
-            using (var s = ReachedRoom(24))
+            using (var s = Session.ReachedRoom(24))
             {
-                s.Run("load Level24", "wait 7", "tap Cell20", "wait 1", "tap Cell10", "wait 1", "tap Cell11", "wait 1", "tap Cell12", "wait 5", "tap Door", "wait 2");
-                Solved(s, 24);
+                s.Run("load Level24", "wait 7", "tap Cell20", "wait 1", "tap Cell10", "wait 1", "tap Cell11", "wait 1", "tap Cell12", "wait 5");
+                s.OpensAndLeadsTo(24);
             }
         }
 
@@ -44,8 +23,8 @@ namespace Tests
             {
                 s.Run("load Level24", "wait 7", "tap Cell11", "wait 1", "tap Cell01", "wait 5");
                 Assert.True(s.Printed("Lose2"));
-                Assert.Equal(2, Loads("Level24"));
-                Assert.False(s.Get<DoorController>().doorCollider.enabled);
+                Assert.Equal(2, s.Loads("Level24"));
+                Assert.False(s.DoorOpen);
             }
         }
 
@@ -56,17 +35,17 @@ namespace Tests
             {
                 s.Run("load Level24", "wait 40");
                 Assert.Contains("Lose", Host.Lines);
-                Assert.Equal(2, Loads("Level24"));
+                Assert.Equal(2, s.Loads("Level24"));
             }
         }
 
         [Fact]
         public void Room25ThreePressesWithAllBallsOnTheirMarksOpenTheDoor()
         {
-            using (var s = ReachedRoom(25))
+            using (var s = Session.ReachedRoom(25))
             {
-                s.Run("load Level25", "wait 1", "tap Button", "wait 2", "tap Button", "wait 2", "tap Button", "wait 3", "tap Door", "wait 2");
-                Solved(s, 25);
+                s.Run("load Level25", "wait 1", "tap Button", "wait 2", "tap Button", "wait 2", "tap Button", "wait 3");
+                s.OpensAndLeadsTo(25);
             }
         }
 
@@ -79,18 +58,18 @@ namespace Tests
                 Assert.True(s.Find("Lamp1").GetComponent<SpriteRenderer>().enabled);
                 s.Run("wait 1", "tap Button", "wait 3");
                 Assert.False(s.Find("Lamp1").GetComponent<SpriteRenderer>().enabled);
-                Assert.False(s.Get<DoorController>().doorCollider.enabled);
+                Assert.False(s.DoorOpen);
             }
         }
 
         [Fact]
         public void Room26PressingTheStonesFromOneToNineOpensTheDoor()
         {
-            using (var s = ReachedRoom(26))
+            using (var s = Session.ReachedRoom(26))
             {
                 s.Run("load Level26", "wait 1", "hold Button 0.5", "tap Stone4", "tap Stone9", "tap Stone2", "tap Stone7", "tap Stone1",
-                    "tap Stone5", "tap Stone8", "tap Stone3", "tap Stone6", "wait 3", "tap Door", "wait 2");
-                Solved(s, 26);
+                    "tap Stone5", "tap Stone8", "tap Stone3", "tap Stone6", "wait 3");
+                s.OpensAndLeadsTo(26);
             }
         }
 
@@ -104,17 +83,17 @@ namespace Tests
                 s.Run("wait 5");
                 var stone = s.Find("Stone1");
                 Assert.Equal(stone.GetComponent<Level26ButtonInfo>().startPos, stone.transform.localPosition);
-                Assert.False(s.Get<DoorController>().doorCollider.enabled);
+                Assert.False(s.DoorOpen);
             }
         }
 
         [Fact]
         public void Room27PressingWhileBothWindowsShowTheStarOpensTheDoor()
         {
-            using (var s = ReachedRoom(27))
+            using (var s = Session.ReachedRoom(27))
             {
-                s.Run("load Level27", "wait 15.5", "tap Button", "wait 3", "tap Door", "wait 2");
-                Solved(s, 27);
+                s.Run("load Level27", "wait 15.5", "tap Button", "wait 3");
+                s.OpensAndLeadsTo(27);
             }
         }
 
@@ -129,20 +108,20 @@ namespace Tests
                 var level = s.Get<LevelController27>();
                 Assert.False(level.leftSprite.sprite == level.spriteList[3] && level.rightSprite.sprite == level.spriteList[3]);
                 s.Run("tap Button", "wait 3");
-                Assert.False(s.Get<DoorController>().doorCollider.enabled);
+                Assert.False(s.DoorOpen);
             }
         }
 
         [Fact]
         public void Room28LayingBothPilesInOrderOpensTheDoor()
         {
-            using (var s = ReachedRoom(28))
+            using (var s = Session.ReachedRoom(28))
             {
                 s.Run("load Level28", "wait 1");
                 for (int i = 0; i < 5; i++) s.Run("tap ButtonLeft");
                 for (int i = 0; i < 5; i++) s.Run("tap ButtonRight");
-                s.Run("wait 3", "tap Door", "wait 2");
-                Solved(s, 28);
+                s.Run("wait 3");
+                s.OpensAndLeadsTo(28);
             }
         }
 
@@ -155,7 +134,7 @@ namespace Tests
                 for (int i = 0; i < 5; i++) s.Run("tap ButtonLeft");
                 s.Run("wait 3");
                 Assert.Equal("Red", s.Get<LevelController28>().leftObjsList[0].name);
-                Assert.False(s.Get<DoorController>().doorCollider.enabled);
+                Assert.False(s.DoorOpen);
             }
         }
     }

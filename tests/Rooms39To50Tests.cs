@@ -7,42 +7,13 @@ namespace Tests
 {
     public class Rooms39To50Tests
     {
-        static int Loads(string scene) { return Host.Lines.Count(l => l == "scene " + scene + " loaded"); }
-
-        static bool DoorOpen(Session s) { return s.Get<DoorController>().doorCollider.enabled; }
-
-        /// <summary>Lets a timed mini-game run until its count-down has ended.</summary>
-        static void UntilStarted(Session s)
-        {
-            for (int i = 0; i < 100 && !s.Get<GameController>().endCountBeforeStart; i++) s.Run("wait 0.1");
-        }
-
-        /// <summary>A player who has done the rooms before it opens the room from the menu's level list.</summary>
-        static void Reach(Session s, int room)
-        {
-            var progress = DataSerialiser.Load("LevelProgress");
-            for (int n = 1; n < room; n++) progress.recipeData.Add(new DataHolder { levelIndex = n, isComplete = true });
-            progress.Save();
-            s.Restart();
-            s.Run("click PlayButton", "click LevelButton" + room);
-        }
-
-        static void Solved(Session s, int room)
-        {
-            s.Run("tap Door", "wait 2");
-            Assert.True(s.WentTo("Level" + (room + 1)));
-            Assert.Contains(room, s.DoneRooms());
-            Assert.Empty(Host.Errors);
-        }
-
         [Fact]
         public void Room39PullingTheStacksOntoTheFinishCellWins()
         {
-            using (var s = new Session())
+            using (var s = Session.OpenedFromMenu(39))
             {
-                Reach(s, 39);
                 s.Run("wait 7", "tap MidCell", "wait 1", "tap FinishCell", "wait 5");
-                Solved(s, 39);
+                s.OpensAndLeadsTo(39);
             }
         }
 
@@ -52,9 +23,9 @@ namespace Tests
             using (var s = new Session())
             {
                 s.Run("load Level39", "wait 7", "tap FinishCell", "wait 1", "tap MidCell", "wait 1");
-                Assert.Equal("Try again", s.Find("CountText").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("Try again", s.CountText);
                 s.Run("wait 3");
-                Assert.Equal(2, Loads("Level39"));
+                Assert.Equal(2, s.Loads("Level39"));
                 Assert.DoesNotContain(39, s.DoneRooms());
             }
         }
@@ -66,18 +37,17 @@ namespace Tests
             {
                 s.Run("load Level39", "wait 70");
                 Assert.True(s.Printed("Lose"));
-                Assert.Equal(2, Loads("Level39"));
+                Assert.Equal(2, s.Loads("Level39"));
             }
         }
 
         [Fact]
         public void Room40HandleOnLampDownAndItsBulbOpenTheDoor()
         {
-            using (var s = new Session())
+            using (var s = Session.OpenedFromMenu(40))
             {
-                Reach(s, 40);
                 s.Run("wait 1", "tap Handle", "swipe Lamp down", "wait 1", "tap Bulb", "wait 3");
-                Solved(s, 40);
+                s.OpensAndLeadsTo(40);
             }
         }
 
@@ -94,13 +64,12 @@ namespace Tests
         [Fact]
         public void Room41CordsLightTheDigitsAndTheCodeOpensTheDoor()
         {
-            using (var s = new Session())
+            using (var s = Session.OpenedFromMenu(41))
             {
-                Reach(s, 41);
                 s.Run("wait 1", "swipe Cord1 down", "wait 1", "swipe Cord2 down", "wait 1");
                 Assert.True(s.Find("Digit1").GetComponent<SpriteRenderer>().enabled && s.Find("Digit2").GetComponent<SpriteRenderer>().enabled);
                 s.Run("tap Button2", "tap Button1", "wait 2");
-                Solved(s, 41);
+                s.OpensAndLeadsTo(41);
             }
         }
 
@@ -111,18 +80,17 @@ namespace Tests
             {
                 s.Run("load Level41", "wait 1", "tap Button1", "tap Button2", "wait 2");
                 Assert.Equal("", s.Get<LevelController41>().currentCode);
-                Assert.False(DoorOpen(s));
+                Assert.False(s.DoorOpen);
             }
         }
 
         [Fact]
         public void Room42AFastPullFromTheTopOpensTheDoor()
         {
-            using (var s = new Session())
+            using (var s = Session.OpenedFromMenu(42))
             {
-                Reach(s, 42);
                 s.Run("wait 1", "drag Lever -1.8 1.6", "wait 2");
-                Solved(s, 42);
+                s.OpensAndLeadsTo(42);
             }
         }
 
@@ -132,7 +100,7 @@ namespace Tests
             using (var s = new Session())
             {
                 s.Run("load Level42", "wait 1", "drag Lever -1.8 2.6", "drag Lever -1.8 1.6", "wait 2");
-                Assert.False(DoorOpen(s));
+                Assert.False(s.DoorOpen);
                 Assert.True(s.Find("Lever").activeSelf);
             }
         }
@@ -140,13 +108,12 @@ namespace Tests
         [Fact]
         public void Room43TheCodeOnThePanelOpensTheDoor()
         {
-            using (var s = new Session())
+            using (var s = Session.OpenedFromMenu(43))
             {
-                Reach(s, 43);
                 s.Run("wait 1", "tap Button", "tap Key2", "tap Key1", "wait 2");
                 Assert.True(s.Find("Right").activeSelf);
                 s.Run("tap ExitCodeButton");
-                Solved(s, 43);
+                s.OpensAndLeadsTo(43);
             }
         }
 
@@ -157,20 +124,19 @@ namespace Tests
             {
                 s.Run("load Level43", "wait 1", "tap Button", "tap Key1", "tap Key2", "wait 2");
                 Assert.True(s.Find("Wrong").activeSelf);
-                Assert.False(DoorOpen(s));
+                Assert.False(s.DoorOpen);
             }
         }
 
         [Fact]
         public void Room44PuttingTheTilesInOrderWins()
         {
-            using (var s = new Session())
+            using (var s = Session.OpenedFromMenu(44))
             {
-                Reach(s, 44);
                 s.Run("wait 7");
                 s.Run(SlidingPuzzle.Solve(s.Get<ST_PuzzleDisplay>()).Select(t => "tap " + t).ToArray());
                 s.Run("wait 5");
-                Solved(s, 44);
+                s.OpensAndLeadsTo(44);
             }
         }
 
@@ -180,20 +146,19 @@ namespace Tests
             using (var s = new Session())
             {
                 s.Run("load Level44", "wait 66");
-                Assert.Equal("Game over", s.Find("CountText").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("Game over", s.CountText);
                 s.Run("wait 5");
-                Assert.Equal(2, Loads("Level44"));
+                Assert.Equal(2, s.Loads("Level44"));
             }
         }
 
         [Fact]
         public void Room45BothHandsHeldAtOnceOpenTheDoor()
         {
-            using (var s = new Session())
+            using (var s = Session.OpenedFromMenu(45))
             {
-                Reach(s, 45);
                 s.Run("wait 1", "hold2 LeftHand RightHand 1", "wait 1");
-                Solved(s, 45);
+                s.OpensAndLeadsTo(45);
             }
         }
 
@@ -204,19 +169,18 @@ namespace Tests
             {
                 s.Run("load Level45", "wait 1", "hold LeftHand 0.5", "hold2 LeftHand RightHand 1", "wait 1");
                 Assert.False(s.Get<LevelController45>().touchLeftCollider.enabled);
-                Assert.False(DoorOpen(s));
+                Assert.False(s.DoorOpen);
             }
         }
 
         [Fact]
         public void Room49DroppingTheKeyWhileTheBarsAreAwayCracksTheSafe()
         {
-            using (var s = new Session())
+            using (var s = Session.OpenedFromMenu(49))
             {
-                Reach(s, 49);
-                UntilStarted(s);
+                s.UntilStarted();
                 s.Run("wait 1.2", "tap SafeButton", "wait 0.1", "tap SafeButton", "wait 0.1", "tap SafeButton", "wait 5");
-                Solved(s, 49);
+                s.OpensAndLeadsTo(49);
             }
         }
 
@@ -226,11 +190,11 @@ namespace Tests
             using (var s = new Session())
             {
                 s.Run("load Level49");
-                UntilStarted(s);
+                s.UntilStarted();
                 s.Run("wait 0.5", "tap SafeButton", "wait 0.5");
                 Assert.True(s.Get<GameController>().b_isLose);
                 s.Run("wait 3");
-                Assert.Equal(2, Loads("Level49"));
+                Assert.Equal(2, s.Loads("Level49"));
             }
         }
 
@@ -241,22 +205,21 @@ namespace Tests
             {
                 s.Run("load Level49", "wait 70");
                 Assert.True(s.Printed("Lose"));
-                Assert.Equal(2, Loads("Level49"));
+                Assert.Equal(2, s.Loads("Level49"));
             }
         }
 
         [Fact]
         public void Room50TheLightsLeftDarkGiveTheCode()
         {
-            using (var s = new Session())
+            using (var s = Session.OpenedFromMenu(50))
             {
-                Reach(s, 50);
                 s.Run("wait 1", "tap Switcher", "tap Switcher");
                 Assert.False(s.Find("Light2").GetComponent<SpriteRenderer>().enabled);
                 s.Run("tap Switcher", "tap Switcher");
                 Assert.False(s.Find("Light1").GetComponent<SpriteRenderer>().enabled);
                 s.Run("tap Button", "tap Key2", "tap Key1", "wait 2");
-                Solved(s, 50);
+                s.OpensAndLeadsTo(50);
             }
         }
 
@@ -267,7 +230,7 @@ namespace Tests
             {
                 s.Run("load Level50", "wait 1", "tap Button", "tap Key1", "tap Key2", "wait 2");
                 Assert.True(s.Find("Wrong").activeSelf);
-                Assert.False(DoorOpen(s));
+                Assert.False(s.DoorOpen);
             }
         }
     }

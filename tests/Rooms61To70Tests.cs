@@ -1,4 +1,3 @@
-using System.Linq;
 using DraleRa;
 using UnityEngine;
 using Xunit;
@@ -15,26 +14,13 @@ namespace Tests
 
         static void Play(Session s, string commands) { s.Run(commands.Split(';')); }
 
-        static bool DoorOpen(Session s) { return s.Get<DoorController>().doorCollider.enabled; }
-
-        static int Loads(string scene) { return Host.Lines.Count(l => l == "scene " + scene + " loaded"); }
-
-        static void OpensAndLeadsTo(Session s, int room)
-        {
-            Assert.True(DoorOpen(s));
-            s.Run("tap Door", "wait 2");
-            Assert.True(s.WentTo("Level" + (room + 1)));
-            Assert.Contains(room, s.DoneRooms());
-            Assert.Empty(Host.Errors);
-        }
-
         [Fact]
         public void Room61EveryTileOnItsPictureAndTheArrowShakenRoundOpenTheDoor()
         {
             using (var s = Session.ReachedRoom(61))
             {
                 Play(s, "load Level61;wait 1;" + Room61Taps + ";tilt 2.5 2.5 0.5;wait 1.5");
-                OpensAndLeadsTo(s, 61);
+                s.OpensAndLeadsTo(61);
             }
         }
 
@@ -45,7 +31,7 @@ namespace Tests
             {
                 Play(s, "load Level61;wait 1;tilt 2.5 2.5 0.5;" + Room61Taps + ";wait 1.5");
                 Assert.Equal(1f, s.Find("Arrow").transform.localScale.x);
-                Assert.False(DoorOpen(s));
+                Assert.False(s.DoorOpen);
             }
         }
 
@@ -55,7 +41,7 @@ namespace Tests
             using (var s = new Session())
             {
                 Play(s, "load Level61;wait 1;tap Tile1;" + Room61Taps + ";tilt 2.5 2.5 0.5;wait 1.5");
-                Assert.False(DoorOpen(s));
+                Assert.False(s.DoorOpen);
             }
         }
 
@@ -65,7 +51,7 @@ namespace Tests
             using (var s = Session.ReachedRoom(62))
             {
                 Play(s, "load Level62;wait 1;" + Room62Order + ";wait 1");
-                OpensAndLeadsTo(s, 62);
+                s.OpensAndLeadsTo(62);
             }
         }
 
@@ -75,7 +61,7 @@ namespace Tests
             using (var s = new Session())
             {
                 Play(s, "load Level62;wait 1;tap ButtonB;tap ButtonC;tap ButtonD;tap ButtonA;tap ButtonE;tap ButtonC;wait 1");
-                Assert.False(DoorOpen(s));
+                Assert.False(s.DoorOpen);
             }
         }
 
@@ -85,7 +71,7 @@ namespace Tests
             using (var s = Session.ReachedRoom(63))
             {
                 s.Run("load Level63", "wait 1", "swipe Rock left", "wait 1", "tap Lever", "wait 1");
-                OpensAndLeadsTo(s, 63);
+                s.OpensAndLeadsTo(63);
             }
         }
 
@@ -95,7 +81,7 @@ namespace Tests
             using (var s = new Session())
             {
                 s.Run("load Level63", "wait 1", "swipe Rock left", "wait 1", "swipe Rock right", "wait 1", "tap Lever", "wait 1");
-                Assert.False(DoorOpen(s));
+                Assert.False(s.DoorOpen);
             }
         }
 
@@ -105,7 +91,7 @@ namespace Tests
             using (var s = Session.ReachedRoom(64))
             {
                 Play(s, "load Level64;wait 7;" + Room64Drops + ";wait 5");
-                OpensAndLeadsTo(s, 64);
+                s.OpensAndLeadsTo(64);
             }
         }
 
@@ -115,8 +101,8 @@ namespace Tests
             using (var s = new Session())
             {
                 s.Run("load Level64", "wait 7", "tap SafeButton", "wait 0.2", "tap SafeButton", "wait 3");
-                Assert.Equal(2, Loads("Level64"));
-                Assert.False(DoorOpen(s));
+                Assert.Equal(2, s.Loads("Level64"));
+                Assert.False(s.DoorOpen);
             }
         }
 
@@ -127,7 +113,7 @@ namespace Tests
             {
                 s.Run("load Level64", "wait 29");
                 Assert.True(s.Printed("Lose"));
-                Assert.Equal(2, Loads("Level64"));
+                Assert.Equal(2, s.Loads("Level64"));
             }
         }
 
@@ -137,7 +123,7 @@ namespace Tests
             using (var s = Session.ReachedRoom(65))
             {
                 Play(s, "load Level65;wait 1;drag Rock1 -2.2 -0.5;wait 0.6;drag Rock2 -1.1 -0.5;wait 0.6;" + Room65Rocks);
-                OpensAndLeadsTo(s, 65);
+                s.OpensAndLeadsTo(65);
             }
         }
 
@@ -147,7 +133,7 @@ namespace Tests
             using (var s = new Session())
             {
                 Play(s, "load Level65;wait 1;drag Rock1 -1.1 -0.5;wait 0.6;drag Rock2 -2.2 -0.5;wait 0.6;" + Room65Rocks);
-                Assert.False(DoorOpen(s));
+                Assert.False(s.DoorOpen);
             }
         }
 
@@ -157,7 +143,7 @@ namespace Tests
             using (var s = Session.ReachedRoom(66))
             {
                 s.Run("load Level66", "wait 5");
-                OpensAndLeadsTo(s, 66);
+                s.OpensAndLeadsTo(66);
             }
         }
 
@@ -167,7 +153,7 @@ namespace Tests
             using (var s = new Session())
             {
                 s.Run("load Level66", "wait 3", "shake", "wait 3");
-                Assert.False(DoorOpen(s));
+                Assert.False(s.DoorOpen);
             }
         }
 
@@ -177,7 +163,7 @@ namespace Tests
             using (var s = Session.ReachedRoom(67))
             {
                 Play(s, "load Level67;wait 1;tap Lamp1;tap Lamp1;tap Lamp1;" + Room67Lamps);
-                OpensAndLeadsTo(s, 67);
+                s.OpensAndLeadsTo(67);
             }
         }
 
@@ -187,7 +173,7 @@ namespace Tests
             using (var s = new Session())
             {
                 Play(s, "load Level67;wait 1;tap Lamp1;tap Lamp1;tap Lamp1;tap Lamp1;" + Room67Lamps);
-                Assert.False(DoorOpen(s));
+                Assert.False(s.DoorOpen);
             }
         }
 
@@ -198,7 +184,7 @@ namespace Tests
             {
                 s.Run("load Level68", "wait 1", "tap CenterValve", "tap CenterValve", "tap CenterValve", "tilt -1 0", "tap LeftValve",
                     "tap LeftValve", "tilt 1 0", "tap RightValve", "tilt 0 0", "wait 1");
-                OpensAndLeadsTo(s, 68);
+                s.OpensAndLeadsTo(68);
             }
         }
 
@@ -210,7 +196,7 @@ namespace Tests
                 s.Run("load Level68", "wait 1", "tap CenterValve", "tap CenterValve", "tap CenterValve", "tap CenterValve", "tilt -1 0",
                     "tap LeftValve", "tap LeftValve", "tilt 1 0", "tap RightValve", "tilt 0 0", "wait 1");
                 Assert.False(s.Find("CenterLight").GetComponent<SpriteRenderer>().enabled);
-                Assert.False(DoorOpen(s));
+                Assert.False(s.DoorOpen);
             }
         }
 
@@ -220,7 +206,7 @@ namespace Tests
             using (var s = Session.ReachedRoom(69))
             {
                 s.Run("load Level69", "wait 7", "tap Cell10", "wait 1", "tap Cell12", "wait 1", "tap Cell11", "wait 1", "tap Cell21", "wait 5");
-                OpensAndLeadsTo(s, 69);
+                s.OpensAndLeadsTo(69);
             }
         }
 
@@ -231,8 +217,8 @@ namespace Tests
             {
                 s.Run("load Level69", "wait 7", "tap Cell01", "wait 1", "tap Cell21", "wait 1", "tap Cell11", "wait 5");
                 Assert.True(s.Printed("Lose2"));
-                Assert.Equal(2, Loads("Level69"));
-                Assert.False(DoorOpen(s));
+                Assert.Equal(2, s.Loads("Level69"));
+                Assert.False(s.DoorOpen);
             }
         }
 
@@ -243,7 +229,7 @@ namespace Tests
             {
                 s.Run("load Level69", "wait 40");
                 Assert.True(s.Printed("Lose"));
-                Assert.Equal(2, Loads("Level69"));
+                Assert.Equal(2, s.Loads("Level69"));
             }
         }
 
@@ -253,7 +239,7 @@ namespace Tests
             using (var s = Session.ReachedRoom(70))
             {
                 s.Run("load Level70", "wait 1", "swipe Hook down", "wait 1", "drag Plate 0 -1", "wait 1", "tap Key2", "tap Key1", "wait 2");
-                OpensAndLeadsTo(s, 70);
+                s.OpensAndLeadsTo(70);
             }
         }
 
@@ -275,7 +261,7 @@ namespace Tests
             {
                 s.Run("load Level70", "wait 1", "swipe Hook down", "wait 1", "drag Plate 0 -1", "wait 1", "tap Key1", "tap Key2", "wait 2");
                 Assert.Equal("", s.Get<LevelController70>().currentCode);
-                Assert.False(DoorOpen(s));
+                Assert.False(s.DoorOpen);
             }
         }
     }

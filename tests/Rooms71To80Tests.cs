@@ -7,16 +7,6 @@ namespace Tests
 {
     public class Rooms71To80Tests
     {
-        static bool DoorOpen(Session s) { return s.Get<DoorController>().doorCollider.enabled; }
-
-        static int Loads(string scene) { return Host.Lines.Count(l => l == "scene " + scene + " loaded"); }
-
-        /// <summary>Lets a timed mini-game run until its count-down has ended.</summary>
-        static void UntilStarted(Session s)
-        {
-            for (int i = 0; i < 100 && !s.Get<GameController>().endCountBeforeStart; i++) s.Run("wait 0.1");
-        }
-
         [Fact]
         public void Room71SwipingEachStoneItsWayInTurnOpensTheDoor()
         {
@@ -38,7 +28,7 @@ namespace Tests
                 Assert.Equal(-2f, s.Find("Stone1").transform.position.y, 3);
                 Assert.True(s.Find("Stone1").GetComponent<BoxCollider2D>().enabled);
                 Assert.False(s.Find("Stone2").GetComponent<BoxCollider2D>().enabled);
-                Assert.False(DoorOpen(s));
+                Assert.False(s.DoorOpen);
             }
         }
 
@@ -62,7 +52,7 @@ namespace Tests
                 Assert.Empty(s.Get<LevelController72>().l_tapCounter);
                 Assert.Equal(-2f, s.Find("Block3").transform.position.y, 3);
                 Assert.False(s.Find("Light3").GetComponent<SpriteRenderer>().enabled);
-                Assert.False(DoorOpen(s));
+                Assert.False(s.DoorOpen);
             }
         }
 
@@ -89,7 +79,7 @@ namespace Tests
                 s.Run("drag Dial2 0.613 -2.014", "wait 0.5");
                 Assert.True(s.Find("Dial1").GetComponent<CircleCollider2D>().enabled);
                 Assert.False(s.Find("Dial2").GetComponent<CircleCollider2D>().enabled);
-                Assert.False(DoorOpen(s));
+                Assert.False(s.DoorOpen);
             }
         }
 
@@ -99,7 +89,7 @@ namespace Tests
             using (var s = Session.ReachedRoom(74))
             {
                 s.Run("load Level74");
-                UntilStarted(s);
+                s.UntilStarted();
                 s.Run(SlidingPuzzle.Solve(s.Get<ST_PuzzleDisplay>()).Select(t => "tap " + t).ToArray());
                 s.Run("wait 4");
                 s.OpensAndLeadsTo(74);
@@ -112,10 +102,10 @@ namespace Tests
             using (var s = new Session())
             {
                 s.Run("load Level74", "wait 66");
-                Assert.Equal("Game over", s.Find("CountText").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("Game over", s.CountText);
                 s.Run("wait 5");
-                Assert.Equal(2, Loads("Level74"));
-                Assert.False(DoorOpen(s));
+                Assert.Equal(2, s.Loads("Level74"));
+                Assert.False(s.DoorOpen);
             }
         }
 
@@ -148,7 +138,7 @@ namespace Tests
             {
                 s.Run("load Level76", "wait 1", "drag2 LeftRing 0 -1.5 RightRing 2.5 -1.5", "wait 4");
                 Assert.True(s.Find("LeftRing").GetComponent<CircleCollider2D>().enabled);
-                Assert.False(DoorOpen(s));
+                Assert.False(s.DoorOpen);
             }
         }
 
@@ -168,9 +158,9 @@ namespace Tests
             using (var s = new Session())
             {
                 s.Run("load Level77", "wait 1", "tap Button1", "tap Button2", "wait 1");
-                Assert.False(DoorOpen(s));
+                Assert.False(s.DoorOpen);
                 s.Run("tap Button2", "tap Button1", "wait 1");
-                Assert.True(DoorOpen(s));
+                Assert.True(s.DoorOpen);
             }
         }
 
@@ -202,7 +192,7 @@ namespace Tests
             using (var s = Session.ReachedRoom(79))
             {
                 s.Run("load Level79");
-                UntilStarted(s);
+                s.UntilStarted();
                 s.Run("wait 1.2", "tap SafeButton", "wait 0.1", "tap SafeButton", "wait 0.1", "tap SafeButton", "wait 5");
                 s.OpensAndLeadsTo(79);
             }
@@ -214,11 +204,11 @@ namespace Tests
             using (var s = new Session())
             {
                 s.Run("load Level79");
-                UntilStarted(s);
+                s.UntilStarted();
                 s.Run("wait 0.5", "tap SafeButton", "wait 0.5");
                 Assert.True(s.Get<GameController>().b_isLose);
                 s.Run("wait 3");
-                Assert.Equal(2, Loads("Level79"));
+                Assert.Equal(2, s.Loads("Level79"));
             }
         }
 
@@ -229,7 +219,7 @@ namespace Tests
             {
                 s.Run("load Level79", "wait 70");
                 Assert.True(s.Printed("Lose"));
-                Assert.Equal(2, Loads("Level79"));
+                Assert.Equal(2, s.Loads("Level79"));
             }
         }
 

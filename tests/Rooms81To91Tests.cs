@@ -1,14 +1,11 @@
 using System.Linq;
 using DraleRa;
-using UnityEngine;
 using Xunit;
 
 namespace Tests
 {
     public class Rooms81To91Tests
     {
-        static bool DoorOpen(Session s) { return s.Get<DoorController>().doorCollider.enabled; }
-
         [Fact]
         public void Room81TheMaskShakenOutOfTheNetShowsTheKeyForTheLock()
         {
@@ -46,7 +43,7 @@ namespace Tests
             using (var s = new Session())
             {
                 s.Run("load Level82", "wait 1", "drag LeverArm 0.819 -1.926", "wait 1", "tap Prong1", "wait 2");
-                Assert.False(DoorOpen(s));
+                Assert.False(s.DoorOpen);
             }
         }
 
@@ -67,7 +64,7 @@ namespace Tests
             {
                 s.Run("load Level83", "wait 1", "tap Button", "tap Key1", "tap Key2", "wait 2");
                 Assert.True(s.Find("Wrong").activeSelf);
-                Assert.False(DoorOpen(s));
+                Assert.False(s.DoorOpen);
             }
         }
 
@@ -112,7 +109,7 @@ namespace Tests
             using (var s = new Session())
             {
                 s.Run("load Level86", "wait 1", "drag UpperCircle 0 -2", "tilt 0 1 1", "wait 2");
-                Assert.False(DoorOpen(s));
+                Assert.False(s.DoorOpen);
             }
         }
 
@@ -133,7 +130,7 @@ namespace Tests
             {
                 s.Run("load Level87", "wait 1", "pull RopePull 2 2 4", "wait 2");
                 Assert.NotEqual(0f, s.Find("Wheel").transform.localEulerAngles.z);
-                Assert.False(DoorOpen(s));
+                Assert.False(s.DoorOpen);
             }
         }
 
@@ -156,7 +153,7 @@ namespace Tests
             using (var s = Session.ReachedRoom(89))
             {
                 s.Run("load Level89");
-                for (int i = 0; i < 100 && !s.Get<GameController>().endCountBeforeStart; i++) s.Run("wait 0.1");
+                s.UntilStarted();
                 s.Run(SlidingPuzzle.Solve(s.Get<ST_PuzzleDisplay>()).Select(t => "tap " + t).ToArray());
                 s.Run("wait 5");
                 s.OpensAndLeadsTo(89);
@@ -169,9 +166,9 @@ namespace Tests
             using (var s = new Session())
             {
                 s.Run("load Level89", "wait 66");
-                Assert.Equal("Game over", s.Find("CountText").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("Game over", s.CountText);
                 s.Run("wait 5");
-                Assert.Equal(2, Host.Lines.Count(l => l == "scene Level89 loaded"));
+                Assert.Equal(2, s.Loads("Level89"));
             }
         }
 
@@ -205,7 +202,7 @@ namespace Tests
             {
                 s.Run("load Level91", "wait 1", "tap Btn3", "tap Btn5", "wait 1");
                 Assert.Empty(s.Get<LevelController91>().l_buttonsPushed);
-                Assert.False(DoorOpen(s));
+                Assert.False(s.DoorOpen);
             }
         }
     }

@@ -1,4 +1,3 @@
-using System.Linq;
 using DraleRa;
 using UnityEngine;
 using Xunit;
@@ -7,15 +6,6 @@ namespace Tests
 {
     public class Rooms92To98Tests
     {
-        static bool DoorOpen(Session s) { return s.Get<DoorController>().doorCollider.enabled; }
-
-        static int Loads(string scene) { return Host.Lines.Count(l => l.Contains("scene " + scene + " loaded")); }
-
-        static void UntilStarted(Session s)
-        {
-            for (int i = 0; i < 100 && !s.Get<GameController>().endCountBeforeStart; i++) s.Run("wait 0.1");
-        }
-
         [Fact]
         public void Room92TheHandlePutInItsSocketAndPulledDownOpensTheDoor()
         {
@@ -33,7 +23,7 @@ namespace Tests
             {
                 s.Run("load Level92", "wait 1", "tap Handle", "drag Slot1 1.6 1.5", "wait 0.5", "swipe HandleIn up", "wait 2");
                 Assert.False(s.Find("HandleInOn").GetComponent<SpriteRenderer>().enabled);
-                Assert.False(DoorOpen(s));
+                Assert.False(s.DoorOpen);
             }
         }
 
@@ -55,7 +45,7 @@ namespace Tests
             {
                 s.Run("load Level93", "wait 1", "tap Dial1", "wait 0.3", "tap Dial1", "wait 0.3", "tap Dial2", "wait 0.3", "tap Dial2",
                     "wait 0.3", "tap Dial2", "wait 0.3", "tap Dial3", "wait 0.3", "tap Dial3", "wait 1");
-                Assert.False(DoorOpen(s));
+                Assert.False(s.DoorOpen);
             }
         }
 
@@ -65,7 +55,7 @@ namespace Tests
             using (var s = Session.ReachedRoom(94))
             {
                 s.Run("load Level94");
-                UntilStarted(s);
+                s.UntilStarted();
                 s.Run("wait 1.2", "tap SafeButton", "wait 0.1", "tap SafeButton", "wait 0.1", "tap SafeButton", "wait 5");
                 s.OpensAndLeadsTo(94);
             }
@@ -77,11 +67,11 @@ namespace Tests
             using (var s = new Session())
             {
                 s.Run("load Level94");
-                UntilStarted(s);
+                s.UntilStarted();
                 s.Run("wait 0.5", "tap SafeButton", "wait 0.5");
                 Assert.True(s.Get<GameController>().b_isLose);
                 s.Run("wait 3");
-                Assert.Equal(2, Loads("Level94"));
+                Assert.Equal(2, s.Loads("Level94"));
             }
         }
 
@@ -91,10 +81,10 @@ namespace Tests
             using (var s = new Session())
             {
                 s.Run("load Level94");
-                UntilStarted(s);
+                s.UntilStarted();
                 s.Run("wait 33");
-                Assert.Equal(2, Loads("Level94"));
-                Assert.False(DoorOpen(s));
+                Assert.Equal(2, s.Loads("Level94"));
+                Assert.False(s.DoorOpen);
             }
         }
 
@@ -115,7 +105,7 @@ namespace Tests
             {
                 s.Run("load Level95", "wait 2", "hold RedButton 2.4", "hold BlueButton 2.4", "wait 2");
                 Assert.Empty(s.Get<LevelController95>().l_tappedBtns);
-                Assert.False(DoorOpen(s));
+                Assert.False(s.DoorOpen);
             }
         }
 
@@ -135,7 +125,7 @@ namespace Tests
             using (var s = new Session())
             {
                 s.Run("load Level96", "wait 1", "tap Key1", "tap Key2", "wait 1");
-                Assert.False(DoorOpen(s));
+                Assert.False(s.DoorOpen);
             }
         }
 
@@ -158,7 +148,7 @@ namespace Tests
             {
                 s.Run("load Level97", "wait 1", "tap Button", "tap Key1", "tap Key2", "wait 1");
                 Assert.True(s.Find("Wrong").activeSelf);
-                Assert.False(DoorOpen(s));
+                Assert.False(s.DoorOpen);
             }
         }
 
@@ -178,7 +168,7 @@ namespace Tests
             using (var s = new Session())
             {
                 s.Run("load Level98", "wait 1", "hold Slider 10.5", "wait 1");
-                Assert.False(DoorOpen(s));
+                Assert.False(s.DoorOpen);
             }
         }
     }

@@ -1,25 +1,12 @@
 using System.Linq;
 using DraleRa;
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 
 namespace Tests
 {
     public class Rooms99To104Tests
     {
-        static int Loads(string scene) { return Host.Lines.Count(l => l == "scene " + scene + " loaded"); }
-
-        static bool DoorOpen(Session s) { return s.Get<DoorController>().doorCollider.enabled; }
-
-        static string CountText(Session s) { return s.Find("CountText").GetComponent<Text>().text; }
-
-        /// <summary>Lets a timed mini-game run until its count-down has ended.</summary>
-        static void UntilStarted(Session s)
-        {
-            for (int i = 0; i < 100 && !s.Get<GameController>().endCountBeforeStart; i++) s.Run("wait 0.1");
-        }
-
         static readonly string[] Zodiac = { "Aries", "Taurus", "Gemini", "Cancer", "Leo", "Virgo", "Libra", "Scorpio", "Sagittarius", "Capricorn", "Aquarius", "Pisces" };
 
         [Fact]
@@ -28,7 +15,7 @@ namespace Tests
             using (var s = Session.ReachedRoom(99))
             {
                 s.Run("load Level99");
-                UntilStarted(s);
+                s.UntilStarted();
                 s.Run("tap MidCell", "wait 1", "tap FinishCell", "wait 5");
                 s.OpensAndLeadsTo(99);
             }
@@ -40,11 +27,11 @@ namespace Tests
             using (var s = new Session())
             {
                 s.Run("load Level99");
-                UntilStarted(s);
+                s.UntilStarted();
                 s.Run("tap FinishCell", "wait 1", "tap MidCell", "wait 1");
-                Assert.Equal("Try again", CountText(s));
+                Assert.Equal("Try again", s.CountText);
                 s.Run("wait 3");
-                Assert.Equal(2, Loads("Level99"));
+                Assert.Equal(2, s.Loads("Level99"));
                 Assert.Empty(s.DoneRooms());
             }
         }
@@ -55,9 +42,9 @@ namespace Tests
             using (var s = new Session())
             {
                 s.Run("load Level99", "wait 37");
-                Assert.Equal("Game over", CountText(s));
+                Assert.Equal("Game over", s.CountText);
                 s.Run("wait 4");
-                Assert.Equal(2, Loads("Level99"));
+                Assert.Equal(2, s.Loads("Level99"));
             }
         }
 
@@ -105,7 +92,7 @@ namespace Tests
                 s.Run("load Level101", "wait 1");
                 s.Run(Zodiac.Reverse().Select(z => "tap " + z).ToArray());
                 s.Run("tap MagicBall", "wait 2");
-                Assert.False(DoorOpen(s));
+                Assert.False(s.DoorOpen);
                 s.Run("tap Book");
                 Assert.Empty(s.Get<LevelController101>().l_tapedList);
             }
@@ -128,7 +115,7 @@ namespace Tests
             using (var s = new Session())
             {
                 s.Run("load Level102", "wait 1", "tap Button1", "tap Button3", "wait 2");
-                Assert.False(DoorOpen(s));
+                Assert.False(s.DoorOpen);
                 var code = typeof(LevelController102).GetField("currentCode", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
                 Assert.Equal("", code.GetValue(s.Get<LevelController102>()));
             }
@@ -157,7 +144,7 @@ namespace Tests
                 s.Run("wait 5");
                 Assert.Empty(s.Get<LevelController103>().l_tapedObjectTypes);
                 Assert.NotNull(s.Find("Box(Clone)"));
-                Assert.False(DoorOpen(s));
+                Assert.False(s.DoorOpen);
             }
         }
 
@@ -167,7 +154,7 @@ namespace Tests
             using (var s = Session.ReachedRoom(104))
             {
                 s.Run("load Level104");
-                UntilStarted(s);
+                s.UntilStarted();
                 s.Run(SlidingPuzzle.Solve(s.Get<ST_PuzzleDisplay>()).Select(t => "tap " + t).ToArray());
                 s.Run("wait 5");
                 s.OpensAndLeadsTo(104, "Menu");
@@ -182,9 +169,9 @@ namespace Tests
             using (var s = new Session())
             {
                 s.Run("load Level104", "wait 66");
-                Assert.Equal("Game over", CountText(s));
+                Assert.Equal("Game over", s.CountText);
                 s.Run("wait 5");
-                Assert.Equal(2, Loads("Level104"));
+                Assert.Equal(2, s.Loads("Level104"));
                 Assert.Equal(0, SavePrefs.IsFinish100Levels);
             }
         }
