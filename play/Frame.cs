@@ -36,6 +36,28 @@ namespace Play
             key.questObjectCollider = target;
             return key;
         }
+
+        /// <summary>The hidden panel of the count before a timed mini-game, with its CountText ("3, 2, 1", then the words of a win or a loss), on the controller's countPanelUI and countTextUI.</summary>
+        public void Countdown(Transform parent, string name = "CountPanel")
+        {
+            var panel = Scene.Obj(name, parent, false);
+            var text = new GameObject("CountText", typeof(RectTransform)).AddComponent<Text>();
+            text.transform.SetParent(panel.transform, false);
+            Set(level, "countPanelUI", panel);
+            Set(level, "countTextUI", text);
+        }
+
+        /// <summary>The card-stack game's StopkaController, on the controller and the touch.</summary>
+        public StopkaController Stopka()
+        {
+            var stopka = Add<StopkaController>("StopkaController");
+            Set(stopka, "c_gameController", game);
+            stopka.levelController = level;
+            Set(level, "stopkaController", stopka);
+            touch.stopkaGame = true;
+            touch.stopkaController = stopka;
+            return stopka;
+        }
     }
 
     /// <summary>The tutorial of the first rooms: its hand, with the hand's sprites.</summary>

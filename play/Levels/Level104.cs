@@ -1,6 +1,4 @@
 using DraleRa;
-using UnityEngine;
-using static Play.Scene;
 
 namespace Play.Levels
 {
@@ -10,25 +8,6 @@ namespace Play.Levels
     /// </summary>
     public static class Level104
     {
-        public static void Build()
-        {
-            var r = Frame.Build<LevelController104>(104, true, 60f);
-            var panel = Obj("QuestPanel", null, 0f, 9.25f).transform;
-            var board = Add<ST_PuzzleDisplay>("Board", panel);
-            board.transform.localPosition = new Vector3(0f, -1.5f, 0f);
-            board.levelController = r.level;
-            for (int i = 1; i <= 8; i++)
-            {
-                var tile = r.Obj("Tile" + i, 0f, 0f, "Untagged", board.transform);
-                tile.AddComponent<MeshCollider>();
-                var piece = tile.AddComponent<ST_PuzzleTile>();
-                piece.enabled = false;
-                board.allPuzzleTile.Add(piece);
-            }
-            board.whitePart = Add<SpriteRenderer>("WhitePart", board.transform);
-            r.level.questPanel = panel;
-            Set(r.level, "puzzleDisplay", board);
-            Level39.Countdown(r.level);
-        }
+        public static void Build() { Level14.Board(Frame.Build<LevelController104>(104, true, 60f), -1.5f); }
     }
 }

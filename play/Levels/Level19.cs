@@ -1,7 +1,7 @@
 using System.Collections.Generic;
+using System.Linq;
 using DraleRa;
 using UnityEngine;
-using UnityEngine.UI;
 using static Play.Scene;
 
 namespace Play.Levels
@@ -15,60 +15,72 @@ namespace Play.Levels
         public static void Build()
         {
             var r = Frame.Build<LevelController19>(19, true, 30f);
-            var panel = Obj("QuestSafeCracker", null, 0f, 9.25f);
-            r.level.questPanel = panel.transform;
-            var safe = panel.AddComponent<SafeCrackerController>();
-            r.level.safeCrackerController = safe;
+            var panel = Obj("QuestSafeCracker", null, 0f, 9.25f).transform;
+            var safe = panel.gameObject.AddComponent<SafeCrackerController>();
+            r.Countdown(r.windows.gameWindows[0].transform, "CountBeforeGame");
+
+            var pin = Obj("QuestMoveObjectParent", panel, 0f, 11.45f);
+            var child = r.Obj("QuestMoveObjectChild", 0f, 11.45f, "Untagged", pin.transform);
+            child.transform.localScale = new Vector3(0.5f, 0.5f, 1f);
+
+            float[] speeds = { 1f, 0.8f, 1.2f, 0.9f };
+            var moves = new List<MoveObjectControll>();
+            for (int i = 0; i < speeds.Length; i++)
+            {
+                var bar = r.Obj("Bar" + (i + 1), 0f, 11.45f - 0.96f * (i + 1), "Player", panel);
+                bar.transform.localScale = new Vector3(0.8f, 0.4f, 1f);
+                bar.GetComponent<BoxCollider2D>().isTrigger = true;
+                float to = i % 2 == 0 ? 1.6f : -1.6f;
+                moves.Add(Bar(bar, speeds[i], speeds[i] + 0.5f, -to, to));
+            }
+            var click = r.Obj("ClickCollider", 0f, 6.25f, "Button", panel);
+            click.transform.localScale = new Vector3(2.5f, 1f, 1f);
+            Safe(r, panel, safe, pin.transform, child, child, click.GetComponent<BoxCollider2D>(), moves);
+        }
+
+        /// <summary>A bar of the safe: its mover swings it from one side to the other and waits that long before it swings back.</summary>
+        internal static MoveObjectControll Bar(GameObject bar, float speed, float wait, float from, float to)
+        {
+            var move = bar.AddComponent<MoveObjectControll>();
+            Set(move, "objectToMove", bar.transform);
+            Set(move, "speedMove", speed);
+            move.timeBeforeRestart = wait;
+            move.moveTo = to;
+            move.moveFrom = from;
+            return move;
+        }
+
+        /// <summary>
+        /// Puts a safe cracker together (rooms 19, 34, 49, 64): the controller on the room's controller and the touch, the room's quest
+        /// panel and its hidden masks, the pin that drops (<paramref name="pin"/> moves, <paramref name="body"/> is the trigger that loses
+        /// on a bar, <paramref name="animated"/> gets its animator), the bars (hidden until the start) and the button whose taps drop the pin.
+        /// </summary>
+        internal static void Safe<T>(Room<T> r, Transform panel, SafeCrackerController safe, Transform pin, GameObject body, GameObject animated,
+            Collider2D button, List<MoveObjectControll> bars) where T : ILevelController
+        {
+            Set(r.level, "questPanel", panel);
+            Set(r.level, "safeCrackerController", safe);
             r.touch.safeCrackerGame = true;
             r.touch.safeCrackerController = safe;
             foreach (string side in new[] { "left", "right" })
             {
-                var mask = Obj(side + "Mask", panel.transform).AddComponent<SpriteRenderer>();
+                var mask = Add<SpriteRenderer>(side + "Mask", panel);
                 mask.enabled = false;
                 Set(r.level, side + "SpriteMask", mask);
             }
-            var count = Obj("CountBeforeGame", r.windows.gameWindows[0].transform, false);
-            Set(r.level, "countPanelUI", count);
-            var text = new GameObject("CountText", typeof(RectTransform)).AddComponent<Text>();
-            text.transform.SetParent(count.transform, false);
-            Set(r.level, "countTextUI", text);
-
-            var pin = Obj("QuestMoveObjectParent", panel.transform, 0f, 11.45f);
-            var child = r.Obj("QuestMoveObjectChild", 0f, 11.45f, "Untagged", pin.transform);
-            child.transform.localScale = new Vector3(0.5f, 0.5f, 1f);
-            child.GetComponent<BoxCollider2D>().isTrigger = true;
-            child.AddComponent<Rigidbody2D>().bodyType = RigidbodyType2D.Kinematic;
-            var hit = child.AddComponent<MoveObjectCollide>();
+            body.GetComponent<BoxCollider2D>().isTrigger = true;
+            body.AddComponent<Rigidbody2D>().bodyType = RigidbodyType2D.Kinematic;
+            var hit = body.AddComponent<MoveObjectCollide>();
             hit.safeCrackerController = safe;
             Set(hit, "c_gameController", r.game);
-            Set(safe, "obj", pin.transform);
-            Set(safe, "objAnimator", child.AddComponent<Animator>());
-
-            float[] speeds = { 1f, 0.8f, 1.2f, 0.9f };
-            var bars = new List<Transform>();
-            var moves = new List<MoveObjectControll>();
-            for (int i = 0; i < speeds.Length; i++)
-            {
-                var bar = r.Obj("Bar" + (i + 1), 0f, 11.45f - 0.96f * (i + 1), "Player", panel.transform);
-                bar.transform.localScale = new Vector3(0.8f, 0.4f, 1f);
-                bar.GetComponent<BoxCollider2D>().isTrigger = true;
-                var move = bar.AddComponent<MoveObjectControll>();
-                Set(move, "objectToMove", bar.transform);
-                Set(move, "speedMove", speeds[i]);
-                move.moveTo = i % 2 == 0 ? 1.6f : -1.6f;
-                move.moveFrom = -move.moveTo;
-                move.timeBeforeRestart = speeds[i] + 0.5f;
-                bar.SetActive(false);
-                bars.Add(bar.transform);
-                moves.Add(move);
-            }
-            Set(safe, "movingObjectsList", bars);
-            Set(safe, "moveObjectContollList", moves);
-            Set(safe, "countOfMovingObjects", speeds.Length);
+            Set(safe, "obj", pin);
+            Set(safe, "objAnimator", animated.AddComponent<Animator>());
+            foreach (var bar in bars) bar.gameObject.SetActive(false);
+            Set(safe, "movingObjectsList", bars.Select(b => b.transform).ToList());
+            Set(safe, "moveObjectContollList", bars);
+            Set(safe, "countOfMovingObjects", bars.Count);
             Set(safe, "levelController", r.level);
-            var click = r.Obj("ClickCollider", 0f, 6.25f, "Button", panel.transform);
-            click.transform.localScale = new Vector3(2.5f, 1f, 1f);
-            Set(safe, "colliderOff", click.GetComponent<BoxCollider2D>());
+            Set(safe, "colliderOff", button);
         }
     }
 }

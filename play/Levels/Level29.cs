@@ -1,6 +1,5 @@
 using DraleRa;
 using UnityEngine;
-using UnityEngine.UI;
 using static Play.Scene;
 
 namespace Play.Levels
@@ -26,17 +25,7 @@ namespace Play.Levels
                 board.allPuzzleTile.Add(t);
             }
             Set(r.level, "puzzleDisplay", board);
-            CountBeforeGame(r.level, r.game);
-        }
-
-        /// <summary>The count before a timed mini-game starts: its panel and its text (rooms 29 and 34).</summary>
-        public static void CountBeforeGame(Component level, GameController game)
-        {
-            var panel = Obj("CountBeforeGame", game.windowController.gameWindows[0].transform, false);
-            var text = new GameObject("CountText", typeof(RectTransform));
-            text.transform.SetParent(panel.transform, false);
-            Set(level, "countPanelUI", panel);
-            Set(level, "countTextUI", text.AddComponent<Text>());
+            r.Countdown(r.windows.gameWindows[0].transform, "CountBeforeGame");
         }
     }
 }

@@ -1,6 +1,5 @@
 using DraleRa;
 using UnityEngine;
-using UnityEngine.UI;
 using static Play.Scene;
 
 namespace Play.Levels
@@ -17,29 +16,33 @@ namespace Play.Levels
         public static void Build()
         {
             var r = Frame.Build<LevelController39>(39, true, 60f);
+            Stacks(r, ("Cell1", -1f, 0f, true), ("FinishCell", 0f, 0f, false), ("Cell2", 1f, 0f, true),
+                ("Cell3", -1f, -1f, true), ("MidCell", 0f, -1f, false), ("Cell4", 1f, -1f, true));
+            r.Countdown(r.windows.gameWindows[0].transform);
+        }
+
+        /// <summary>
+        /// The card stacks on named cells of the quest panel (local x, y; a card CardN on a cell CellN where <c>card</c>), FinishCell the
+        /// one where all must end (rooms 39, 54, 99).
+        /// </summary>
+        internal static void Stacks<T>(Room<T> r, params (string name, float x, float y, bool card)[] cells) where T : ILevelController
+        {
             var panel = Obj("QuestPanel").transform;
-            var stopka = Add<StopkaController>("StopkaController");
-            Set(stopka, "c_gameController", r.game);
-            stopka.levelController = r.level;
+            var stopka = r.Stopka();
             stopka.rayLength = 1f;
-            r.level.stopkaController = stopka;
-            r.touch.stopkaGame = true;
-            r.touch.stopkaController = stopka;
             int layer = LayerMask.NameToLayer("CellObject");
-            foreach (var (name, x, y, card) in new[] { ("Cell1", -1f, 0f, true), ("FinishCell", 0f, 0f, false), ("Cell2", 1f, 0f, true),
-                ("Cell3", -1f, -1f, true), ("MidCell", 0f, -1f, false), ("Cell4", 1f, -1f, true) })
+            foreach (var (name, x, y, card) in cells)
             {
                 var cell = Piece(r, name, panel, x, y, "CellObject", layer).AddComponent<CellObject>();
                 cell.info = new CellObjectInfo { isFinish = name == "FinishCell", pos = cell.transform };
                 stopka.cellObjInfo.Add(cell);
                 if (!card) continue;
                 var stack = Piece(r, "Card" + name.Substring(4), panel, x, y, "StopkaObject", layer);
-                Obj("Sprite", stack.transform).AddComponent<SpriteRenderer>();
+                Obj("Sprite", stack.transform).AddComponent<SpriteRenderer>().sprite = Blank("card");
                 stopka.moveObjectsList.Add(stack.transform);
             }
             panel.position = new Vector3(0f, 9.25f, 0f);
-            r.level.questPanel = panel;
-            Countdown(r.level);
+            Set(r.level, "questPanel", panel);
         }
 
         static GameObject Piece<T>(Room<T> r, string name, Transform panel, float x, float y, string tag, int layer) where T : ILevelController
@@ -48,16 +51,6 @@ namespace Play.Levels
             g.transform.localScale = new Vector3(0.8f, 0.8f, 1f);
             g.layer = layer;
             return g;
-        }
-
-        /// <summary>The count-down panel of a timed mini-game ("3, 2, 1", then the words of a win or a loss).</summary>
-        internal static void Countdown(ILevelController level)
-        {
-            var count = Obj("CountPanel", GameObject.Find("GameWindow").transform, false);
-            var text = new GameObject("CountText", typeof(RectTransform)).AddComponent<Text>();
-            text.transform.SetParent(count.transform, false);
-            Set(level, "countPanelUI", count);
-            Set(level, "countTextUI", text);
         }
     }
 }

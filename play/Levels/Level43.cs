@@ -1,3 +1,4 @@
+using System.Linq;
 using DraleRa;
 using UnityEngine;
 using static Play.Scene;
@@ -10,16 +11,18 @@ namespace Play.Levels
         public static void Build()
         {
             var r = Frame.Build<LevelController43>(43);
-            r.level.codePanel = Keypad(r, 4);
-            r.level.buttonsSprites = new Collider2D[] { r.Obj("Button", 1.8f, 0f).GetComponent<BoxCollider2D>() };
+            Keypad(r);
         }
 
-        /// <summary>The code panel (closed): keys Key1.. with their digits, ExitCodeButton, and the right and wrong marks.</summary>
-        internal static CodePanel Keypad<T>(Room<T> r, int keys) where T : ILevelController
+        /// <summary>
+        /// The code panel (closed): keys Key1-Key4 with their digits, ExitCodeButton, and the right and wrong marks; and the Button that
+        /// opens it. On the controller's codePanel, and its buttonsSprites with the <paramref name="others"/> (rooms 43, 50, 83, 97).
+        /// </summary>
+        internal static CodePanel Keypad<T>(Room<T> r, params Collider2D[] others) where T : ILevelController
         {
             var codePanel = Add<CodePanel>("CodePanel");
             codePanel.panel = Obj("Panel", codePanel.transform);
-            for (int i = 1; i <= keys; i++)
+            for (int i = 1; i <= 4; i++)
             {
                 var key = r.Obj("Key" + i, -2.5f + i, -2f, "QuestObject", codePanel.panel.transform);
                 key.GetComponent<SpriteRenderer>().enabled = false;
@@ -29,6 +32,8 @@ namespace Play.Levels
             codePanel.rightObj = Obj("Right", codePanel.panel.transform, false);
             codePanel.wrongObj = Obj("Wrong", codePanel.panel.transform, false);
             codePanel.panel.SetActive(false);
+            Set(r.level, "codePanel", codePanel);
+            Set(r.level, "buttonsSprites", new[] { r.Obj("Button", 1.8f, 0f).GetComponent<Collider2D>() }.Concat(others).ToArray());
             return codePanel;
         }
     }

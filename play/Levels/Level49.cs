@@ -24,47 +24,18 @@ namespace Play.Levels
             var safe = Add<SafeCrackerController>("SafeCracker", panel);
             var key = r.Obj("Key", 0f, 2.5f, "Untagged", panel);
             key.transform.localScale = new Vector3(0.5f, 0.5f, 1f);
-            key.GetComponent<BoxCollider2D>().isTrigger = true;
-            key.AddComponent<Rigidbody2D>().bodyType = RigidbodyType2D.Kinematic;
-            var collide = key.AddComponent<MoveObjectCollide>();
-            collide.safeCrackerController = safe;
-            Set(collide, "c_gameController", r.game);
-            Set(safe, "obj", key.transform);
-            Set(safe, "objAnimator", Add<Animator>("KeyChild", key.transform));
-            Set(safe, "countOfMovingObjects", 3);
-            var bars = new List<Transform>();
             var moves = new List<MoveObjectControll>();
             for (int i = 1; i <= 3; i++)
             {
                 float from = i % 2 == 1 ? -2f : 2f;
                 var bar = r.Obj("Bar" + i, from, 2.5f - 0.96f * i, "Player", panel);
                 bar.transform.localScale = new Vector3(0.5f, 0.5f, 1f);
-                var move = bar.AddComponent<MoveObjectControll>();
-                Set(move, "objectToMove", bar.transform);
-                Set(move, "speedMove", 0.5f);
-                move.timeBeforeRestart = 1f;
-                move.moveTo = 0f;
-                move.moveFrom = from;
-                bars.Add(bar.transform);
-                moves.Add(move);
-                bar.SetActive(false);
+                moves.Add(Level19.Bar(bar, 0.5f, 1f, from, 0f));
             }
-            Set(safe, "movingObjectsList", bars);
-            Set(safe, "moveObjectContollList", moves);
-            Set(safe, "levelController", r.level);
-            Set(safe, "colliderOff", r.Obj("SafeButton", 0f, -2.5f, "Button", panel).GetComponent<BoxCollider2D>());
-            r.touch.safeCrackerGame = true;
-            r.touch.safeCrackerController = safe;
-            Set(r.level, "safeCrackerController", safe);
-            foreach (string side in new[] { "leftSpriteMask", "rightSpriteMask" })
-            {
-                var mask = Add<SpriteRenderer>(side, panel);
-                mask.enabled = false;
-                Set(r.level, side, mask);
-            }
+            var button = r.Obj("SafeButton", 0f, -2.5f, "Button", panel).GetComponent<BoxCollider2D>();
+            Level19.Safe(r, panel, safe, key.transform, key, Obj("KeyChild", key.transform), button, moves);
             panel.position = new Vector3(0f, 9.25f, 0f);
-            Set(r.level, "questPanel", panel);
-            Level39.Countdown(r.level);
+            r.Countdown(r.windows.gameWindows[0].transform);
         }
     }
 }

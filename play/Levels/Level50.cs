@@ -14,14 +14,13 @@ namespace Play.Levels
         public static void Build()
         {
             var r = Frame.Build<LevelController50>(50);
-            r.level.codePanel = Level43.Keypad(r, 4);
             var switcher = r.Obj("Switcher", -1.8f, 0f);
+            Level43.Keypad(r, switcher.GetComponent<BoxCollider2D>());
             var lights = new List<SpriteRenderer>();
             for (int i = 1; i <= 3; i++) lights.Add(Add<SpriteRenderer>("Light" + i));
             Set(r.level, "l_lights", lights);
             Set(r.level, "l_codeLightsNums", new List<int> { 1, 0 });
             Set(r.level, "m_switcherSprRend", switcher.GetComponent<SpriteRenderer>());
-            r.level.buttonsSprites = new[] { r.Obj("Button", 1.8f, 0f).GetComponent<BoxCollider2D>(), switcher.GetComponent<BoxCollider2D>() };
         }
     }
 }

@@ -26,7 +26,7 @@ namespace Play.Levels
             }
             board.whitePart = Obj("WhitePart", board.transform).AddComponent<SpriteRenderer>();
             Set(r.level, "puzzleDisplay", board);
-            Level54.Countdown(r.level);
+            r.Countdown(GameObject.Find("GameCanvas").transform);
         }
     }
 }

@@ -10,8 +10,7 @@ namespace Play.Levels
         public static void Build()
         {
             var r = Frame.Build<LevelController83>(83);
-            r.level.codePanel = Level43.Keypad(r, 4);
-            r.level.buttonsSprites = new Collider2D[] { r.Obj("Button", 1.8f, 0f).GetComponent<BoxCollider2D>() };
+            Level43.Keypad(r);
             var ball = Obj("Ball", null, -1.8f, 3.5f);
             ball.AddComponent<SpriteRenderer>().sprite = Blank("Ball");
             var body = ball.AddComponent<Rigidbody2D>();

@@ -1,6 +1,5 @@
 using DraleRa;
 using UnityEngine;
-using UnityEngine.UI;
 using static Play.Scene;
 
 namespace Play.Levels
@@ -16,18 +15,9 @@ namespace Play.Levels
             var r = Frame.Build<LevelController9>(9, true, 60f);
             var panel = Obj("QuestPanel", null, 0f, 9.25f);
             r.level.questPanel = panel.transform;
-            var countPanel = Obj("CountPanel", null, false);
-            Set(r.level, "countPanelUI", countPanel);
-            var countText = new GameObject("CountText", typeof(RectTransform)).AddComponent<Text>();
-            countText.transform.SetParent(countPanel.transform, false);
-            Set(r.level, "countTextUI", countText);
+            r.Countdown(null);
 
-            var stopka = Add<StopkaController>("StopkaController");
-            stopka.levelController = r.level;
-            Set(stopka, "c_gameController", r.game);
-            r.level.stopkaController = stopka;
-            r.touch.stopkaGame = true;
-            r.touch.stopkaController = stopka;
+            var stopka = r.Stopka();
 
             int layer = LayerMask.NameToLayer("CellObject");
             foreach (string at in new[] { "B1", "A2", "C3" })

@@ -9,10 +9,8 @@ namespace Play.Levels
         public static void Build()
         {
             var r = Frame.Build<LevelController97>(97);
-            r.level.codePanel = Level43.Keypad(r, 4);
-            foreach (var key in r.level.codePanel.GetComponentsInChildren<Level6ButtonInfo>(true))
+            foreach (var key in Level43.Keypad(r).GetComponentsInChildren<Level6ButtonInfo>(true))
                 key.m_spriteRend = key.GetComponent<SpriteRenderer>();
-            r.level.buttonsSprites = new Collider2D[] { r.Obj("Button", 1.8f, 0f).GetComponent<BoxCollider2D>() };
         }
     }
 }

@@ -1,6 +1,4 @@
 using DraleRa;
-using UnityEngine;
-using static Play.Scene;
 
 namespace Play.Levels
 {
@@ -17,35 +15,9 @@ namespace Play.Levels
         public static void Build()
         {
             var r = Frame.Build<LevelController99>(99, true, 30f);
-            var panel = Obj("QuestPanel").transform;
-            var stopka = Add<StopkaController>("StopkaController");
-            Set(stopka, "c_gameController", r.game);
-            stopka.levelController = r.level;
-            stopka.rayLength = 1f;
-            r.level.stopkaController = stopka;
-            r.touch.stopkaGame = true;
-            r.touch.stopkaController = stopka;
-            int layer = LayerMask.NameToLayer("CellObject");
-            foreach (var (name, x, y) in new[] { ("Card1", -1f, 1f), ("FinishCell", 0f, 1f), ("Card2", 1f, 1f), ("Card3", -1f, 0f),
-                ("MidCell", 0f, 0f), ("Card4", 1f, 0f), ("Card5", 0f, -1f) })
-            {
-                bool card = name.StartsWith("Card");
-                var cell = r.Obj(card ? "Cell" + name.Substring(4) : name, x, y, "CellObject", panel);
-                cell.transform.localScale = new Vector3(0.8f, 0.8f, 1f);
-                cell.layer = layer;
-                var info = cell.AddComponent<CellObject>();
-                info.info = new CellObjectInfo { isFinish = name == "FinishCell", pos = cell.transform };
-                stopka.cellObjInfo.Add(info);
-                if (!card) continue;
-                var stack = r.Obj(name, x, y, "StopkaObject", panel);
-                stack.transform.localScale = cell.transform.localScale;
-                stack.layer = layer;
-                Obj("Sprite", stack.transform).AddComponent<SpriteRenderer>();
-                stopka.moveObjectsList.Add(stack.transform);
-            }
-            panel.position = new Vector3(0f, 9.25f, 0f);
-            r.level.questPanel = panel;
-            Level39.Countdown(r.level);
+            Level39.Stacks(r, ("Cell1", -1f, 1f, true), ("FinishCell", 0f, 1f, false), ("Cell2", 1f, 1f, true), ("Cell3", -1f, 0f, true),
+                ("MidCell", 0f, 0f, false), ("Cell4", 1f, 0f, true), ("Cell5", 0f, -1f, true));
+            r.Countdown(r.windows.gameWindows[0].transform);
         }
     }
 }
