@@ -71,9 +71,9 @@ namespace Tests
                 s.Run("load Level14", "wait 67");
                 Assert.True(s.Printed("Lose"));
                 var board = s.Get<ST_PuzzleDisplay>();
-                var before = board.allPuzzleTile.Select(t => t.gridLocation).ToArray();
+                var before = board.allPuzzleTile.Select(t => t.transform.localPosition).ToArray();
                 s.Run(board.allPuzzleTile.Select(t => "tap " + t.name).ToArray());
-                Assert.Equal(before, board.allPuzzleTile.Select(t => t.gridLocation));
+                Assert.Equal(before, board.allPuzzleTile.Select(t => t.transform.localPosition));
                 s.Run("wait 3");
                 Assert.Equal(2, s.Loads("Level14"));
                 Assert.False(s.DoorOpen);

@@ -15,7 +15,7 @@ namespace Tests
             for (int i = 0; i < n; i++) start[i] = -1;
             for (int t = 0; t < board.allPuzzleTile.Count; t++)
             {
-                Vector2Int at = board.allPuzzleTile[t].gridLocation;
+                Vector2Int at = Location(board, board.allPuzzleTile[t]);
                 start[at.y * w + at.x] = t;
             }
             string goal = Key(Enumerable.Range(0, n).Select(i => i < n - 1 ? i : -1).ToArray());
@@ -47,6 +47,13 @@ namespace Tests
                 }
             }
             return new string[0];
+        }
+
+        /// <summary>The tile's cell on the board, read from where it stands.</summary>
+        public static Vector2Int Location(ST_PuzzleDisplay board, Renderer tile)
+        {
+            Vector3 p = tile.transform.localPosition / board.tileSize;
+            return new Vector2Int(Mathf.RoundToInt(p.x + (board.Width - 1) / 2f), Mathf.RoundToInt((board.Height - 1) / 2f - p.y));
         }
 
         static string Key(int[] state) { return string.Join(",", state); }

@@ -23,7 +23,7 @@ namespace Play.Levels
             {
                 var tile = r.Obj(tiles + i, 0f, 0f, "Untagged", board.transform);
                 tile.AddComponent<MeshCollider>();
-                var piece = tile.AddComponent<ST_PuzzleTile>();
+                var piece = tile.GetComponent<SpriteRenderer>();
                 piece.enabled = false;
                 board.allPuzzleTile.Add(piece);
             }

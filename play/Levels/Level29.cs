@@ -20,7 +20,7 @@ namespace Play.Levels
                 var tile = r.Obj("Tile" + i, 0f, 0f, "Untagged", board.transform);
                 tile.transform.localScale = new Vector3(1.4f, 1.4f, 1f);
                 tile.AddComponent<MeshCollider>();
-                var t = tile.AddComponent<ST_PuzzleTile>();
+                var t = tile.GetComponent<SpriteRenderer>();
                 t.enabled = false;
                 board.allPuzzleTile.Add(t);
             }

@@ -19,10 +19,11 @@ namespace Play.Levels
             {
                 var tile = Obj("Tile" + i, board.transform);
                 tile.transform.localScale = new Vector3(1.1f, 1.1f, 1f);
-                tile.AddComponent<SpriteRenderer>().sprite = Blank("tile" + i);
+                var piece = tile.AddComponent<SpriteRenderer>();
+                piece.sprite = Blank("tile" + i);
                 tile.AddComponent<BoxCollider2D>();
                 tile.AddComponent<MeshCollider>();
-                board.allPuzzleTile.Add(tile.AddComponent<ST_PuzzleTile>());
+                board.allPuzzleTile.Add(piece);
             }
             board.whitePart = Obj("WhitePart", board.transform).AddComponent<SpriteRenderer>();
             Set(r.level, "puzzleDisplay", board);

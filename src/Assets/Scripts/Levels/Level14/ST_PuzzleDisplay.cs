@@ -13,19 +13,20 @@ namespace DraleRa
 		public int Height = 3;
 		public float tileSize = 1f;
 		public int shuffleMoves = 40;
-		public List<ST_PuzzleTile> allPuzzleTile = new List<ST_PuzzleTile>();     // Плитки по порядку собранной доски, последняя клетка пустая
+		public List<Renderer> allPuzzleTile = new List<Renderer>();     // Плитки по порядку собранной доски, последняя клетка пустая
 		public Renderer whitePart;                                               // Недостающая часть, видна когда доска собрана
 		public ILevelController levelController;
 		public bool canMove;
 
 		private Vector2Int gap;
+		private Vector2Int[] location;      // Где сейчас каждая плитка; её место - её номер в allPuzzleTile
 
 		void Start()
 		{
+			location = new Vector2Int[allPuzzleTile.Count];
 			for (int i = 0; i < allPuzzleTile.Count; i++)
 			{
-				allPuzzleTile[i].correctLocation = new Vector2Int(i % Width, i / Width);
-				Place(allPuzzleTile[i], allPuzzleTile[i].correctLocation);
+				Place(i, Correct(i));
 			}
 			gap = new Vector2Int(Width - 1, Height - 1);
 			Shuffle();
@@ -43,7 +44,7 @@ namespace DraleRa
 				{
 					continue;
 				}
-				Slide(TileAt(from));
+				Slide(System.Array.IndexOf(location, from));
 				last = step;
 			}
 		}
@@ -57,9 +58,9 @@ namespace DraleRa
 			Vector2 point = Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
 			foreach (var hit in Physics2D.RaycastAll(point, Vector2.zero))
 			{
-				ST_PuzzleTile tile = hit.collider.GetComponent<ST_PuzzleTile>();
-				MeshCollider mesh = tile != null ? tile.GetComponent<MeshCollider>() : null;   // Выключенный MeshCollider: плитка больше не нажимается
-				if (tile != null && tile.enabled && (mesh == null || mesh.enabled) && allPuzzleTile.Contains(tile) && IsNextToGap(tile))
+				int tile = allPuzzleTile.FindIndex(t => t.gameObject == hit.collider.gameObject);
+				MeshCollider mesh = hit.collider.GetComponent<MeshCollider>();   // Выключенный MeshCollider: плитка больше не нажимается
+				if (tile >= 0 && allPuzzleTile[tile].enabled && (mesh == null || mesh.enabled) && IsNextToGap(tile))
 				{
 					Slide(tile);
 					if (IsSolved())
@@ -76,42 +77,40 @@ namespace DraleRa
 			}
 		}
 
-		private bool IsNextToGap(ST_PuzzleTile tile)
+		private Vector2Int Correct(int tile)
 		{
-			Vector2Int d = tile.gridLocation - gap;
+			return new Vector2Int(tile % Width, tile / Width);
+		}
+
+		private bool IsNextToGap(int tile)
+		{
+			Vector2Int d = location[tile] - gap;
 			return Mathf.Abs(d.x) + Mathf.Abs(d.y) == 1;
 		}
 
-		private void Slide(ST_PuzzleTile tile)
+		private void Slide(int tile)
 		{
 			Vector2Int to = gap;
-			gap = tile.gridLocation;
+			gap = location[tile];
 			Place(tile, to);
 		}
 
-		private void Place(ST_PuzzleTile tile, Vector2Int location)
+		private void Place(int tile, Vector2Int at)
 		{
-			tile.gridLocation = location;
-			tile.transform.localPosition = new Vector3((location.x - (Width - 1) / 2f) * tileSize, ((Height - 1) / 2f - location.y) * tileSize, 0f);
-		}
-
-		private ST_PuzzleTile TileAt(Vector2Int location)
-		{
-			return allPuzzleTile.Find(t => t.gridLocation == location);
+			location[tile] = at;
+			allPuzzleTile[tile].transform.localPosition = new Vector3((at.x - (Width - 1) / 2f) * tileSize, ((Height - 1) / 2f - at.y) * tileSize, 0f);
 		}
 
 		private bool IsSolved()
 		{
-			return allPuzzleTile.TrueForAll(t => t.gridLocation == t.correctLocation);
+			for (int i = 0; i < location.Length; i++)
+			{
+				if (location[i] != Correct(i))
+				{
+					return false;
+				}
+			}
+			return true;
 		}
-	}
-
-	/// <summary>
-	/// Плитка пятнашек: где она сейчас и где её место
-	/// </summary>
-	public class ST_PuzzleTile : MonoBehaviour
-	{
-		public Vector2Int gridLocation;
-		public Vector2Int correctLocation;
 	}
 }

@@ -143,7 +143,7 @@ namespace DraleRa
 			countTextUI.transform.localScale = Vector3.one;
 			countTextUI.rectTransform.DOScale(Vector3.zero, 1.5f);
 			yield return new WaitForSeconds(1.5f);
-			puzzleDisplay.allPuzzleTile.ForEach(delegate (ST_PuzzleTile p)
+			puzzleDisplay.allPuzzleTile.ForEach(delegate (Renderer p)
 			{
 				p.enabled = true;
 			});
@@ -155,7 +155,7 @@ namespace DraleRa
 
 		private IEnumerator EnumFinish()
 		{
-			puzzleDisplay.allPuzzleTile.ForEach(delegate (ST_PuzzleTile p)
+			puzzleDisplay.allPuzzleTile.ForEach(delegate (Renderer p)
 			{
 				if (p.GetComponent<MeshCollider>())
 				{
@@ -187,7 +187,7 @@ namespace DraleRa
 
 		private IEnumerator EnumGameOver()
 		{
-			puzzleDisplay.allPuzzleTile.ForEach(delegate (ST_PuzzleTile p)
+			puzzleDisplay.allPuzzleTile.ForEach(delegate (Renderer p)
 			{
 				if (p.GetComponent<MeshCollider>())
 				{
