@@ -46,13 +46,13 @@ namespace Play
             {
                 case "load": SceneManager.LoadScene(arg); Host.Frame(); break;
                 case "click": Click(arg); break;
-                case "tap": Touch(arg, 0f); break;
-                case "hold": Touch(arg, Number(words[2])); break;
-                case "hold2": HoldTwo(arg, words[2], Number(words[3])); break;
-                case "drag": Drag(arg, new Vector3(Number(words[2]), Number(words[3]), 0f), words.Length > 4 ? Number(words[4]) : 0f); break;
-                case "dragshake": Drag(arg, new Vector3(Number(words[2]), Number(words[3]), 0f), 0f, true); break;
-                case "drag2": Drag2(words); break;
-                case "pull": Pull(arg, new Vector3(Number(words[2]), Number(words[3]), 0f), Number(words[4]), words.Length > 5 ? words[5] : null); break;
+                case "tap": Stroke(new[] { arg }, 0); break;
+                case "hold": Stroke(new[] { arg }, 0, Number(words[2])); break;
+                case "hold2": Stroke(new[] { arg, words[2] }, 0, Number(words[3])); break;
+                case "drag": Stroke(new[] { arg }, 10, words.Length > 4 ? Number(words[4]) : 0f, false, null, World(words, 2)); break;
+                case "dragshake": Stroke(new[] { arg }, 10, 0f, true, null, World(words, 2)); break;
+                case "drag2": Stroke(new[] { arg, words[4] }, 10, 0f, false, null, World(words, 2), World(words, 5)); break;
+                case "pull": Stroke(new[] { arg }, Mathf.Max(1, Mathf.RoundToInt(Number(words[4]) * 60f)), 0f, false, words.Length > 5 ? words[5] : null, World(words, 2)); break;
                 case "swipe": Swipe(arg, words[2]); break;
                 case "shake": Host.Shake(); Host.Frame(); break;
                 case "tilt": Host.Tilt(new Vector3(Number(words[1]), Number(words[2]), words.Length > 4 ? Number(words[4]) : -1f)); if (words.Length > 3) { Host.Run(Number(words[3])); Host.Tilt(new Vector3(0f, 0f, -1f)); } else Host.Frame(); break;
@@ -66,6 +66,9 @@ namespace Play
         }
 
         static float Number(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
+
+        /// <summary>The world point X Y that stands at words[at], words[at + 1].</summary>
+        static Vector3 World(string[] words, int at) { return new Vector3(Number(words[at]), Number(words[at + 1]), 0f); }
 
         /// <summary>The active object of that name (or path Parent/Child), else any of that name.</summary>
         public static GameObject Find(string name)
@@ -99,85 +102,27 @@ namespace Play
             return Camera.main.WorldToScreenPoint(world);
         }
 
-        static void Touch(string name, float seconds)
+        /// <summary>
+        /// One finger a named object touches it, then each moves to its world point (if given) in even steps, one a frame,
+        /// while a further finger on <paramref name="still"/> (if named) stays put; the fingers stay down holdSeconds,
+        /// the phone is shaken if asked, and all lift.
+        /// </summary>
+        static void Stroke(string[] names, int steps, float holdSeconds = 0f, bool shake = false, string still = null, params Vector3[] targets)
         {
-            var g = Find(name);
-            if (g == null) return;
-            Host.Press(0, ScreenPoint(g));
+            var objects = names.Concat(still == null ? new string[0] : new[] { still }).Select(Find).ToArray();
+            if (objects.Any(o => o == null)) return;
+            Vector2[] from = objects.Select(ScreenPoint).ToArray();
+            Vector2[] to = targets.Select(t => (Vector2)Camera.main.WorldToScreenPoint(t)).ToArray();
+            for (int f = 0; f < objects.Length; f++) Host.Press(f, from[f]);
             Host.Frame();
-            if (seconds > 0f) Host.Run(seconds);
-            Host.Release(0);
-            Host.Frame();
-        }
-
-        /// <summary>Two fingers on two objects at once, kept down that long, then both lifted.</summary>
-        static void HoldTwo(string first, string second, float seconds)
-        {
-            GameObject a = Find(first), b = Find(second);
-            if (a == null || b == null) return;
-            Host.Press(0, ScreenPoint(a));
-            Host.Press(1, ScreenPoint(b));
-            Host.Frame();
-            Host.Run(seconds);
-            Host.Release(0);
-            Host.Release(1);
-            Host.Frame();
-        }
-
-        static void Drag(string name, Vector3 target, float holdSeconds, bool shake = false)
-        {
-            var g = Find(name);
-            if (g == null) return;
-            Vector2 from = ScreenPoint(g), to = Camera.main.WorldToScreenPoint(target);
-            Host.Press(0, from);
-            Host.Frame();
-            const int steps = 10;
             for (int i = 1; i <= steps; i++)
             {
-                Host.Move(0, Vector2.Lerp(from, to, i / (float)steps));
+                for (int f = 0; f < to.Length; f++) Host.Move(f, Vector2.Lerp(from[f], to[f], i / (float)steps));
                 Host.Frame();
             }
             if (holdSeconds > 0f) Host.Run(holdSeconds);
             if (shake) { Host.Shake(); Host.Frame(); }
-            Host.Release(0);
-            Host.Frame();
-        }
-
-        /// <summary>The finger on the object moves to the world point a little each frame for that long, while a second finger (if named) keeps HOLD down.</summary>
-        static void Pull(string name, Vector3 target, float seconds, string hold)
-        {
-            GameObject g = Find(name), h = hold == null ? null : Find(hold);
-            if (g == null || hold != null && h == null) return;
-            Vector2 from = ScreenPoint(g), to = Camera.main.WorldToScreenPoint(target);
-            Host.Press(0, from);
-            if (h != null) Host.Press(1, ScreenPoint(h));
-            Host.Frame();
-            int steps = Mathf.Max(1, Mathf.RoundToInt(seconds * 60f));
-            for (int i = 1; i <= steps; i++)
-            {
-                Host.Move(0, Vector2.Lerp(from, to, i / (float)steps));
-                Host.Frame();
-            }
-            Host.Release(0);
-            if (h != null) Host.Release(1);
-            Host.Frame();
-        }
-
-        /// <summary>Two fingers at once: each touches its object and moves to its world point, then both lift.</summary>
-        static void Drag2(string[] w)
-        {
-            GameObject a = Find(w[1]), b = Find(w[4]);
-            if (a == null || b == null) return;
-            Vector2[] from = { ScreenPoint(a), ScreenPoint(b) };
-            Vector2[] to = { Camera.main.WorldToScreenPoint(new Vector3(Number(w[2]), Number(w[3]), 0f)), Camera.main.WorldToScreenPoint(new Vector3(Number(w[5]), Number(w[6]), 0f)) };
-            for (int f = 0; f < 2; f++) Host.Press(f, from[f]);
-            Host.Frame();
-            for (int i = 1; i <= 10; i++)
-            {
-                for (int f = 0; f < 2; f++) Host.Move(f, Vector2.Lerp(from[f], to[f], i / 10f));
-                Host.Frame();
-            }
-            for (int f = 0; f < 2; f++) Host.Release(f);
+            for (int f = 0; f < objects.Length; f++) Host.Release(f);
             Host.Frame();
         }
 
