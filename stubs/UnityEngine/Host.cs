@@ -113,8 +113,6 @@ namespace UnityEngine
             Awaken(m);
         }
 
-        internal static void AddedQuietly(Component c) { }
-
         static void Awaken(MonoBehaviour m)
         {
             if (!m.awoken)
@@ -275,8 +273,7 @@ namespace UnityEngine
                 object current = top.Current;
                 if (current is CustomYieldInstruction custom) { co.waitingFor = custom; if (custom.keepWaiting) return; continue; }
                 if (current is IEnumerator nested) { co.stack.Push(nested); continue; }
-                if (current is WaitForSeconds wait) co.waitingFor = Time.time + wait.seconds * 1f;
-                else if (current is WaitForSecondsRealtime real) co.waitingFor = Time.time + real.seconds;
+                if (current is WaitForSeconds wait) co.waitingFor = Time.time + wait.seconds;
                 else if (current is Coroutine || current is AsyncOperation) co.waitingFor = current;
                 return;
             }

@@ -25,8 +25,6 @@ namespace UnityEngine
             if (!layers.Contains(name)) layers.Add(name);
             return layers.IndexOf(name);
         }
-        public static string LayerToName(int layer) { return layer >= 0 && layer < layers.Count ? layers[layer] : ""; }
-        public static int GetMask(params string[] names) { return names.Aggregate(0, (mask, n) => mask | 1 << NameToLayer(n)); }
     }
 
     public class Collider : Component
@@ -35,7 +33,6 @@ namespace UnityEngine
         public bool isTrigger;
     }
     public class MeshCollider : Collider { }
-    public class BoxCollider : Collider { }
 
     public class Collider2D : Behaviour
     {
@@ -99,8 +96,6 @@ namespace UnityEngine
         public override Rect WorldRect() { return RectOf(points); }
     }
 
-    public class EdgeCollider2D : Collider2D { }
-
     public class Rigidbody2D : Component
     {
         public RigidbodyType2D bodyType = RigidbodyType2D.Dynamic;
@@ -109,7 +104,6 @@ namespace UnityEngine
         public float gravityScale = 1f;
         public float mass = 1f;
         public float drag;
-        public float angularDrag = 0.05f;
         public bool freezeRotation;
         public RigidbodyConstraints2D constraints;
         public bool simulated = true;
@@ -137,9 +131,6 @@ namespace UnityEngine
             angularVelocity += torque / mass * (mode == ForceMode2D.Impulse ? 1f : Time.fixedDeltaTime) * Mathf.Rad2Deg;
         }
         public void MovePosition(Vector2 p) { position = p; }
-        public void MoveRotation(float angle) { rotation = angle; }
-        public void Sleep() { velocity = Vector2.zero; angularVelocity = 0f; }
-        public void WakeUp() { }
     }
 
     public struct RaycastHit2D
@@ -159,7 +150,6 @@ namespace UnityEngine
         public GameObject gameObject { get { return collider.gameObject; } }
         public Transform transform { get { return collider.transform; } }
         public Rigidbody2D rigidbody { get { return collider.attachedRigidbody; } }
-        public Vector2 relativeVelocity { get; internal set; }
     }
 
     public static class Physics2D

@@ -35,17 +35,10 @@ namespace UnityEngine
         public TextAsset(string text) { bytes = System.Text.Encoding.UTF8.GetBytes(text); }
     }
 
-    public class Material : Object
-    {
-        public Color color = Color.white;
-    }
-
     public class Renderer : Component
     {
         public bool enabled = true;
         public int sortingOrder;
-        public string sortingLayerName = "Default";
-        public Material material = new Material();
         public bool isVisible { get { return enabled && gameObject.activeInHierarchy; } }
     }
 
@@ -56,28 +49,13 @@ namespace UnityEngine
         public bool flipX, flipY;
     }
 
-    public class LineRenderer : Renderer
-    {
-        public int positionCount;
-        public void SetPosition(int index, Vector3 position) { }
-    }
-
     public class Animator : Behaviour
     {
         public float speed = 1f;
         public string lastTrigger;
         public void SetTrigger(string name) { lastTrigger = name; }
-        public void ResetTrigger(string name) { if (lastTrigger == name) lastTrigger = null; }
-        public void SetBool(string name, bool value) { }
-        public void SetInteger(string name, int value) { }
         public void SetFloat(string name, float value) { }
         public void Play(string stateName) { lastTrigger = stateName; }
-    }
-
-    public class Animation : Behaviour
-    {
-        public bool Play() { return true; }
-        public bool Play(string name) { return true; }
     }
 
     public class AudioClip : Object
@@ -89,7 +67,6 @@ namespace UnityEngine
     {
         public AudioClip clip;
         public float volume = 1f;
-        public float pitch = 1f;
         public bool mute, loop, playOnAwake = true;
         public bool isPlaying { get; private set; }
         public void Play() { isPlaying = clip != null; }
@@ -99,12 +76,5 @@ namespace UnityEngine
         public void PlayOneShot(AudioClip clip, float volumeScale) { }
         public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { }
         public static void PlayClipAtPoint(AudioClip clip, Vector3 position, float volume) { }
-    }
-
-    public class ParticleSystem : Component
-    {
-        public bool isPlaying { get; private set; }
-        public void Play() { isPlaying = true; }
-        public void Stop() { isPlaying = false; }
     }
 }
