@@ -180,6 +180,8 @@ namespace Play
 
             var exit = Add<ExitGameController>("ExitGameController");
             exit.exitPopUp = Scene.Obj("ExitPopUp", canvas, false);
+            Button("ExitYes", exit.exitPopUp.transform, Application.Quit);
+            Button("ExitNo", exit.exitPopUp.transform, () => exit.exitPopUp.SetActive(false));
 
             Button("ShopButton", gameWindow, () => { r.windows.fSwitchWindowGame(4); images.f_GameShopOpen(); });
             Button("CloseShopButton", shopWindow, () => r.windows.fSwitchWindowGame(0));

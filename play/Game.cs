@@ -59,10 +59,10 @@ namespace Play
                 case "back": Host.PressKey(KeyCode.Escape); Host.Frame(); break;
                 case "wait": Host.Run(Number(arg)); break;
                 case "show": Show(arg); break;
-                case "quit": Host.Quit(); return false;
+                case "quit": Host.Quit(); break;
                 default: Host.Print("unknown command: " + line); break;
             }
-            return true;
+            return !Host.HasQuit;
         }
 
         static float Number(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }

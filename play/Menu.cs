@@ -61,7 +61,7 @@ namespace Play
             Button("ShopButton", main, () => windows.fSwitchWindow(2));
             Button("AchievementsButton", main, () => windows.fSwitchWindow(4));
             Button("VideoButton", main, menu.ShowInter);
-            foreach (var window in windows.windows.GetRange(1, 6).ConvertAll(w => w.transform))
+            foreach (var window in windows.windows.GetRange(1, 7).ConvertAll(w => w.transform))
                 Button("BackButton", window, () => windows.fSwitchWindow(0));
 
             var levelManager = Add<LevelManager>("LevelManager");

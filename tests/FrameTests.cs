@@ -100,10 +100,25 @@ namespace Tests
                 s.Run("click ShopButton", "click BuyGuide");
                 Assert.Equal(10, data.GoldCount);
                 Assert.True(s.Find("RealShopPanel").activeSelf);
-                s.Run("click CloseShopButton", "click ReloadButton", "wait 2");
+                s.Run("click CloseShopButton", "click MenuButton", "wait 2", "load Level4", "wait 1");
                 Assert.True(s.Find("Hint").activeSelf);
                 var bought = s.Get<DataController>().gameInfoData.Single(d => d.levelNum == 4);
                 Assert.True(bought.isboughtAdvise && bought.isboughtMaster && !bought.isboughtGuide);
+            }
+        }
+
+        [Fact]
+        public void RoomsExitPopUpQuitsTheGameKeepingWhatTheShopSold()
+        {
+            using (var s = new Session())
+            {
+                s.Run("load Level3", "wait 1", "click ShopButton", "click BuyHint", "click CloseShopButton", "back", "click ExitNo");
+                Assert.Null(s.Find("ExitPopUp"));
+                s.Run("back");
+                Assert.False(Game.Command("click ExitYes"));
+                s.Start();
+                s.Run("load Level3", "wait 1");
+                Assert.True(s.Find("Hint").activeSelf);
             }
         }
 

@@ -1,5 +1,6 @@
 using System.Linq;
 using DraleRa;
+using Play;
 using UnityEngine;
 using Xunit;
 
@@ -71,6 +72,9 @@ namespace Tests
                 Assert.True(s.Find("ExitPopUp").activeSelf);
                 s.Run("click ExitNo");
                 Assert.Null(s.Find("ExitPopUp"));
+                s.Run("back");
+                Assert.False(Game.Command("click ExitYes"));
+                Assert.True(Host.HasQuit);
             }
         }
     }
@@ -227,16 +231,16 @@ namespace Tests
         }
 
         [Fact]
-        public void AdsReachTheStandInOnlyOnline()
+        public void AdsTheMenuCallsReachTheStandInOfflineAndTheRoomsAskTheNetFirst()
         {
             using (var s = new Session())
             {
-                s.Run("click BackButton", "click VideoButton");
-                Assert.False(s.Printed("[ads]"));
+                s.Run("click BackButton", "click VideoButton", "load Level3", "wait 1");
+                Assert.Equal(1, Host.Lines.Count(l => l == "[ads] banner"));
+                Assert.True(s.Printed("[ads] interstitial"));
                 System.Environment.SetEnvironmentVariable("GAME_ONLINE", "1");
-                Restart(s);
-                s.Run("click VideoButton");
-                Assert.True(s.Printed("[ads] banner") && s.Printed("[ads] interstitial"));
+                s.Run("load Level3", "wait 1");
+                Assert.Equal(2, Host.Lines.Count(l => l == "[ads] banner"));
             }
         }
     }

@@ -160,6 +160,8 @@ namespace Tests
                 s.OpensAndLeadsTo(104, "Menu");
                 Assert.Equal(1, SavePrefs.IsFinish100Levels);
                 Assert.True(s.Find("WinWindow").activeSelf);
+                s.Run("click BackButton");
+                Assert.True(s.Find("MainWindow").activeSelf);
             }
         }
 

@@ -1,5 +1,5 @@
-// Stand-in for the Google Mobile Ads plug-in's GoogleAds component: it starts only with internet and is
-// kept across scenes; each call prints one line and shows nothing.
+// Stand-in for the Google Mobile Ads plug-in's GoogleAds component: kept across scenes, online and offline;
+// each call prints one line and shows nothing.
 using UnityEngine;
 
 public class GoogleAds : MonoBehaviour
@@ -8,7 +8,7 @@ public class GoogleAds : MonoBehaviour
 
     void Awake()
     {
-        if (Instance != null || Application.internetReachability == NetworkReachability.NotReachable) { Destroy(gameObject); return; }
+        if (Instance != null) { Destroy(gameObject); return; }
         Instance = this;
         DontDestroyOnLoad(gameObject);
     }

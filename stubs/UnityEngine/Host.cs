@@ -384,9 +384,13 @@ namespace UnityEngine
             foreach (var m in Behaviours()) Call(m, "OnApplicationPause", new object[] { paused });
         }
 
+        /// <summary>The game has quit (Application.Quit or the player's quit): the player stops.</summary>
+        public static bool HasQuit { get; private set; }
+
         /// <summary>Quits the game: OnApplicationQuit to every script, then the prefs are saved.</summary>
         public static void Quit()
         {
+            HasQuit = true;
             foreach (var m in Behaviours()) Call(m, "OnApplicationQuit", new object[0]);
             PlayerPrefs.Save();
         }
@@ -404,7 +408,7 @@ namespace UnityEngine
             timers.Clear();
             scenes.Clear();
             pendingScene = null;
-            inFrame = loading = false;
+            inFrame = loading = HasQuit = false;
             Lines.Clear();
             Errors.Clear();
             Time.Reset();

@@ -52,6 +52,16 @@ namespace DraleRa
 			Load();
 		}
 
+		void OnDestroy()
+		{
+			Save();
+		}
+
+		void OnApplicationQuit()
+		{
+			Save();
+		}
+
 		private void Load()
 		{
 			data = new GameData();
