@@ -102,6 +102,14 @@ namespace Play
             return Camera.main.WorldToScreenPoint(world);
         }
 
+        /// <summary>The object's screen point is off the 1080 x 1920 screen, where no finger reaches it (and play says so).</summary>
+        static bool OffScreen(GameObject g, Vector2 point)
+        {
+            if (point.x >= 0f && point.x <= Screen.width && point.y >= 0f && point.y <= Screen.height) return false;
+            Host.Print(g.name + " is off the screen: no finger reaches it");
+            return true;
+        }
+
         /// <summary>
         /// One finger a named object touches it, then each moves to its world point (if given) in even steps, one a frame,
         /// while a further finger on <paramref name="still"/> (if named) stays put; the fingers stay down holdSeconds,
@@ -112,6 +120,7 @@ namespace Play
             var objects = names.Concat(still == null ? new string[0] : new[] { still }).Select(Find).ToArray();
             if (objects.Any(o => o == null)) return;
             Vector2[] from = objects.Select(ScreenPoint).ToArray();
+            if (objects.Where((o, f) => OffScreen(o, from[f])).Any()) return;
             Vector2[] to = targets.Select(t => (Vector2)Camera.main.WorldToScreenPoint(t)).ToArray();
             for (int f = 0; f < objects.Length; f++) Host.Press(f, from[f]);
             Host.Frame();
@@ -132,6 +141,7 @@ namespace Play
             if (g == null) return;
             Vector2 dir = direction == "left" ? Vector2.left : direction == "right" ? Vector2.right : direction == "up" ? Vector2.up : Vector2.down;
             Vector2 from = ScreenPoint(g);
+            if (OffScreen(g, from)) return;
             Host.Press(0, from);
             Host.Frame();
             Host.Move(0, from + dir * 150f);

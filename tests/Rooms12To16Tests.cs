@@ -102,6 +102,16 @@ namespace Tests
         }
 
         [Fact]
+        public void Room15APlankTurnedShortOfItsButtonDoesNotPressIt()
+        {
+            using (var s = new Session())
+            {
+                s.Run("load Level15", "wait 1", "drag Doska3 -0.6 -2.6", "drag Doska1 -0.532 0.786", "wait 2.5");
+                Assert.False(s.DoorOpen);
+            }
+        }
+
+        [Fact]
         public void Room16OneStrokeOverTheFirstThirdAndSixthStringOpensTheDoor()
         {
             using (var s = Session.ReachedRoom(16))

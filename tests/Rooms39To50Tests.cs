@@ -58,6 +58,10 @@ namespace Tests
             {
                 s.Run("load Level40", "wait 1", "swipe Lamp down", "wait 1");
                 Assert.Equal(6f, s.Find("Lamp").transform.localPosition.y);
+                s.Run("tap Bulb", "tap Handle", "tap Bulb", "wait 2");
+                Assert.True(s.Printed("Bulb is off the screen"));
+                Assert.False(s.DoorOpen);
+                Assert.Empty(Host.Errors);
             }
         }
 

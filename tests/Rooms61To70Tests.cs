@@ -183,20 +183,22 @@ namespace Tests
             using (var s = Session.ReachedRoom(68))
             {
                 s.Run("load Level68", "wait 1", "tap CenterValve", "tap CenterValve", "tap CenterValve", "tilt -1 0", "tap LeftValve",
-                    "tap LeftValve", "tilt 1 0", "tap RightValve", "tilt 0 0", "wait 1");
+                    "tap LeftValve", "tilt 1 0", "tap RightValve", "tap RightValve", "tap RightValve", "tap RightValve", "tilt 0 0", "wait 1");
                 s.OpensAndLeadsTo(68);
             }
         }
 
         [Fact]
-        public void Room68AValveTurnedOnceTooOftenGoesDark()
+        public void Room68AValveTurnedOnceTooOftenGoesDarkUntilItsCountComesRoundAgain()
         {
             using (var s = new Session())
             {
-                s.Run("load Level68", "wait 1", "tap CenterValve", "tap CenterValve", "tap CenterValve", "tap CenterValve", "tilt -1 0",
-                    "tap LeftValve", "tap LeftValve", "tilt 1 0", "tap RightValve", "tilt 0 0", "wait 1");
-                Assert.False(s.Find("CenterLight").GetComponent<SpriteRenderer>().enabled);
+                s.Run("load Level68", "wait 1", "tilt 1 0", "tap RightValve", "tap RightValve", "tap RightValve", "tap RightValve", "tap RightValve",
+                    "tilt 0 0", "tap CenterValve", "tap CenterValve", "tap CenterValve", "tilt -1 0", "tap LeftValve", "tap LeftValve", "tilt 0 0", "wait 1");
+                Assert.False(s.Find("RightLight").GetComponent<SpriteRenderer>().enabled);
                 Assert.False(s.DoorOpen);
+                s.Run("tilt 1 0", "tap RightValve", "tap RightValve", "tap RightValve", "tilt 0 0", "wait 1");
+                Assert.True(s.DoorOpen);
             }
         }
 

@@ -118,7 +118,7 @@ namespace Tests
         {
             using (var s = Session.ReachedRoom(87))
             {
-                s.Run("load Level87", "wait 1", "pull RopePull 2 2 4 Wheel", "wait 2");
+                s.Run("load Level87", "wait 1", "pull RopePull 2 -4 1 Wheel", "pull RopePull 2 -3 0.5 Wheel", "pull RopePull 2 2 4 Wheel", "wait 2");
                 s.OpensAndLeadsTo(87);
             }
         }

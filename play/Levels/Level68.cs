@@ -6,7 +6,7 @@ using static Play.Scene;
 namespace Play.Levels
 {
     /// <summary>
-    /// Room 68: three valves, each lit when turned exactly its number of quarter turns (left 2, centre 3, right 1; one
+    /// Room 68: three valves, each lit when turned exactly its number of quarter turns (left 2, centre 3, right 4; one
     /// more starts it at one again). Only the centre one can be reached with the phone flat; tilting it fully left or
     /// right brings that side's valve in reach instead.
     /// </summary>
@@ -16,7 +16,7 @@ namespace Play.Levels
         {
             var r = Frame.Build<LevelController68>(68);
             string[] sides = { "Left", "Center", "Right" };
-            int[] turns = { 2, 3, 1 };
+            int[] turns = { 2, 3, 4 };
             var valves = new List<Level68ButtonInfo>();
             for (int i = 0; i < 3; i++)
             {

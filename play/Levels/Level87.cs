@@ -19,11 +19,12 @@ namespace Play.Levels
             touch.moveSwipeObjBool = true;
             touch.moveUpDownSwipe = true;
 
+            // The middle part lies across the wheel wherever the rope moves, the outer ones never reach it (so the wheel's one flag holds).
             var rope = Obj("BigRope", null, 0f, -1f).transform;
             var parts = new List<Rigidbody2D>();
             for (int i = 0; i < 3; i++)
             {
-                var part = r.Obj("RopePart" + (i + 1), i - 1f, -1f, "Player", rope);
+                var part = r.Obj("RopePart" + (i + 1), 1.4f * (i - 1), -1f, "Player", rope);
                 part.transform.localScale = new Vector3(1f, 0.2f, 1f);
                 parts.Add(part.AddComponent<Rigidbody2D>());
                 parts[i].bodyType = RigidbodyType2D.Kinematic;

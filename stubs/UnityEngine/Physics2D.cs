@@ -1,5 +1,5 @@
-// Stand-in for Unity's plain 2D physics as this project calls it: box, circle and polygon colliders
-// (a polygon as its bounds), ray casts and point tests, Rigidbody2D with gravity, velocity and forces,
+// Stand-in for Unity's plain 2D physics as this project calls it: box colliders (turned with their
+// object), circle and polygon colliders (a polygon as its bounds), ray casts and point tests, Rigidbody2D with gravity, velocity and forces,
 // and the trigger and collision messages sent each frame to both objects.
 using System;
 using System.Collections.Generic;
@@ -62,6 +62,13 @@ namespace UnityEngine
             }
         }
 
+        /// <summary>The world corners of its outline, in order round it (a polygon as its bounds).</summary>
+        public virtual Vector2[] Corners()
+        {
+            Rect r = WorldRect();
+            return new[] { new Vector2(r.xMin, r.yMin), new Vector2(r.xMax, r.yMin), new Vector2(r.xMax, r.yMax), new Vector2(r.xMin, r.yMax) };
+        }
+
         public virtual bool OverlapPoint(Vector2 p) { return WorldRect().Contains(p); }
         internal bool Live { get { return !destroyed && enabled && gameObject.activeInHierarchy; } }
     }
@@ -74,6 +81,15 @@ namespace UnityEngine
             Vector2 h = size / 2f;
             return RectOf(new[] { new Vector2(-h.x, -h.y), new Vector2(h.x, -h.y), new Vector2(-h.x, h.y), new Vector2(h.x, h.y) });
         }
+
+        public override Vector2[] Corners()
+        {
+            Vector2 h = size / 2f;
+            return new[] { new Vector2(-h.x, -h.y), new Vector2(h.x, -h.y), new Vector2(h.x, h.y), new Vector2(-h.x, h.y) }
+                .Select(p => (Vector2)transform.TransformPoint(p + offset)).ToArray();
+        }
+
+        public override bool OverlapPoint(Vector2 p) { return WorldRect().Contains(p) && !Physics2D.Apart(Corners(), new[] { p }, 1e-5f); }
     }
 
     public class CircleCollider2D : Collider2D
@@ -221,20 +237,44 @@ namespace UnityEngine
         public static Collider2D OverlapPoint(Vector2 point) { return OverlapPoint(point, DefaultRaycastLayers); }
         public static Collider2D OverlapPoint(Vector2 point, int layerMask) { return Colliders(layerMask).FirstOrDefault(c => c.OverlapPoint(point)); }
 
-        internal static bool Overlap(Collider2D a, Collider2D b)
+        /// <summary>The two overlap, or come closer than skin.</summary>
+        internal static bool Overlap(Collider2D a, Collider2D b, float skin = 0f)
         {
             if (a is CircleCollider2D ca && b is CircleCollider2D cb)
-                return (ca.Center - cb.Center).magnitude < ca.WorldRadius + cb.WorldRadius;
+                return (ca.Center - cb.Center).magnitude < ca.WorldRadius + cb.WorldRadius + skin;
             if (a is CircleCollider2D || b is CircleCollider2D)
             {
                 var circle = (CircleCollider2D)(a is CircleCollider2D ? a : b);
-                Rect r = (a is CircleCollider2D ? b : a).WorldRect();
+                Vector2[] outline = (a is CircleCollider2D ? b : a).Corners();
                 Vector2 c = circle.Center;
-                var closest = new Vector2(Mathf.Clamp(c.x, r.xMin, r.xMax), Mathf.Clamp(c.y, r.yMin, r.yMax));
-                return (closest - c).magnitude < circle.WorldRadius;
+                if (!Apart(outline, new[] { c }, 0f)) return true;
+                for (int i = 0; i < outline.Length; i++)
+                {
+                    Vector2 p = outline[i], edge = outline[(i + 1) % outline.Length] - p;
+                    float t = edge.sqrMagnitude > 0f ? Mathf.Clamp01(Vector2.Dot(c - p, edge) / edge.sqrMagnitude) : 0f;
+                    if ((p + edge * t - c).magnitude < circle.WorldRadius + skin) return true;
+                }
+                return false;
             }
             Rect ra = a.WorldRect(), rb = b.WorldRect();
-            return ra.xMin < rb.xMax && rb.xMin < ra.xMax && ra.yMin < rb.yMax && rb.yMin < ra.yMax;
+            return ra.xMin < rb.xMax + skin && rb.xMin < ra.xMax + skin && ra.yMin < rb.yMax + skin && rb.yMin < ra.yMax + skin
+                && !Apart(a.Corners(), b.Corners(), skin);
+        }
+
+        /// <summary>A line parts the two convex outlines by skin or more (the separating-axis test over the edges of both).</summary>
+        internal static bool Apart(Vector2[] a, Vector2[] b, float skin)
+        {
+            foreach (var outline in new[] { a, b })
+                for (int i = 0; i < outline.Length; i++)
+                {
+                    Vector2 edge = outline[(i + 1) % outline.Length] - outline[i];
+                    if (edge.sqrMagnitude < 1e-12f) continue;
+                    Vector2 axis = new Vector2(-edge.y, edge.x).normalized;
+                    float minA = a.Min(p => Vector2.Dot(p, axis)), maxA = a.Max(p => Vector2.Dot(p, axis));
+                    float minB = b.Min(p => Vector2.Dot(p, axis)), maxB = b.Max(p => Vector2.Dot(p, axis));
+                    if (!(minA < maxB + skin && minB < maxA + skin)) return true;
+                }
+            return false;
         }
 
         static bool Solid(Collider2D c) { return !c.isTrigger; }
@@ -272,11 +312,7 @@ namespace UnityEngine
         static bool Touching(Collider2D a, Collider2D b)
         {
             if (!a.Live || !b.Live) return false;
-            if (Overlap(a, b)) return true;
-            if (a.isTrigger || b.isTrigger) return false;
-            Rect ra = a.WorldRect(), rb = b.WorldRect();
-            const float skin = 0.02f;
-            return ra.xMin < rb.xMax + skin && rb.xMin < ra.xMax + skin && ra.yMin < rb.yMax + skin && rb.yMin < ra.yMax + skin;
+            return Overlap(a, b, a.isTrigger || b.isTrigger ? 0f : 0.02f);
         }
 
         static void SendContacts(List<Collider2D> all)
