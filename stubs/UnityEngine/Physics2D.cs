@@ -1,6 +1,6 @@
 // Stand-in for Unity's plain 2D physics as this project calls it: box colliders (turned with their
-// object), circle and polygon colliders (a polygon as its bounds), ray casts and point tests, Rigidbody2D with gravity, velocity and forces,
-// and the trigger and collision messages sent each frame to both objects.
+// object), circle and polygon colliders (a polygon as its bounds), ray casts and point tests,
+// Rigidbody2D with gravity, velocity and forces, and the trigger and collision messages sent each frame to both objects.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -76,18 +76,16 @@ namespace UnityEngine
     public class BoxCollider2D : Collider2D
     {
         public Vector2 size = Vector2.one;
-        public override Rect WorldRect()
+        /// <summary>The box's corners in its own space, in order round it.</summary>
+        Vector2[] LocalCorners()
         {
             Vector2 h = size / 2f;
-            return RectOf(new[] { new Vector2(-h.x, -h.y), new Vector2(h.x, -h.y), new Vector2(-h.x, h.y), new Vector2(h.x, h.y) });
+            return new[] { new Vector2(-h.x, -h.y), new Vector2(h.x, -h.y), new Vector2(h.x, h.y), new Vector2(-h.x, h.y) };
         }
 
-        public override Vector2[] Corners()
-        {
-            Vector2 h = size / 2f;
-            return new[] { new Vector2(-h.x, -h.y), new Vector2(h.x, -h.y), new Vector2(h.x, h.y), new Vector2(-h.x, h.y) }
-                .Select(p => (Vector2)transform.TransformPoint(p + offset)).ToArray();
-        }
+        public override Rect WorldRect() { return RectOf(LocalCorners()); }
+
+        public override Vector2[] Corners() { return LocalCorners().Select(p => (Vector2)transform.TransformPoint(p + offset)).ToArray(); }
 
         public override bool OverlapPoint(Vector2 p) { return WorldRect().Contains(p) && !Physics2D.Apart(Corners(), new[] { p }, 1e-5f); }
     }
