@@ -60,7 +60,9 @@ namespace Tests
         {
             using (var s = new Session())
             {
-                Play(s, "load Level62;wait 1;tap ButtonB;tap ButtonC;tap ButtonD;tap ButtonA;tap ButtonE;tap ButtonC;wait 1");
+                Play(s, "load Level62;wait 1;tap ButtonB;tap ButtonC");
+                Assert.Equal("main9", SoundController.Instance.m_mainAudioSource.clip.name);
+                Play(s, "tap ButtonD;tap ButtonA;tap ButtonE;tap ButtonC;wait 1");
                 Assert.False(s.DoorOpen);
             }
         }

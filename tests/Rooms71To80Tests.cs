@@ -84,6 +84,17 @@ namespace Tests
         }
 
         [Fact]
+        public void Room73ADialTurnedQuicklyNearItsHubStillTurnsUpright()
+        {
+            using (var s = new Session())
+            {
+                s.Run(Room73Open.Take(7).ToArray());
+                s.Run("drag Dial1 -1.3 -1.5", "wait 0.5");
+                Assert.True(s.Find("Dial2").GetComponent<CircleCollider2D>().enabled);
+            }
+        }
+
+        [Fact]
         public void Room74PuttingTheTilesInOrderOpensTheDoor()
         {
             using (var s = Session.ReachedRoom(74))
@@ -183,6 +194,16 @@ namespace Tests
                 s.Run("load Level78", "wait 1", "tap Box", "tap RedButton", "tap Cell12", "tap Cell21", "wait 1");
                 Assert.False(s.Find("Cell21/Paint").GetComponent<SpriteRenderer>().enabled);
                 Assert.True(s.Find("Cell12/Paint").GetComponent<SpriteRenderer>().enabled);
+            }
+        }
+
+        [Fact]
+        public void Room78AColourFirstTappedOnAFilledCellStillStartsAnywhere()
+        {
+            using (var s = new Session())
+            {
+                s.Run("load Level78", "wait 1", "tap Box", "tap RedButton", "tap Cell11", "tap BlueButton", "tap Cell11", "tap Cell31", "wait 1");
+                Assert.True(s.Find("Cell31/Paint").GetComponent<SpriteRenderer>().enabled);
             }
         }
 

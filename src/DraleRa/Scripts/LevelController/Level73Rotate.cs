@@ -58,7 +58,7 @@ namespace DraleRa
 				Vector3 position2 = Camera.main.WorldToScreenPoint(questItem.transform.position);
 				position2 = Input.mousePosition - position2;
 				float num = Mathf.Atan2(position2.y, position2.x) * 57.29578f - baseAngle;
-				float num2 = Mathf.Sin(num - startRot);
+				float num2 = Mathf.Sin((num - startRot) * Mathf.Deg2Rad);
 				Quaternion localRotation = questItem.transform.localRotation;
 				localRotation.ToAngleAxis(out rotationZ, out vectorZ);
 				if (num2 < 0f)

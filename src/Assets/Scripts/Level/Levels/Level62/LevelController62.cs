@@ -37,7 +37,7 @@ namespace DraleRa
             {
                 if (l_tapButtons[i] == l_winList[i])
                 {
-                    if (b_oneTime)
+                    if (b_oneTime && i == l_tapButtons.Count - 1)
                     {
                         b_oneTime = false;
                         if (SoundController.Instance != null)

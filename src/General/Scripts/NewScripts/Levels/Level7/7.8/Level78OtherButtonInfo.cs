@@ -28,7 +28,7 @@ namespace DraleRa
 		{
 			bool verificateCell = f_CheckNearCells(colorInfo);
 			bool verificateFirstTap = f_GetBoolForFirstTap(colorInfo);
-			f_SetStartBoolForFirstTap(colorInfo);
+			if(!b_isActive) f_SetStartBoolForFirstTap(colorInfo);
 
 			if(verificateFirstTap || verificateCell) 
 			{
