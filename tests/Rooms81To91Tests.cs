@@ -1,5 +1,6 @@
 using System.Linq;
 using DraleRa;
+using UnityEngine;
 using Xunit;
 
 namespace Tests
@@ -119,6 +120,7 @@ namespace Tests
             using (var s = Session.ReachedRoom(87))
             {
                 s.Run("load Level87", "wait 1", "pull RopePull 2 -4 1 Wheel", "pull RopePull 2 -3 0.5 Wheel", "pull RopePull 2 2 4 Wheel", "wait 2");
+                Assert.Equal(2f, s.Find("RopePull").transform.position.y, 3);
                 s.OpensAndLeadsTo(87);
             }
         }
@@ -130,7 +132,25 @@ namespace Tests
             {
                 s.Run("load Level87", "wait 1", "pull RopePull 2 2 4", "wait 2");
                 Assert.NotEqual(0f, s.Find("Wheel").transform.localEulerAngles.z);
+                Assert.Equal(0.3f, s.Find("BigRope").transform.localPosition.x, 3);
                 Assert.False(s.DoorOpen);
+            }
+        }
+
+        [Fact]
+        public void Room87TheRopeFollowsItsFingerAfterTheFingerOnTheWheelLifts()
+        {
+            using (var s = new Session())
+            {
+                s.Run("load Level87", "wait 1");
+                Host.Press(0, Camera.main.WorldToScreenPoint(s.Find("Wheel").transform.position));
+                Host.Press(1, Camera.main.WorldToScreenPoint(s.Find("RopePull").transform.position));
+                Host.Frame();
+                Host.Release(0);
+                Host.Frame();
+                Host.Move(1, Camera.main.WorldToScreenPoint(new Vector3(2f, 0f, 0f)));
+                Host.Frame();
+                Assert.Equal(0f, s.Find("RopePull").transform.position.y, 3);
             }
         }
 

@@ -39,7 +39,7 @@ namespace Play.Levels
             wheelCollider.isTrigger = true;
             Set(wheel.AddComponent<Level87WheelCollider>(), "m_levelController", r.level);
             Set(r.level, "m_wheelCollider", wheelCollider);
-            var pull = r.Obj("RopePull", 2f, -2.5f, "MoveSwipedObject");
+            var pull = r.Obj("RopePull", 2f, -2.5f, "MoveSwipedObject", rope);
             pull.AddComponent<Level87RopePull>();
             Set(r.level, "l_collidersOff", new List<Collider2D> { wheelCollider, pull.GetComponent<BoxCollider2D>() });
 

@@ -16,6 +16,7 @@ namespace DraleRa
         private bool b_openKey;
 	    public void f_MoveRock(SwipeDirection direction)
 	    {
+		    StopAllCoroutines ();
 		    StartCoroutine (EnumMoveRock (direction));
 	    }
 

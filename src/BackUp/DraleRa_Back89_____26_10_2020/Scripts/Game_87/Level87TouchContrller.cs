@@ -28,7 +28,7 @@ namespace DraleRa
         public float yPositionObjMin = 0;
         [Tooltip("Не позволяет двигает предмет выше указанного значения по У в зависимости от положения объекта(работает при включенном moveSwipeObj)")]
         public float yPositionObjMax = 0;
-        private Vector3 mouseOffset;
+        private Vector3[] mouseOffset = new Vector3[2];
         private bool b_oneTime = true;
 
         private void Start()
@@ -49,10 +49,12 @@ namespace DraleRa
             if (Input.touchCount > 0 && Input.touchCount < 3)
             {
                 //работа с множеством касаний
-                for (int i = 0; i < Input.touchCount; i++)
+                for (int t = 0; t < Input.touchCount; t++)
                 {
                     //одно касание
-                    Touch touch = Input.GetTouch(i);
+                    Touch touch = Input.GetTouch(t);
+                    int i = touch.fingerId; //ячейка предмета - fingerId пальца: номер касания сдвигается, когда отпущен другой палец
+                    if (i >= movedSwipedObject.Length) continue;
 
                     switch (touch.phase)
                     {
@@ -68,7 +70,7 @@ namespace DraleRa
                                         SoundController.Instance.PlayOtherSound(8);
                                     }
                                     movedSwipedObject[i] = hit.collider.gameObject;
-                                    mouseOffset = hit.transform.localPosition - (Vector3)hit.point;
+                                    mouseOffset[i] = hit.transform.localPosition - (Vector3)hit.point;
 
                                     if (movedSwipedObject[i] == null)
                                     {
@@ -187,18 +189,18 @@ namespace DraleRa
             {
                 if (xPositionFreezeSwipeMin != 0)
                 {
-                    if (Input.GetTouch(i).position.x > xPositionFreezeSwipeMin)
+                    if (vect.x > xPositionFreezeSwipeMin)
                     {
-                        if (Input.GetTouch(i).position.x < xPositionFreezeSwipeMax)
+                        if (vect.x < xPositionFreezeSwipeMax)
                         {
-                            Vector2 MoveSwipeMouse = new Vector2(MouseX + mouseOffset.x, movedSwipedObject[i].transform.localPosition.y);
+                            Vector2 MoveSwipeMouse = new Vector2(MouseX + mouseOffset[i].x, movedSwipedObject[i].transform.localPosition.y);
                             movedSwipedObject[i].transform.localPosition = MoveSwipeMouse;
                         }
                     }
                 }
                 else
                 {
-                    Vector2 MoveSwipeMouse = new Vector2(MouseX + mouseOffset.x, movedSwipedObject[i].transform.localPosition.y);
+                    Vector2 MoveSwipeMouse = new Vector2(MouseX + mouseOffset[i].x, movedSwipedObject[i].transform.localPosition.y);
                     movedSwipedObject[i].transform.localPosition = MoveSwipeMouse;
                 }
             }
@@ -206,11 +208,11 @@ namespace DraleRa
             {
                 if (yPositionFreezeSwipeMin != 0)
                 {
-                    if (Input.mousePosition.y > yPositionFreezeSwipeMin)
+                    if (vect.y > yPositionFreezeSwipeMin)
                     {
-                        if (Input.mousePosition.y < yPositionFreezeSwipeMax)
+                        if (vect.y < yPositionFreezeSwipeMax)
                         {
-                            Vector2 MoveSwipeMouse = new Vector2(movedSwipedObject[i].transform.localPosition.x, MouseY + mouseOffset.y);
+                            Vector2 MoveSwipeMouse = new Vector2(movedSwipedObject[i].transform.localPosition.x, MouseY + mouseOffset[i].y);
                             movedSwipedObject[i].transform.localPosition = MoveSwipeMouse;
                         }
                     }
@@ -222,7 +224,7 @@ namespace DraleRa
                         if (movedSwipedObject[i].transform.localPosition.y <= yPositionObjMax &&
                             movedSwipedObject[i].transform.localPosition.y >= yPositionObjMin)
                         {
-                            Vector2 MoveSwipeMouse = new Vector2(movedSwipedObject[i].transform.localPosition.x, MouseY + mouseOffset.y);
+                            Vector2 MoveSwipeMouse = new Vector2(movedSwipedObject[i].transform.localPosition.x, MouseY + mouseOffset[i].y);
                             movedSwipedObject[i].transform.localPosition = MoveSwipeMouse;
                         }
                         //эта штука не дает предмету прилечь к краям
@@ -239,7 +241,7 @@ namespace DraleRa
                     }
                     else
                     {
-                        Vector2 MoveSwipeMouse = new Vector2(movedSwipedObject[i].transform.localPosition.x, MouseY + mouseOffset.y);
+                        Vector2 MoveSwipeMouse = new Vector2(movedSwipedObject[i].transform.localPosition.x, MouseY + mouseOffset[i].y);
                         movedSwipedObject[i].transform.localPosition = MoveSwipeMouse;
                     }
                 }

@@ -59,7 +59,7 @@ namespace DraleRa
                     else
                     {
                         Vector3 dir = transform.TransformDirection(Vector3.up); //up, we look up
-                        Vector3 toOther = m_ropePull.position - m_endVector;
+                        Vector3 toOther = m_ropePull.localPosition - m_endVector;
 
 #pragma warning disable RCS1262 // Заменить буквенный щаблон символа юникода.
                         if (Vector3.Dot(dir, toOther) < 0)

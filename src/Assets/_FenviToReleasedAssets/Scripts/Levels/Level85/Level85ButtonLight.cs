@@ -143,7 +143,7 @@ namespace DraleRa
 			{
 				l_lights.ForEach(p => 
 				{
-					p.color = new Color(230f,0,0,0);
+					p.color = new Color(230f/255f,0,0,0);
 					p.DOFade(1f, 0.4f);
 				});
 
@@ -151,7 +151,7 @@ namespace DraleRa
 
 				l_lights.ForEach(p => 
 				{
-					p.DOFade(0f, 0.5f).OnComplete(() => { p.color = new Color(255f,255f,255f,0f); });
+					p.DOFade(0f, 0.5f).OnComplete(() => { p.color = new Color(1f,1f,1f,0f); });
 				});
 
 				yield return new WaitForSeconds(0.5f);

@@ -25,7 +25,7 @@ namespace DraleRa
             nbTouches = Input.touchCount;
             if (nbTouches > 0)
             {
-                for (int i = 0; i < nbTouches; i++)
+                for (int i = 0; i < nbTouches && i < Direction.Length; i++)
                 {
                     Touch touch = Input.GetTouch(i);
                     TouchPhase phase = touch.phase;
