@@ -9,6 +9,8 @@ namespace DraleRa {
 
         private GameObject leftObj;
         private GameObject rightObj;
+        private int leftFinger;
+        private int rightFinger;
 
         private void Update() {
             if (Input.touchCount > 0) {
@@ -23,21 +25,23 @@ namespace DraleRa {
                             if (hit && hit.collider.CompareTag("QuestObject")) {
                                 if (hit.collider.gameObject.name == objTouchLeft) {
                                     leftObj = hit.collider.gameObject;
+                                    leftFinger = touch.fingerId;
                                     levelController.leftTouchBool = true;
                                 } else if (hit.collider.gameObject.name == objTouchRight) {
                                     rightObj = hit.collider.gameObject;
+                                    rightFinger = touch.fingerId;
                                     levelController.rightTouchBool = true;
                                 }
                             }
 
                             break;
                         case TouchPhase.Ended:
-                            if (leftObj != null) {
+                            if (leftObj != null && touch.fingerId == leftFinger) {
                                 leftObj = null;
                                 levelController.leftTouchBool = false;
                                 levelController.touchLeftCollider.enabled = false;
                             }
-                            if (rightObj != null) {
+                            if (rightObj != null && touch.fingerId == rightFinger) {
                                 rightObj = null;
                                 levelController.rightTouchBool = false;
                                 levelController.touchRightCollider.enabled = false;

@@ -31,6 +31,29 @@ namespace Tests
         }
 
         [Fact]
+        public void Room1AtThirtyFramesASecondTheHeldWheelStillOpensTheDoor()
+        {
+            using (var s = new Session())
+            {
+                Time.timeScale = 2f; // each frame passes 1/30 s, as on a phone that runs the game at 30 frames a second
+                s.Run("load Level1", "wait 1", "drag Wheel -1.5 -1.5 8", "wait 3");
+                Assert.True(s.DoorOpen);
+            }
+        }
+
+        [Fact]
+        public void Room1TutorialSwingsItsWheelThereAndBack()
+        {
+            using (var s = new Session())
+            {
+                // The hand shows 2 s after the start, then the wheel turns half round in 3.5 s and back in 3.5 s.
+                s.Run("load Level1", "wait 8.8");
+                float z = s.Find("TutorialWheel").transform.localEulerAngles.z;
+                Assert.True(z < 5f || z > 355f, "the wheel stands at " + z);
+            }
+        }
+
+        [Fact]
         public void Room1LettingGoTooSoonResetsTheWheel()
         {
             using (var s = new Session())

@@ -52,6 +52,17 @@ namespace Tests
         }
 
         [Fact]
+        public void Room13AFingerOnEmptySpaceLeavesThePanelUnderTheOtherFinger()
+        {
+            using (var s = new Session())
+            {
+                // The first finger goes down on the empty middle of the room (where the SwipeController stands) and moves right.
+                s.Run("load Level13", "wait 1", "pull SwipeController 2.8 0.3 0.5 RightDoor");
+                Assert.Equal(0.375f, s.Find("RightDoor").transform.position.x, 3);
+            }
+        }
+
+        [Fact]
         public void Room14PuttingTheBoardInOrderOpensTheDoor()
         {
             using (var s = Session.ReachedRoom(14))

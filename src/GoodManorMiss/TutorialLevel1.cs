@@ -47,9 +47,9 @@ namespace DraleRa {
 
             while(b_canRotate) {
                 m_questShowObject.DOLocalRotate(new Vector3(0.0f, 0.0f, -180.0f), 3.5f, RotateMode.LocalAxisAdd).OnComplete(() => {
-                    m_questShowObject.DOLocalRotate(new Vector3(0.0f, 0.0f, 0.0f), 3.5f, RotateMode.LocalAxisAdd);
+                    m_questShowObject.DOLocalRotate(new Vector3(0.0f, 0.0f, 180.0f), 3.5f, RotateMode.LocalAxisAdd);
                 });
-                yield return null;
+                yield return new WaitForSeconds(7.0f);
             }
         }
     }

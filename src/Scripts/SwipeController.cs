@@ -21,7 +21,7 @@ namespace DraleRa
         {
             if (Input.touchCount > 0)
             {
-                int touchCount = Input.touchCount;
+                int touchCount = Mathf.Min(Input.touchCount, touchPosition.Length);
                 if (touchCount == 2)
                 {
                     numOfTouches = 2;
@@ -47,6 +47,10 @@ namespace DraleRa
                                     {
 
                                     }
+                                }
+                                else
+                                {
+                                    tapObjects.Add(null);
                                 }
 
                                 break;
@@ -129,9 +133,9 @@ namespace DraleRa
                         Vector2 allTouchPosition = Input.touches[num].position;
                         if (allTouchPosition.x > Screen.width / 2 + 110f)
                         {
-                            if (tapObjects[num].transform.localPosition.x < 1f)
+                            if (pos.x < 1f)
                             {
-                                tapObjects[num].transform.localPosition = new Vector3(1f, tapObjects[num].transform.localPosition.y, 0.0f);
+                                pos.x = 1f;
                             }
 
                             tapObjects[num].transform.localPosition = pos;
@@ -145,9 +149,9 @@ namespace DraleRa
                         Vector2 allTouchPosition = Input.touches[num].position;
                         if (allTouchPosition.x > Screen.width / 2 + 160f)
                         {
-                            if (tapObjects[num].transform.localPosition.x < 1f)
+                            if (pos.x < 1f)
                             {
-                                tapObjects[num].transform.localPosition = new Vector3(1f, tapObjects[num].transform.localPosition.y, 0.0f);
+                                pos.x = 1f;
                             }
 
                             tapObjects[num].transform.localPosition = pos;
@@ -165,9 +169,9 @@ namespace DraleRa
                         Vector2 allTouchPosition = Input.touches[num].position;
                         if (allTouchPosition.x < Screen.width / 2 - 110f)
                         {
-                            if (tapObjects[num].transform.localPosition.x > -1f)
+                            if (pos.x > -1f)
                             {
-                                tapObjects[num].transform.localPosition = new Vector3(-1f, tapObjects[num].transform.localPosition.y, 0.0f);
+                                pos.x = -1f;
                             }
 
                             tapObjects[num].transform.localPosition = pos;
@@ -180,9 +184,9 @@ namespace DraleRa
                     {
                         if (Input.touches[num].position.x < ((Screen.width / 2) - 160f))
                         {
-                            if (tapObjects[num].transform.localPosition.x > -1f)
+                            if (pos.x > -1f)
                             {
-                                tapObjects[num].transform.localPosition = new Vector3(-1f, tapObjects[num].transform.localPosition.y, 0.0f);
+                                pos.x = -1f;
                             }
 
                             tapObjects[num].transform.localPosition = pos;

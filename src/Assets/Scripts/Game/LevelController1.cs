@@ -67,7 +67,7 @@ namespace DraleRa
             if (wheelObject.rotation.eulerAngles.z > 90f && !levelEndBool)
             {
                 timer += Time.deltaTime;
-                if (timer > timeBeforeFlickOften && timer < timeBeforeFlickOften + 0.02f)
+                if (timer > timeBeforeFlickOften && timer - Time.deltaTime <= timeBeforeFlickOften)
                 {
                     flickOften = true;
                     LevelImplementation();

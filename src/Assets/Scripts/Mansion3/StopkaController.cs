@@ -209,11 +209,16 @@ namespace DraleRa
 
                 if (stopkaObjectsList.Count > 1 && touchBoolList.FindAll(p => p == enabled).Count >= 2)
                 {
+                    int objectsOnTheWay = stopkaObjectsList.Count;
                     stopkaObjectsList.ForEach(p =>
                     {
                         p.transform.DOLocalMove(new Vector3(objCenter.transform.localPosition.x, objCenter.transform.localPosition.y, 0), 0.5f).OnComplete(() =>
                         {
                             p.transform.localPosition = new Vector3(objCenter.transform.localPosition.x, objCenter.transform.localPosition.y, 0);
+                            if (--objectsOnTheWay > 0)
+                            {
+                                return;
+                            }
 
                             for (int i = 0; i < stopkaObjectsList.Count; i++)
                             {

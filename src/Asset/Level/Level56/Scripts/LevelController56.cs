@@ -30,7 +30,7 @@ namespace DraleRa
             {
                 if (l_pushButtons[i].name == l_winButtons[i].name)
                 {
-                    if (b_oneTime)
+                    if (b_oneTime && i == l_pushButtons.Count - 1)
                     {
                         b_oneTime = false;
                         if (SoundController.Instance != null)

@@ -62,6 +62,11 @@ namespace DraleRa
                         {
                             b_third = true;
                         }
+                        else
+                        {
+                            b_first = false;
+                            b_second = false;
+                        }
                     }
                     else
                     {

@@ -14,15 +14,15 @@ namespace DraleRa
         {
             if (firstCollide)
             {
-                firstCollide = false;
                 if (collision.transform.CompareTag("Floor"))
                 {
+                    firstCollide = false;
                     if (SoundController.Instance != null)
                     {
                         SoundController.Instance.PlayOtherSound(13);
                     }
                     rb.bodyType = RigidbodyType2D.Static;
-                    gameObject.transform.localRotation = new Quaternion(0, 0, 0, 0);
+                    gameObject.transform.localRotation = Quaternion.identity;
                     spriteRenderer.sprite = brokeSprite;
                     levelController.moveDevice = true;
                     gameObject.GetComponent<BoxCollider2D>().enabled = false;

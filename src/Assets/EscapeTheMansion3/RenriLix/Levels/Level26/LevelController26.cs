@@ -47,7 +47,7 @@ namespace DraleRa
 				this.canOpenDoor = true;
 				this.LevelFinish();
 			}
-			if (this.currentCode.Length >= this.correctCode.Length && this.currentCode != this.correctCode)
+			if (!this.canOpenDoor && this.currentCode.Length >= this.correctCode.Length && this.currentCode != this.correctCode)
 			{
 				this.currentCode = string.Empty;
 				base.StopCoroutine("EnumBeforeRestartButtons");

@@ -77,7 +77,7 @@ namespace DraleRa {
                     lampList[3].isActive = true;
                     LevelConditionToFinish();
                 } else {
-                    lampList[0].isActive = false;
+                    lampList[3].isActive = false;
                 }
                 break;
             }

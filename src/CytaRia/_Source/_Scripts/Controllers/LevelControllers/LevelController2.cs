@@ -100,8 +100,8 @@ namespace DraleRa
             if (obj != null)
             {
                 m_tutorial.f_EndTutorial();
+                obj.GetComponent<Rigidbody2D>().bodyType = RigidbodyType2D.Static;
             }
-            obj.GetComponent<Rigidbody2D>().bodyType = RigidbodyType2D.Static;
             isTouchObject = true;
             glassBallCollider.firstCollide = false;
             cannonCollider.canCollide = false;

@@ -185,6 +185,10 @@ namespace DraleRa
 
             yield return new WaitForSeconds(0.15f);
             LevelConditionToFinish();
+            if (rotateInfo.TrueForAll(p => p.currentRotationZ == 0))
+            {
+                yield break;
+            }
             yield return new WaitForSeconds(2);
 
             if (SoundController.Instance != null)

@@ -41,11 +41,11 @@ namespace DraleRa
 
         private IEnumerator EnumMoveMarker()
         {
-            this.info.m_marker.DOLocalMove(this.info.m_endPos.position, this.info.m_speedMove);
+            this.info.m_marker.DOMove(this.info.m_endPos.position, this.info.m_speedMove);
 
             yield return new WaitForSeconds(this.info.m_speedMove);
 
-            this.info.m_marker.DOLocalMove(this.info.m_startPos.position, this.info.m_speedMove);
+            this.info.m_marker.DOMove(this.info.m_startPos.position, this.info.m_speedMove);
 
             yield return new WaitForSeconds(this.info.m_speedMove - 0.1f);
 

@@ -25,7 +25,7 @@ namespace DraleRa
                     {
                         SoundController.Instance.PlayOtherSound(10);
                     }
-                    gameObject.transform.localRotation = new Quaternion(0, 0, 0, 0);
+                    gameObject.transform.localRotation = Quaternion.identity;
                     spriteRenderer.sprite = brokeSprite;
                     spriteRenderer.sortingOrder = 5;
                     colliderBall.enabled = false;
