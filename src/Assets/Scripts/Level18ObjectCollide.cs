@@ -19,7 +19,7 @@ namespace DraleRa
             {
                 rb.bodyType = RigidbodyType2D.Static;
                 this.gameObject.GetComponent<BoxCollider2D>().isTrigger = true;
-                this.gameObject.transform.localRotation = new Quaternion(0, 0, 0, 0);
+                this.gameObject.transform.localRotation = Quaternion.identity;
                 rb.constraints = RigidbodyConstraints2D.FreezePositionX | RigidbodyConstraints2D.FreezePositionY | RigidbodyConstraints2D.FreezeRotation;
             }
         }

@@ -104,7 +104,7 @@ namespace DraleRa
 
             obj.GetComponent<Rigidbody2D>().bodyType = RigidbodyType2D.Static;
             touchController.questItem.GetComponent<BoxCollider2D>().isTrigger = true;
-            obj.transform.localRotation = new Quaternion(0, 0, 0, 0);
+            obj.transform.localRotation = Quaternion.identity;
         }
     }
 }

@@ -18,7 +18,7 @@ namespace DraleRa
             {
                 redBackSprite.enabled = false;
                 keySprite.enabled = false;
-                gameObject.transform.localRotation = new Quaternion(0f, 0f, 0f, 0f);
+                gameObject.transform.localRotation = Quaternion.identity;
                 if (SoundController.Instance != null)
                 {
                     SoundController.Instance.PlayOtherSound(9);

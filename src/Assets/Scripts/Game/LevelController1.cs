@@ -166,7 +166,7 @@ namespace DraleRa
             flickOften = false;
             print("ResetFinger");
             timer = 0f;
-            wheelObject.localRotation = new Quaternion(0f, 0f, 0f, 0f);
+            wheelObject.localRotation = Quaternion.identity;
             oneTime = true;
             leftColliderOff = false;
             rightColliderOff = false;
