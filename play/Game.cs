@@ -44,7 +44,7 @@ namespace Play
             string arg = words.Length > 1 ? words[1] : null;
             switch (words[0])
             {
-                case "load": SceneManager.LoadScene(arg); Host.Frame(); break;
+                case "load": Select(arg); SceneManager.LoadScene(arg); Host.Frame(); break;
                 case "click": Click(arg); break;
                 case "tap": Stroke(new[] { arg }, 0); break;
                 case "hold": Stroke(new[] { arg }, 0, Number(words[2])); break;
@@ -67,10 +67,17 @@ namespace Play
 
         static float Number(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
 
+        /// <summary>A room LevelN is opened as its button in the level list opens it: the level list's selected level is N.</summary>
+        static void Select(string scene)
+        {
+            if (DraleRa.LevelManager.Instance != null && scene.StartsWith("Level") && int.TryParse(scene.Substring(5), out int room))
+                DraleRa.LevelManager.Instance.selectedLevel = room;
+        }
+
         /// <summary>The world point X Y that stands at words[at], words[at + 1].</summary>
         static Vector3 World(string[] words, int at) { return new Vector3(Number(words[at]), Number(words[at + 1]), 0f); }
 
-        /// <summary>The active object of that name (or path Parent/Child), else any of that name.</summary>
+        /// <summary>The active object of that name (or path Parent/Child).</summary>
         public static GameObject Find(string name)
         {
             var all = UnityEngine.Object.FindObjectsOfType<Transform>().Select(t => t.gameObject).ToList();

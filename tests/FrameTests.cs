@@ -86,6 +86,32 @@ namespace Tests
         }
 
         [Fact]
+        public void InventorySlotsResetToDefaultAreFreeAgain()
+        {
+            using (var s = new Session())
+            {
+                s.Run("load Level81", "wait 1", "dragshake Net 0 0", "wait 1", "tap Mask");
+                s.Get<InventoryController>().SetDefaultSlots();
+                Assert.False(s.Find("Slot1").GetComponent<SlotController>().slotInfo.isActive);
+            }
+        }
+
+        [Fact]
+        public void InventoryItemWithoutAUseOfItsOwnCallsNoOtherItemsUse()
+        {
+            using (var s = new Session())
+            {
+                s.Run("load Level7", "wait 1", "swipe Closet left", "wait 1", "tap Crowbar");
+                var key = s.Get<LevelController7>().keyLeftCollider; // the key within reach while the crowbar is still in hand
+                key.enabled = true;
+                key.transform.position = new Vector3(1.8f, -2.5f, 0f);
+                s.Run("tap Key", "drag Slot2 0.9 1.5", "wait 1");
+                Assert.True(s.DoorOpen);
+                Assert.Equal(0.4f, s.Find("LittleDoor").transform.localPosition.y, 3);
+            }
+        }
+
+        [Fact]
         public void ShopSellsForGoldPerRoomMasterOpensTheDoorAndTooLittleGoldBuysNothing()
         {
             using (var s = new Session())

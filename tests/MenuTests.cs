@@ -45,6 +45,18 @@ namespace Tests
         }
 
         [Fact]
+        public void RoomPlayedFromTheOpenedListIsTheOneSavedAsDone()
+        {
+            using (var s = new Session())
+            {
+                s.Run("click BackButton", "click PlayButton", "click OpenAllLevels", "click LevelButton4", "wait 1",
+                    "tap Small", "wait 1", "tap Big", "wait 1", "tap Large", "wait 1", "tap Largest", "wait 2", "tap Door", "wait 2");
+                Assert.Equal(new[] { 4 }, s.DoneRooms());
+                Assert.Equal(5, LevelManager.Instance.selectedLevel);
+            }
+        }
+
+        [Fact]
         public void MusicAndSoundButtonsSwapAndAreKeptForTheNextStart()
         {
             using (var s = new Session())
@@ -211,6 +223,9 @@ namespace Tests
                 Assert.True(s.Get<DataController>().AdvicesBuyBool);
                 s.Run("click BackButton", "click ShopButton");
                 Assert.True(s.Find("HintBought").activeSelf);
+                Restart(s);
+                Assert.Null(s.Find("DailyBonusWindow"));
+                Assert.Equal(0, SavePrefs.DateCount);
             }
         }
 

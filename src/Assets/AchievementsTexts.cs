@@ -162,7 +162,7 @@ namespace DraleRa
 				this.m_achievementManager.CreateAchievement("アマチュア", "40室が完成", 10, 7, 0, null);
 				this.m_achievementManager.CreateAchievement("専門家", "50室が完成", 10, 7, 0, null);
 				this.m_achievementManager.CreateAchievement("マスター", "60室が完成", 10, 7, 0, null);
-				this.m_achievementManager.CreateAchievement("専門家", "70室が完成", 10, 7, 0, null);
+				this.m_achievementManager.CreateAchievement("エキスパート", "70室が完成", 10, 7, 0, null);
 				this.m_achievementManager.CreateAchievement("ボス", "80 室が完成", 10, 7, 0, null);
 				this.m_achievementManager.CreateAchievement("ヒーロー", "90 室が完成", 10, 7, 0, null);
 				this.m_achievementManager.CreateAchievement("神", "100 室が完成", 10, 7, 0, null);
@@ -278,12 +278,12 @@ namespace DraleRa
 				this.m_achievementManager.CreateAchievement("الذهب المشتري", "شراء 1000 قطعة نقدية", 500, 6, 0, null);
 				this.m_achievementManager.CreateAchievement("مستجد", "تم الانتهاء من 10 غرف", 10, 2, 0, null);
 				this.m_achievementManager.CreateAchievement("مبتدئ", "تم الانتهاء من 20 غرف", 10, 2, 0, null);
-				this.m_achievementManager.CreateAchievement("مبتدئ", "تم الانتهاء من 30 غرف", 10, 2, 0, null);
+				this.m_achievementManager.CreateAchievement("ناشئ", "تم الانتهاء من 30 غرف", 10, 2, 0, null);
 				this.m_achievementManager.CreateAchievement("الهاوي", "تم الانتهاء من 40 غرف", 10, 7, 0, null);
 				this.m_achievementManager.CreateAchievement("المحترفين", "تم الانتهاء من 50 غرف", 10, 7, 0, null);
 				this.m_achievementManager.CreateAchievement("رئيس", "تم الانتهاء من 60 غرف", 10, 7, 0, null);
 				this.m_achievementManager.CreateAchievement("خبير", "تم الانتهاء من 70 غرف", 10, 7, 0, null);
-				this.m_achievementManager.CreateAchievement("رئيس", "80 تم الانتهاء من", 10, 7, 0, null);
+				this.m_achievementManager.CreateAchievement("زعيم", "80 تم الانتهاء من", 10, 7, 0, null);
 				this.m_achievementManager.CreateAchievement("بطل", "90 تم الانتهاء من", 10, 7, 0, null);
 				this.m_achievementManager.CreateAchievement("الله", "100 تم الانتهاء من", 10, 7, 0, null);
 				this.m_achievementManager.CreateAchievement("شخص مهيب", "لعب 1 ساعة", 30, 9, 0, null);
@@ -633,7 +633,7 @@ namespace DraleRa
 			}
 			if (SavePrefs.GetLanguage == 11)
 			{
-				this.m_achievementManager.EarnAchivment("مبتدئ");
+				this.m_achievementManager.EarnAchivment("ناشئ");
 				return;
 			}
 			this.m_achievementManager.EarnAchivment("Beginner");
@@ -1388,7 +1388,7 @@ namespace DraleRa
 			}
 			if (SavePrefs.GetLanguage == 6)
 			{
-				this.m_achievementManager.EarnAchivment("専門家");
+				this.m_achievementManager.EarnAchivment("エキスパート");
 				return;
 			}
 			if (SavePrefs.GetLanguage == 3)
@@ -1478,7 +1478,7 @@ namespace DraleRa
 			}
 			if (SavePrefs.GetLanguage == 11)
 			{
-				this.m_achievementManager.EarnAchivment("رئيس");
+				this.m_achievementManager.EarnAchivment("زعيم");
 				return;
 			}
 			this.m_achievementManager.EarnAchivment("Boss");

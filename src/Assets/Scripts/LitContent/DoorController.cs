@@ -30,7 +30,7 @@ namespace DraleRa
     					SoundController.Instance.PlayMainSound(6);
     				}
     			}
-    			doorSprite.DOColor(new Color(255,255,255,0),2.2f);
+    			doorSprite.DOColor(new Color(1,1,1,0),2.2f);
     			yield return new WaitForSeconds(0.8f);
     			doorCollider.enabled = true;
     		}

@@ -184,13 +184,13 @@ namespace DraleRa
 				float gray = Mathf.Clamp01(levelTimerCount / levelTime);
 				windowController.moveTimeIamge.fillAmount = gray;
 				windowController.time_gradient_dynamic.fillAmount = gray;
-				if (timeSecond == (levelTime / 2f)) // Проверка если время на половине, для меняня цвета на первом
+				if (timeSecond == (int)(levelTime / 2f)) // Проверка если время на половине, для меняня цвета на первом
 				{
 					windowController.moveTimeIamge.DOColor(middleColor, 1.5f);
 					windowController.textTimeMiniGames.DOColor(fontTimeMiddleColor, 5f);
 					windowController.textTimeMiniGames.GetComponent<Outline>().DOColor(Color.black, 5);
 				}
-				if (timeSecond == (levelTime / 4f)) // Проверка если время на четверти, для меняня цвета на втором
+				if (timeSecond == (int)(levelTime / 4f)) // Проверка если время на четверти, для меняня цвета на втором
 				{
 					windowController.moveTimeIamge.DOColor(endColor, 1.5f);
 				}

@@ -11,8 +11,8 @@ namespace DraleRa
 
 
 		[Header("Вызов метода при взаимодействии объекта с инвентаря")]
-		public GameObject objSend;			// Для вызова метода при взаимодействии объекта с инвентаря
-		public string methodName;			// Метода
+		public GameObject objSend;			// Не используется: метод при взаимодействии хранит ячейка (SlotInfo.objSend)
+		public string methodName;			// Не используется: SlotInfo.methodName
 
 		[Header("Вызов метода при взятии объекта в инвентарь")]
 		public GameObject objSendTake;       // Для вызова метода при взятии объекта в инвентарь
@@ -32,6 +32,7 @@ namespace DraleRa
 				{
 					slotsList[i].GetComponent<SpriteRenderer>().sprite =  null;
 					slotsList[i].slotInfo.collider.enabled = false;
+					slotsList[i].slotInfo.isActive = false;
 				}
 			}
 		}
@@ -51,13 +52,13 @@ namespace DraleRa
 					{
 						SoundController.Instance.PlayOtherSound(7);		// Если взяли объект - true play b sound
 					}
-					if (key.objSend != null)	// Если в префабе  объекта в инвентарь есть sendForSlot тогда устанавливается и вызывается потом
+					if (key.objSend != null)	// Если в префабе  объекта в инвентарь есть sendForSlot тогда устанавливается в ячейку и вызывается потом
 					{
-						objSend = key.objSend;
+						slotsList[i].slotInfo.objSend = key.objSend;
 					}
 					if (string.IsNullOrEmpty(key.methodName) == false)
 					{
-						methodName = key.methodName;
+						slotsList[i].slotInfo.methodName = key.methodName;
 					}
 
 					if (key.objSendTake != null)	// Для вызова объекта при его взятии в инвентарь(срабатывает сразу)
@@ -144,11 +145,11 @@ namespace DraleRa
 					objValue.GetComponent<SlotController>().slotInfo.objectOn.SetActive(true);
 				}
 
-				if (objSend != null)																// Вызов метода при взаимдейтсвия с объектом
+				if (objValue.GetComponent<SlotController>().slotInfo.objSend != null)				// Вызов метода при взаимдейтсвия с объектом
 				{
-					objSend.SendMessage(methodName);
-					objSend = null;
-					methodName = string.Empty;
+					objValue.GetComponent<SlotController>().slotInfo.objSend.SendMessage(objValue.GetComponent<SlotController>().slotInfo.methodName);
+					objValue.GetComponent<SlotController>().slotInfo.objSend = null;
+					objValue.GetComponent<SlotController>().slotInfo.methodName = string.Empty;
 				}
 			}
 			else

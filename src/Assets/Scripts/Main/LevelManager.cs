@@ -68,9 +68,9 @@ namespace DraleRa {
                     level.levelNumberObj.SetActive(true);
                     level.zamokImage.SetActive(false);
                     level.isComplete = dataSerializer.recipeData[index].isComplete;
-                    if (levelsList[index].completeSprite != null)
+                    if (level.completeSprite != null)
                     {
-                        level.GetComponent<Image>().sprite = levelsList[index].completeSprite;
+                        level.GetComponent<Image>().sprite = level.completeSprite;
                     }
                     level.GetComponent<Button>().enabled = true;
                     currentLevel = level.level;
@@ -100,18 +100,18 @@ namespace DraleRa {
             {
                 print("index != -1");
                 
-                if (index == selectedLevel)
+                if (dataSerializer.recipeData[index].levelIndex == selectedLevel)
                 {
                     print("currentLevel == selectedLevel");
 
                     dataSerializer.recipeData[index].isComplete = true;
                    
-                    if (levelsList[index] != null)
+                    if (levelsList[selectedLevel - 1] != null)
                     {
-                        dataSerializer.recipeData[index].levelIndex = levelsList[index].level;
+                        dataSerializer.recipeData[index].levelIndex = levelsList[selectedLevel - 1].level;
                     }
 
-                    if ((index + 1) < levelsList.Count)
+                    if (selectedLevel < levelsList.Count)
                     {
                         selectedLevel++;
                     }
@@ -125,7 +125,7 @@ namespace DraleRa {
 
                 DataHolder newHolder = new DataHolder();
                 newHolder.isComplete = true;
-                newHolder.levelIndex = currentLevel;
+                newHolder.levelIndex = selectedLevel;
                 dataSerializer.recipeData.Add(newHolder);
 
 
@@ -133,7 +133,7 @@ namespace DraleRa {
                 {
                     print("new DataHolder(); +++CurrentLVL");
                     currentLevel++;
-                    selectedLevel = currentLevel;
+                    selectedLevel++;
                 }
                 Debug.Log("Add new values");
             }

@@ -50,5 +50,8 @@ namespace DraleRa
 		public Collider2D colliderOff;			// Код выключения коллайдера на объекта с которым мы будем взаимодействовать
 		[TooltipAttribute("Нужно ли выключать предыдущий коллайдер")]
 		public bool colliderOffBool;			// Проверка если всё равно его надо выключать
+		[TooltipAttribute("Объект, которому отправляется метод при использовании объекта с инвентаря")]
+		public GameObject objSend;				// Для вызова метода при взаимодействии объекта этой ячейки
+		public string methodName;				// Метод
 	}
 }

@@ -155,7 +155,7 @@ namespace DraleRa {
                 this.dayCount++;
                 if (this.dayCount > this.maxDayCount)
                 {
-                    return;
+                    this.dayCount = 0;
                 }
 
                 this.lastGiftDateTime = DateTime.Now;
