@@ -84,7 +84,7 @@ namespace DraleRa
 
 		void Awake()
 		{
-			Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+			Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		}
 
 		void Start()

@@ -36,7 +36,7 @@ namespace DraleRa {
         void Awake()
         {
             Instance = this;
-            Screen.sleepTimeout = -1;
+            Screen.sleepTimeout = SleepTimeout.NeverSleep;
             if (SavePrefs.GetRateGold == "YES")
             {
                 goldImageRate.SetActive(false);
