@@ -181,9 +181,9 @@ namespace DraleRa
 				levelTimerCount -= Time.deltaTime;
 				int timeSecond = (int)levelTimerCount;
 				windowController.textTimeMiniGames.text = timeSecond.ToString();
-				float gray = Mathf.Clamp01(levelTimerCount / levelTime);
-				windowController.moveTimeIamge.fillAmount = gray;
-				windowController.time_gradient_dynamic.fillAmount = gray;
+				float timeLeftFraction = Mathf.Clamp01(levelTimerCount / levelTime);
+				windowController.moveTimeIamge.fillAmount = timeLeftFraction;
+				windowController.time_gradient_dynamic.fillAmount = timeLeftFraction;
 				if (timeSecond == (int)(levelTime / 2f)) // Проверка если время на половине, для меняня цвета на первом
 				{
 					windowController.moveTimeIamge.DOColor(middleColor, 1.5f);

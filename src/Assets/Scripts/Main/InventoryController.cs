@@ -20,8 +20,8 @@ namespace DraleRa
 
 		public void MoveItem(GameObject item)
 		{
-			Ray mouseSct = Camera.main.ScreenPointToRay(Input.mousePosition);
-			item.transform.position = new Vector3(mouseSct.GetPoint(50).x, mouseSct.GetPoint(50).y, -8);
+			Ray mouseRay = Camera.main.ScreenPointToRay(Input.mousePosition);
+			item.transform.position = new Vector3(mouseRay.GetPoint(50).x, mouseRay.GetPoint(50).y, -8);
 		}
 
 		public void SetDefaultSlots()       // Установка в неактивное состояние ячеек,также меняет спрайт на 0(пустой спрайт)

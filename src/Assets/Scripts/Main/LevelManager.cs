@@ -17,7 +17,7 @@ namespace DraleRa {
         private DataSerialiser dataSerializer;
         private int temp;
         public int currentLevel;
-        private bool find;
+        private bool openLevelFound;
         public bool b_closedLevels = true;
         public int index;
         public int selectedLevel;
@@ -77,13 +77,13 @@ namespace DraleRa {
                 }
                 else
                 {
-                    if (!find)
+                    if (!openLevelFound)
                     {
                         level.levelNumberObj.SetActive(true);
                         level.zamokImage.SetActive(false);
                         currentLevel = level.level;
                         level.GetComponent<Button>().enabled = true;
-                        find = true;
+                        openLevelFound = true;
                     }
                 }
             }

@@ -128,9 +128,9 @@ namespace DraleRa {
 		{
 		}
 
-		public void LoadLevel(int num)
+		public void LoadLevel(int level)
 		{
-			Application.LoadLevel("Level"+num);
+			Application.LoadLevel("Level"+level);
 		}
 
         public void ChangeLang(string fileName)

@@ -23,27 +23,27 @@ namespace DraleRa
 		public Image time_gradient_dynamic;
 		public GameObject infiniteImageObj;
 
-		public void fSwitchWindow(int num)
+		public void fSwitchWindow(int index)
 		{
-			Switch(windows, num);
+			Switch(windows, index);
 		}
 
-		public void fSwitchWindowGame(int num)
+		public void fSwitchWindowGame(int index)
 		{
-			Switch(gameWindows, num);
+			Switch(gameWindows, index);
 			if (gameController != null)
 			{
-				gameController.pauseTime = num != 0;
+				gameController.pauseTime = index != 0;
 			}
 		}
 
-		private static void Switch(List<GameObject> list, int num)
+		private static void Switch(List<GameObject> list, int index)
 		{
 			for (int i = 0; i < list.Count; i++)
 			{
 				if (list[i] != null)
 				{
-					list[i].SetActive(i == num);
+					list[i].SetActive(i == index);
 				}
 			}
 		}
