@@ -122,90 +122,86 @@ namespace DraleRa
             }
         }
 
-        private void MoveUpdateObject(int num, int touchCount, Vector3 pos)
+        private void MoveUpdateObject(int touchIndex, int touchCount, Vector3 pos)
         {
-            if (Direction[num] == SwipeDirection.Right)
+            if (Direction[touchIndex] == SwipeDirection.Right)
             {
                 if (Screen.width < 810f)
                 {
-                    if (tapObjects[num].name == "RightDoor")
+                    if (tapObjects[touchIndex].name == "RightDoor")
                     {
-                        Vector2 allTouchPosition = Input.touches[num].position;
-                        if (allTouchPosition.x > Screen.width / 2 + 110f)
+                        if (Input.touches[touchIndex].position.x > Screen.width / 2 + 110f)
                         {
                             if (pos.x < 1f)
                             {
                                 pos.x = 1f;
                             }
 
-                            tapObjects[num].transform.localPosition = pos;
+                            tapObjects[touchIndex].transform.localPosition = pos;
                         }
                     }
                 }
                 else
                 {
-                    if (tapObjects[num].name == "RightDoor")
+                    if (tapObjects[touchIndex].name == "RightDoor")
                     {
-                        Vector2 allTouchPosition = Input.touches[num].position;
-                        if (allTouchPosition.x > Screen.width / 2 + 160f)
+                        if (Input.touches[touchIndex].position.x > Screen.width / 2 + 160f)
                         {
                             if (pos.x < 1f)
                             {
                                 pos.x = 1f;
                             }
 
-                            tapObjects[num].transform.localPosition = pos;
+                            tapObjects[touchIndex].transform.localPosition = pos;
                         }
                     }
                 }
             }
 
-            if (Direction[num] == SwipeDirection.Left)
+            if (Direction[touchIndex] == SwipeDirection.Left)
             {
                 if (Screen.width < 810f)
                 {
-                    if (tapObjects[num].name == "LeftDoor")
+                    if (tapObjects[touchIndex].name == "LeftDoor")
                     {
-                        Vector2 allTouchPosition = Input.touches[num].position;
-                        if (allTouchPosition.x < Screen.width / 2 - 110f)
+                        if (Input.touches[touchIndex].position.x < Screen.width / 2 - 110f)
                         {
                             if (pos.x > -1f)
                             {
                                 pos.x = -1f;
                             }
 
-                            tapObjects[num].transform.localPosition = pos;
+                            tapObjects[touchIndex].transform.localPosition = pos;
                         }
                     }
                 }
                 else
                 {
-                    if (tapObjects[num].name == "LeftDoor")
+                    if (tapObjects[touchIndex].name == "LeftDoor")
                     {
-                        if (Input.touches[num].position.x < ((Screen.width / 2) - 160f))
+                        if (Input.touches[touchIndex].position.x < ((Screen.width / 2) - 160f))
                         {
                             if (pos.x > -1f)
                             {
                                 pos.x = -1f;
                             }
 
-                            tapObjects[num].transform.localPosition = pos;
+                            tapObjects[touchIndex].transform.localPosition = pos;
                         }
                     }
                 }
             }
         }
 
-        private Ray GenerateMouseRay(int num)
+        private Ray GenerateMouseRay(int touchIndex)
         {
-            Vector3 mousePosFar = new Vector3(Input.touches[num].position.x, Input.touches[num].position.y, Camera.main.farClipPlane);
-            Vector3 mousePosNear = new Vector3(Input.touches[num].position.x, Input.touches[num].position.y, Camera.main.nearClipPlane);
+            Vector3 mousePosFar = new Vector3(Input.touches[touchIndex].position.x, Input.touches[touchIndex].position.y, Camera.main.farClipPlane);
+            Vector3 mousePosNear = new Vector3(Input.touches[touchIndex].position.x, Input.touches[touchIndex].position.y, Camera.main.nearClipPlane);
 
             Vector3 mousePosF = Camera.main.ScreenToWorldPoint(mousePosFar);
             Vector3 mousePosN = Camera.main.ScreenToWorldPoint(mousePosNear);
 
-            Ray mousRay = new Ray(mousePosN, mousePosF - mousePosN);
-            return mousRay;
+            return new Ray(mousePosN, mousePosF - mousePosN);
         }
     }
 }
