@@ -232,9 +232,9 @@ namespace DraleRa
                     if (rotateObj && hit.collider.gameObject.name != "Button")
                     {
                         _isRotating = true; // разрешаем вращать
-                        Vector3 vector3 = Camera.main.WorldToScreenPoint(questItem.transform.position);
-                        vector3 = Input.mousePosition - vector3; // установка базового угла
-                        baseAngle = Mathf.Atan2(vector3.y, vector3.x) * Mathf.Rad2Deg;
+                        Vector3 toTouch = Camera.main.WorldToScreenPoint(questItem.transform.position);
+                        toTouch = Input.mousePosition - toTouch; // установка базового угла
+                        baseAngle = Mathf.Atan2(toTouch.y, toTouch.x) * Mathf.Rad2Deg;
                         baseAngle -= Mathf.Atan2(questItem.transform.right.y, questItem.transform.right.x) * Mathf.Rad2Deg;
                     }
 
@@ -319,17 +319,17 @@ namespace DraleRa
             {
                 if (rotateY) // Если вращаем по оси Y
                 {
-                    Vector3 v3 = Camera.main.WorldToScreenPoint(questItem.transform.position);
-                    v3 = Input.mousePosition - v3;
-                    float angle = Mathf.Atan2(v3.y, v3.x) * Mathf.Rad2Deg - baseAngle;
+                    Vector3 toTouch = Camera.main.WorldToScreenPoint(questItem.transform.position);
+                    toTouch = Input.mousePosition - toTouch;
+                    float angle = Mathf.Atan2(toTouch.y, toTouch.x) * Mathf.Rad2Deg - baseAngle;
                     if (notDetectCollision)
                         questItem.transform.rotation = Quaternion.AngleAxis(angle, Vector3.up); // передвигаем объект
                 }
                 else
                 {
-                    Vector3 v3 = Camera.main.WorldToScreenPoint(questItem.transform.position);
-                    v3 = Input.mousePosition - v3;
-                    float angle = Mathf.Atan2(v3.y, v3.x) * Mathf.Rad2Deg - baseAngle;
+                    Vector3 toTouch = Camera.main.WorldToScreenPoint(questItem.transform.position);
+                    toTouch = Input.mousePosition - toTouch;
+                    float angle = Mathf.Atan2(toTouch.y, toTouch.x) * Mathf.Rad2Deg - baseAngle;
                     if (notDetectCollision)
                         questItem.transform.rotation = Quaternion.AngleAxis(angle, Vector3.forward); // передвигаем объект
                 }
@@ -386,11 +386,9 @@ namespace DraleRa
         {
             Ray mouseRay = Camera.main.ScreenPointToRay(Input.mousePosition);
 
-            float distValue;
-            distValue = mouseRay.origin.y; // Положение нажатия по У
+            float yValue = mouseRay.origin.y; // Положение нажатия по У
 
-            float xValue;
-            xValue = mouseRay.origin.x; // Положение нажатия по Х
+            float xValue = mouseRay.origin.x; // Положение нажатия по Х
 
             if (moveLeftRightSwipe)
             {
@@ -419,7 +417,7 @@ namespace DraleRa
                     {
                         if (Input.mousePosition.y < yPositionFreezeSwipeMax)
                         {
-                            Vector2 vector2 = new Vector2(movedSwipedObject.transform.localPosition.x, distValue + mouseOffset.y); // вычисляем положение в зависимости от экрана
+                            Vector2 vector2 = new Vector2(movedSwipedObject.transform.localPosition.x, yValue + mouseOffset.y); // вычисляем положение в зависимости от экрана
                             movedSwipedObject.transform.localPosition = vector2; // устанавливаем значение
                         }
                     }
@@ -428,7 +426,7 @@ namespace DraleRa
                 {
                     if (movedSwipedObject.transform.localPosition.y <= yPositionObjMax && movedSwipedObject.transform.localPosition.y >= yPositionObjMin)  // Проверка что не выше и не ниже указанного значения
                     {
-                        Vector2 vector2 = new Vector2(movedSwipedObject.transform.localPosition.x, distValue + mouseOffset.y); // вычисляем положение в зависимости от экрана
+                        Vector2 vector2 = new Vector2(movedSwipedObject.transform.localPosition.x, yValue + mouseOffset.y); // вычисляем положение в зависимости от экрана
                         movedSwipedObject.transform.localPosition = vector2; // устанавливаем значение
                     }
                     if (movedSwipedObject.transform.localPosition.y < yPositionObjMin) // Проверка на предмет ниже
@@ -439,7 +437,7 @@ namespace DraleRa
                 }
                 else
                 {
-                    Vector2 vector2 = new Vector2(movedSwipedObject.transform.localPosition.x, distValue + mouseOffset.y); // вычисляем положение в зависимости от экрана
+                    Vector2 vector2 = new Vector2(movedSwipedObject.transform.localPosition.x, yValue + mouseOffset.y); // вычисляем положение в зависимости от экрана
                     movedSwipedObject.transform.localPosition = vector2; // устанавливаем значение
                 }
             }
