@@ -42,14 +42,10 @@ namespace DraleRa
             List<bool> b_listBoolCheck = new List<bool> { false, false, false, false };
 
             int layerMask = 1 << LayerMask.NameToLayer("CellObject");
-            RaycastHit2D[] hitRight = null;
-            hitRight = Physics2D.RaycastAll(objPos.position, Vector2.right, rayLength, layerMask);
-            RaycastHit2D[] hitLeft = null;
-            hitLeft = Physics2D.RaycastAll(objPos.position, Vector2.left, rayLength, layerMask);
-            RaycastHit2D[] hitUp = null;
-            hitUp = Physics2D.RaycastAll(objPos.position, Vector2.up, rayLength, layerMask);
-            RaycastHit2D[] hitDown = null;
-            hitDown = Physics2D.RaycastAll(objPos.position, Vector2.down, rayLength, layerMask);
+            RaycastHit2D[] hitRight = Physics2D.RaycastAll(objPos.position, Vector2.right, rayLength, layerMask);
+            RaycastHit2D[] hitLeft = Physics2D.RaycastAll(objPos.position, Vector2.left, rayLength, layerMask);
+            RaycastHit2D[] hitUp = Physics2D.RaycastAll(objPos.position, Vector2.up, rayLength, layerMask);
+            RaycastHit2D[] hitDown = Physics2D.RaycastAll(objPos.position, Vector2.down, rayLength, layerMask);
 
             if (hitRight.Length > 0 || hitLeft.Length > 0 || hitUp.Length > 0 || hitDown.Length > 0)
             {
@@ -114,14 +110,10 @@ namespace DraleRa
             if (canMoveObjects)
             {
                 int layerMask = 1 << LayerMask.NameToLayer("CellObject");
-                RaycastHit2D[] hitRight = null;
-                hitRight = Physics2D.RaycastAll(objTouch.position, Vector2.right, rayLength, layerMask);
-                RaycastHit2D[] hitLeft = null;
-                hitLeft = Physics2D.RaycastAll(objTouch.position, Vector2.left, rayLength, layerMask);
-                RaycastHit2D[] hitUp = null;
-                hitUp = Physics2D.RaycastAll(objTouch.position, Vector2.up, rayLength, layerMask);
-                RaycastHit2D[] hitDown = null;
-                hitDown = Physics2D.RaycastAll(objTouch.position, Vector2.down, rayLength, layerMask);
+                RaycastHit2D[] hitRight = Physics2D.RaycastAll(objTouch.position, Vector2.right, rayLength, layerMask);
+                RaycastHit2D[] hitLeft = Physics2D.RaycastAll(objTouch.position, Vector2.left, rayLength, layerMask);
+                RaycastHit2D[] hitUp = Physics2D.RaycastAll(objTouch.position, Vector2.up, rayLength, layerMask);
+                RaycastHit2D[] hitDown = Physics2D.RaycastAll(objTouch.position, Vector2.down, rayLength, layerMask);
 
                 if (hitRight.Length > 0 || hitLeft.Length > 0 || hitUp.Length > 0 || hitDown.Length > 0)
                 {
