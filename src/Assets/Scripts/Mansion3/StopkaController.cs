@@ -230,7 +230,7 @@ namespace DraleRa
                                 cellObjInfo[i].info.isActive = CheckCells(cellObjInfo[i].info.pos);
                             }
 
-                            CheckObjectOnCell2();
+                            CheckObjectsOnCells();
 
                             if (objCenter.GetComponent<CellObject>())
                             {
@@ -293,7 +293,7 @@ namespace DraleRa
             yield return null;
         }
 
-        void CheckObjectOnCell2()
+        void CheckObjectsOnCells()
         {
             cellObjInfo.ForEach(p => p.info.isHaveObjectOnCell = false);
             foreach (var item in cellObjInfo)
