@@ -202,7 +202,7 @@ namespace UnityEngine
         public void ToAngleAxis(out float angle, out Vector3 axis)
         {
             Quaternion q = Normalize(this);
-            double cw = Math.Clamp((double)q.w, -1.0, 1.0);
+            double cw = Math.Clamp(q.w, -1.0, 1.0);
             angle = (float)(2.0 * Math.Acos(cw) * 180.0 / Math.PI);
             double s = Math.Sqrt(1.0 - cw * cw);
             if (s < 1e-6) axis = new Vector3(1f, 0f, 0f);

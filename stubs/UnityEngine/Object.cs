@@ -203,7 +203,7 @@ namespace UnityEngine
             foreach (var c in components)
             {
                 if (c is Transform || c.destroyed) continue;
-                var clone = (Component)CloneComponent(c);
+                var clone = CloneComponent(c);
                 copy.Attach(clone);
                 map[c] = clone;
             }
@@ -212,7 +212,7 @@ namespace UnityEngine
             return copy;
         }
 
-        static object CloneComponent(Component c)
+        static Component CloneComponent(Component c)
         {
             var copy = (Component)typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, null);
             copy.ResetState();
