@@ -6,11 +6,6 @@ using DG.Tweening;
 
 namespace DraleRa
 {
-    public class Level37ButtonInfo : MonoBehaviour
-    {
-        public bool isActive;
-    }
-
     public class LevelController37 : ILevelController
     {
         public List<Level37ButtonInfo> zlist = new List<Level37ButtonInfo>();
