@@ -13,9 +13,9 @@ namespace DraleRa {
         public List<GameObject> keys = new List<GameObject>();
         public DataController dataController;
 
-        bool firstBool = true;
-        bool secondBool = true;
-        bool thirdBool = true;
+        bool firstKeyToFind = true;
+        bool secondKeyToFind = true;
+        bool thirdKeyToFind = true;
         public List<Collider2D> colliderOffList = new List<Collider2D>();
 
         private bool b_loadScene;
@@ -63,19 +63,19 @@ namespace DraleRa {
         }
 
         public override void StartLevel () {
-            firstBool = true;
-            secondBool = true;
-            thirdBool = true;
+            firstKeyToFind = true;
+            secondKeyToFind = true;
+            thirdKeyToFind = true;
         }
 
         public override void SwipeObject (GameObject obj) {
             if (obj != null) {
                 if (obj.name == "ItemToInventory") {
-                    firstBool = false;
+                    firstKeyToFind = false;
                 }else if(obj.name == "ItemToInventory1"){
-                    secondBool = false;
+                    secondKeyToFind = false;
                 }else if(obj.name == "ItemToInventory2"){
-                    thirdBool = false;
+                    thirdKeyToFind = false;
                 }
                 if (touchController.IsSwiping (SwipeDirection.Left) || touchController.IsSwiping (SwipeDirection.LeftDown) || touchController.IsSwiping (SwipeDirection.LeftUp)) {
                     keys.ForEach (p => {
@@ -86,14 +86,14 @@ namespace DraleRa {
                     if (obj.name == "Top") {
                         obj.GetComponent<BoxCollider2D> ().enabled = false;
                     }
-                    if (firstBool) {
+                    if (firstKeyToFind) {
                         if (obj.transform.localPosition.x != 2f) {
                             if (keys[0] != null) {
                                 keys[0].SetActive (true);
                             }
                         }
                     }
-                    if (!firstBool && !secondBool && thirdBool) {
+                    if (!firstKeyToFind && !secondKeyToFind && thirdKeyToFind) {
                         if (obj.transform.localPosition.x != 2f) {
                             if (keys[2] != null) {
                                 keys[2].SetActive (true);
@@ -127,7 +127,7 @@ namespace DraleRa {
                     if (obj.name == "Top") {
                         obj.GetComponent<BoxCollider2D> ().enabled = false;
                     }
-                    if (!firstBool && secondBool) {
+                    if (!firstKeyToFind && secondKeyToFind) {
                         if (obj.transform.localPosition.x != -2f) {
                             if (keys[1] != null) {
                                 keys[1].SetActive (true);
