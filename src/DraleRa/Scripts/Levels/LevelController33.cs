@@ -36,8 +36,8 @@ namespace DraleRa
         public Vector3[] pathhSkeleton;
         public Collider2D buttonColliderOff;
 
-        private float rotZPosObj1 = 0;
-        private Vector3 rotZVectorObj1 = Vector3.zero;
+        private float rotationAngle = 0;
+        private Vector3 rotationAxis = Vector3.zero;
 
         private float t = 0;
         private float time = 5;
@@ -201,12 +201,12 @@ namespace DraleRa
             objectsFirstList.ForEach(g => { g.GetComponent<PolygonCollider2D>().enabled = false; });
             objectsSecondList.ForEach(g => { g.GetComponent<PolygonCollider2D>().enabled = false; });
 
-            obj.transform.localRotation.ToAngleAxis(out rotZPosObj1, out rotZVectorObj1);
-            rotZPosObj1 *= rotZVectorObj1.z;
+            obj.transform.localRotation.ToAngleAxis(out rotationAngle, out rotationAxis);
+            rotationAngle *= rotationAxis.z;
 
-            float number = rotZPosObj1;
+            float number = rotationAngle;
             float needPos = pointsAngleList.Aggregate((x, y) => System.Math.Abs(x - number) < System.Math.Abs(y - number) ? x : y);
-            float d = 0;
+            float fraction = 0;
             t = 0;
             time = 0.7f;
 
@@ -216,14 +216,14 @@ namespace DraleRa
             {
                 t += Time.deltaTime;
                 if (t >= time)
-                    d = 0.9999999f;
+                    fraction = 0.9999999f;
                 else
-                    d = t / time;
-                var angle = Mathf.LerpAngle(obj.localEulerAngles.z, needPos, d);
+                    fraction = t / time;
+                var angle = Mathf.LerpAngle(obj.localEulerAngles.z, needPos, fraction);
                 obj.transform.localEulerAngles = new Vector3(0, 0, angle);
                 yield return null;
             }
-            obj.transform.localRotation.ToAngleAxis(out obj.GetComponent<Level33RotateInfo>().currentRotation, out rotZVectorObj1);
+            obj.transform.localRotation.ToAngleAxis(out obj.GetComponent<Level33RotateInfo>().currentRotation, out rotationAxis);
 
             yield return new WaitForSeconds(.1f);
             LevelConditionToFinish();
