@@ -23,8 +23,8 @@ namespace DraleRa {
 
         private float startPositionY;
         private float currentMechanizmPosY;
-        private bool conditionA;
-        private bool conditionB;
+        private bool startedAtTop;
+        private bool pulledFast;
         
 
         private bool b_isFinish;
@@ -48,20 +48,20 @@ namespace DraleRa {
         #region PRIVATE METHODS
 
         public override void LevelConditionToFinish() {
-            if (currentMechanizmPosY == 3.95f) {
-                conditionA = true;
+            if (currentMechanizmPosY == startPositionY) {
+                startedAtTop = true;
             }
 
-            if (conditionA && touchController.speed > 1650f && (currentMechanizmPosY <= 1.7f)) {
-                conditionB = true;
+            if (startedAtTop && touchController.speed > 1650f && (currentMechanizmPosY <= 1.7f)) {
+                pulledFast = true;
             }
 
-            if ((currentMechanizmPosY <= 1.7f) && conditionA && !conditionB) {
-                conditionA = false;
-                conditionB = false;
+            if ((currentMechanizmPosY <= 1.7f) && startedAtTop && !pulledFast) {
+                startedAtTop = false;
+                pulledFast = false;
             }
 
-            if (conditionA && conditionB) {
+            if (startedAtTop && pulledFast) {
                 b_isFinish = true;
                 StartCoroutine("EnumFinish");
             }
