@@ -14,8 +14,8 @@ namespace DraleRa {
 
         private void Update() {
             if (Input.touchCount > 0) {
-                int myCount = Input.touchCount;
-                for (int i = 0; i < myCount; i++) {
+                int touchCount = Input.touchCount;
+                for (int i = 0; i < touchCount; i++) {
                     Touch touch = Input.GetTouch(i);
 
                     switch (touch.phase) {
