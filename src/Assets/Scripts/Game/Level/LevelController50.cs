@@ -24,7 +24,7 @@ namespace DraleRa
         public string firstNumber = string.Empty;
         public string currentCode = string.Empty;
         private bool b_canOpenDoor, b_lightsOff;
-        private int count;
+        private int codeLightIndex;
         private Level6ButtonInfo buttonInfo;
         private bool b_isRestartButtons = false;
 
@@ -87,19 +87,19 @@ namespace DraleRa
 
                 for (int i = 0; i < l_lights.Count; i++)
                 {
-                    if (i == l_codeLightsNums[count])
+                    if (i == l_codeLightsNums[codeLightIndex])
                         continue;
 
                     l_lights[i].enabled = true;
                
                  }
 
-                count++;
+                codeLightIndex++;
 
-                if (count == l_codeLightsNums.Count)
+                if (codeLightIndex == l_codeLightsNums.Count)
                 {
                     b_isRestartButtons = true;
-                    count = 0;
+                    codeLightIndex = 0;
                 }
             }
             else
