@@ -29,7 +29,7 @@ namespace DraleRa
         [SerializeField]
         private int m_winImageCountFromSprites;
 
-        private Level53ButtonInfo m_level54ButtonInfo;
+        private Level53ButtonInfo m_level53ButtonInfo;
 
         private bool b_loadScene;
 
@@ -96,10 +96,10 @@ namespace DraleRa
 
         public override void ResetObject(GameObject obj)
         {
-            if (this.m_level54ButtonInfo != null)
+            if (this.m_level53ButtonInfo != null)
             {
                 obj.GetComponent<SpriteRenderer>().enabled = false;
-                this.m_level54ButtonInfo = null;
+                this.m_level53ButtonInfo = null;
             }
         }
 
@@ -113,40 +113,40 @@ namespace DraleRa
 
         public override void TapObject(GameObject obj)
         {
-            this.m_level54ButtonInfo = obj.GetComponent<Level53ButtonInfo>();
+            this.m_level53ButtonInfo = obj.GetComponent<Level53ButtonInfo>();
 
-            if (this.m_level54ButtonInfo != null)
+            if (this.m_level53ButtonInfo != null)
             {
                 obj.GetComponent<SpriteRenderer>().enabled = true;
 
-                if (!this.m_level54ButtonInfo.isWinButton
-                    && this.m_level54ButtonInfo.count == this.m_winImageCountFromSprites)
+                if (!this.m_level53ButtonInfo.isWinButton
+                    && this.m_level53ButtonInfo.count == this.m_winImageCountFromSprites)
                 {
-                    this.m_level54ButtonInfo.m_spriteBack.sprite =
-                        this.l_sprites[this.m_level54ButtonInfo.count + 1];
-                    this.m_level54ButtonInfo.count++;
+                    this.m_level53ButtonInfo.m_spriteBack.sprite =
+                        this.l_sprites[this.m_level53ButtonInfo.count + 1];
+                    this.m_level53ButtonInfo.count++;
                 }
                 else
                 {
-                    this.m_level54ButtonInfo.m_spriteBack.sprite =
-                        this.l_sprites[this.m_level54ButtonInfo.count];
+                    this.m_level53ButtonInfo.m_spriteBack.sprite =
+                        this.l_sprites[this.m_level53ButtonInfo.count];
                 }
 
-                this.m_level54ButtonInfo.count++;
+                this.m_level53ButtonInfo.count++;
 
-                if (this.m_level54ButtonInfo.count >= this.l_sprites.Count)
+                if (this.m_level53ButtonInfo.count >= this.l_sprites.Count)
                 {
-                    this.m_level54ButtonInfo.count = 0;
+                    this.m_level53ButtonInfo.count = 0;
                 }
 
-                if (this.m_level54ButtonInfo.isWinButton
-                    && (this.m_level54ButtonInfo.count - 1) == this.m_winImageCountFromSprites)
+                if (this.m_level53ButtonInfo.isWinButton
+                    && (this.m_level53ButtonInfo.count - 1) == this.m_winImageCountFromSprites)
                 {
-                    this.m_level54ButtonInfo.canWin = true;
+                    this.m_level53ButtonInfo.canWin = true;
                 }
                 else
                 {
-                    this.m_level54ButtonInfo.canWin = false;
+                    this.m_level53ButtonInfo.canWin = false;
                 }
 
                 this.LevelConditionToFinish();
