@@ -84,18 +84,18 @@ namespace DraleRa
         {
             if (m_currentBoatPos == CurrentBoatPos.Bottom)
             {
-                foreach (Level100ButtonInfo l_tapedButton in l_tapedButtons)
+                foreach (Level100ButtonInfo tapedButton in l_tapedButtons)
                 {
-                    l_tapedButton.m_currentSide = CurrentBoatPos.Bottom;
-                    f_FindPositions(l_bottomPositionsCubes, l_tapedButton);
+                    tapedButton.m_currentSide = CurrentBoatPos.Bottom;
+                    f_FindPositions(l_bottomPositionsCubes, tapedButton);
                 }
             }
             else if (m_currentBoatPos == CurrentBoatPos.Top)
             {
-                foreach (Level100ButtonInfo l_tapedButton2 in l_tapedButtons)
+                foreach (Level100ButtonInfo tapedButton in l_tapedButtons)
                 {
-                    l_tapedButton2.m_currentSide = CurrentBoatPos.Top;
-                    f_FindPositions(l_topPositionsCubes, l_tapedButton2);
+                    tapedButton.m_currentSide = CurrentBoatPos.Top;
+                    f_FindPositions(l_topPositionsCubes, tapedButton);
                 }
             }
         }
@@ -104,21 +104,21 @@ namespace DraleRa
         {
             if (btn.m_sizeInfo == Level100PositonsInfo.SizeInfo.Big)
             {
-                Level100PositonsInfo level100PositonsInfo = listPoses.Find((Level100PositonsInfo p) => p.m_posSizeInfo == Level100PositonsInfo.SizeInfo.Big);
+                Level100PositonsInfo place = listPoses.Find((Level100PositonsInfo p) => p.m_posSizeInfo == Level100PositonsInfo.SizeInfo.Big);
                 btn.transform.SetParent(m_buttonsParent);
-                btn.transform.localPosition = level100PositonsInfo.m_position.localPosition;
+                btn.transform.localPosition = place.m_position.localPosition;
                 btn.m_ownCollider.enabled = true;
-                level100PositonsInfo.b_isActive = true;
-                btn.m_posInfo = level100PositonsInfo;
+                place.b_isActive = true;
+                btn.m_posInfo = place;
             }
             else if (btn.m_sizeInfo == Level100PositonsInfo.SizeInfo.Small)
             {
-                Level100PositonsInfo level100PositonsInfo2 = listPoses.Find((Level100PositonsInfo p) => p.m_posSizeInfo == Level100PositonsInfo.SizeInfo.Small && !p.b_isActive);
+                Level100PositonsInfo place = listPoses.Find((Level100PositonsInfo p) => p.m_posSizeInfo == Level100PositonsInfo.SizeInfo.Small && !p.b_isActive);
                 btn.transform.SetParent(m_buttonsParent);
-                btn.transform.localPosition = level100PositonsInfo2.m_position.localPosition;
+                btn.transform.localPosition = place.m_position.localPosition;
                 btn.m_ownCollider.enabled = true;
-                level100PositonsInfo2.b_isActive = true;
-                btn.m_posInfo = level100PositonsInfo2;
+                place.b_isActive = true;
+                btn.m_posInfo = place;
             }
         }
     }

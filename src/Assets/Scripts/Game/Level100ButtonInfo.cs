@@ -53,23 +53,23 @@ namespace DraleRa
             {
                 case Level100PositonsInfo.SizeInfo.Big:
                     {
-                        Level100PositonsInfo level100PositonsInfo2 = m_level100BoatInfo.l_boatPositions.Find((Level100PositonsInfo p) => p.m_posSizeInfo == Level100PositonsInfo.SizeInfo.Big);
-                        if (level100PositonsInfo2 != null)
+                        Level100PositonsInfo place = m_level100BoatInfo.l_boatPositions.Find((Level100PositonsInfo p) => p.m_posSizeInfo == Level100PositonsInfo.SizeInfo.Big);
+                        if (place != null)
                         {
                             base.transform.SetParent(m_boatParent);
-                            base.transform.localPosition = level100PositonsInfo2.m_position.localPosition;
-                            level100PositonsInfo2.b_isActive = true;
+                            base.transform.localPosition = place.m_position.localPosition;
+                            place.b_isActive = true;
                         }
                         break;
                     }
                 case Level100PositonsInfo.SizeInfo.Small:
                     {
-                        Level100PositonsInfo level100PositonsInfo = m_level100BoatInfo.l_boatPositions.Find((Level100PositonsInfo p) => p.m_posSizeInfo == Level100PositonsInfo.SizeInfo.Small && !p.b_isActive);
-                        if (level100PositonsInfo != null)
+                        Level100PositonsInfo place = m_level100BoatInfo.l_boatPositions.Find((Level100PositonsInfo p) => p.m_posSizeInfo == Level100PositonsInfo.SizeInfo.Small && !p.b_isActive);
+                        if (place != null)
                         {
                             base.transform.SetParent(m_boatParent);
-                            base.transform.localPosition = level100PositonsInfo.m_position.localPosition;
-                            level100PositonsInfo.b_isActive = true;
+                            base.transform.localPosition = place.m_position.localPosition;
+                            place.b_isActive = true;
                         }
                         break;
                     }
