@@ -42,8 +42,7 @@ namespace DraleRa
 
 		public override void LevelConditionToFinish()
 		{
-			Level103ObjectInfo.ObjectInfo a = l_tapedObjectTypes[counterToWin];
-			if(a.m_objType == l_winObjectTypes[counterToWin] && !l_tapedObjectTypes[counterToWin].b_isDestroyed)
+			if(l_tapedObjectTypes[counterToWin].m_objType == l_winObjectTypes[counterToWin] && !l_tapedObjectTypes[counterToWin].b_isDestroyed)
 			{
 				counterToWin++;
 			}else
@@ -146,11 +145,11 @@ namespace DraleRa
 
 		private IEnumerator EnumStartSpawn()
 		{
-			GameObject a = null;
+			GameObject spawned = null;
 			while (b_canInstatiateObjects)
 			{
-				a = Instantiate(m_spawnedObject, m_parentForSpawnedObject);
-				a.transform.localPosition = m_spawnPoint.localPosition;
+				spawned = Instantiate(m_spawnedObject, m_parentForSpawnedObject);
+				spawned.transform.localPosition = m_spawnPoint.localPosition;
 				yield return new WaitForSeconds(m_timeBeforeNextSpawn);
 			}
 			yield break;

@@ -59,7 +59,7 @@ namespace DraleRa
                 m_levelController.l_allObjects.Add(this);
             }
 
-            int[] bfg = new int[]{
+            int[] weightedIndices = new int[]{
                 0,0,0,0,0,0,0,0,
                 3,3,3,
                 4,4,4,
@@ -71,9 +71,9 @@ namespace DraleRa
                 8,8,8
             };
 
-            int ind = Random.Range(0, bfg.Length);
+            int ind = Random.Range(0, weightedIndices.Length);
 
-            int infoIndex = bfg[ind];
+            int infoIndex = weightedIndices[ind];
 
             m_currentObjectInfo.m_objType = l_objectInfo[infoIndex].m_objType;
             m_currentObjectInfo.tapCountToDestroy = l_objectInfo[infoIndex].tapCountToDestroy;
