@@ -30,8 +30,7 @@ namespace DraleRa
         {
             b_isRotating = true;
 
-            Vector3 rotVec3 = new Vector3(transform.localEulerAngles.x, transform.localEulerAngles.y, transform.localEulerAngles.z - 15);
-            transform.DOLocalRotate(rotVec3, 0.15f);
+            transform.DOLocalRotate(new Vector3(transform.localEulerAngles.x, transform.localEulerAngles.y, transform.localEulerAngles.z - 15), 0.15f);
 
             yield return new WaitForSeconds(0.17f);
 

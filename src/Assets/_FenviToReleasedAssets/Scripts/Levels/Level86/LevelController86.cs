@@ -104,7 +104,7 @@ namespace DraleRa
 			if(!b_isFinish)
 			{
 				accelerationDir = Input.acceleration;
-				m_accelerationY = (float)Math.Round((double)accelerationDir.y,1);
+				m_accelerationY = (float)Math.Round(accelerationDir.y,1);
 
 				 upperZ = m_upperCircle.localEulerAngles.z;
 	
