@@ -5,10 +5,6 @@ using UnityEngine;
 
 namespace DraleRa
 {
-	public class Level4ButtonsInfo : MonoBehaviour
-	{
-		public string nameButton;
-	}
     public class LevelController4 : ILevelController
     {
 
