@@ -34,7 +34,7 @@ namespace DraleRa
 
         private bool oneTime = true;
 
-        private Vector3 rot = Vector3.zero;
+        private Vector3 rotationAxis = Vector3.zero;
 
         private bool flickOften;
 
@@ -44,23 +44,21 @@ namespace DraleRa
 
         private bool rightColliderOff;
 
-        private float fRot;
+        private float rotationAngle;
 
         private bool b_loadScene;
 
         private void Update()
         {
-            Quaternion localRotation = wheelObject.localRotation;
-            localRotation.ToAngleAxis(out fRot, out rot);
-            if (rot.z == -1f && oneTime)
+            wheelObject.localRotation.ToAngleAxis(out rotationAngle, out rotationAxis);
+            if (rotationAxis.z == -1f && oneTime)
             {
                 oneTime = false;
                 rightColliderOff = true;
             }
-            if (rot.z == 1f && oneTime)
+            if (rotationAxis.z == 1f && oneTime)
             {
-                Quaternion localRotation2 = wheelObject.localRotation;
-                localRotation2.ToAngleAxis(out fRot, out rot);
+                wheelObject.localRotation.ToAngleAxis(out rotationAngle, out rotationAxis);
                 oneTime = false;
                 leftColliderOff = true;
             }
