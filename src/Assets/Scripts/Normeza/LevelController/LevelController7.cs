@@ -98,12 +98,10 @@ namespace DraleRa
 			{
 				if(touchController.IsSwiping(SwipeDirection.Left))
 				{
-					Vector3 tempvec = obj.transform.localPosition;
-					if(tempvec.x > 2.88f)
+					if(obj.transform.localPosition.x > 2.88f)
 					{
 						float posX;
-						Vector3 tempVec = obj.transform.localPosition;
-						posX = tempVec.x - 1.50f;
+						posX = obj.transform.localPosition.x - 1.50f;
 						if(SoundController.Instance != null) {
 							SoundController.Instance.PlayOtherSound(16);
 						}
@@ -114,13 +112,11 @@ namespace DraleRa
 				{
 					if(canSwipeLittleDoor)
 					{
-						Vector3 tempVec = obj.transform.localPosition;
-						if (tempVec.y > 1.7f) {
+						if (obj.transform.localPosition.y > 1.7f) {
 							if (keyLeftCollider != null)
 								keyLeftCollider.enabled = true;
 						}
-						Vector3 tempvec = obj.transform.localPosition;
-						if (tempvec.y < 1.8f) {
+						if (obj.transform.localPosition.y < 1.8f) {
 							float posY = obj.transform.localPosition.y + 1.0f;
 							obj.transform.DOLocalMoveY(posY, 0.3f).OnComplete(delegate()
 							{
