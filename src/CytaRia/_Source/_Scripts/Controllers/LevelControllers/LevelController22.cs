@@ -126,9 +126,9 @@ namespace DraleRa
         {
             rotateInfo.ForEach(p =>  { p.GetComponent<CircleCollider2D>().enabled = false; });
             float[] cur = new float[rotateInfo.Count];
-            float[] target = new float[rotateInfo.Count];
+            float[] turnedAngles = new float[rotateInfo.Count];
             float[] targets = new float[rotateInfo.Count];
-            float[] targetss = new float[rotateInfo.Count];
+            float[] frameAngles = new float[rotateInfo.Count];
             Vector3[] axis = new Vector3[rotateInfo.Count];
 
             cur[0] = rotateInfo[0].transform.localEulerAngles.z;
@@ -163,23 +163,23 @@ namespace DraleRa
                     lerpValue = t / time;
                 }
 
-                targetss[0] = Mathf.Lerp(cur[0], targets[0], lerpValue) % rotateInfo[0].degreesRotate;
-                targetss[1] = Mathf.Lerp(cur[1], targets[1], lerpValue) % rotateInfo[1].degreesRotate;
-                targetss[2] = Mathf.Lerp(cur[2], targets[2], lerpValue) % rotateInfo[2].degreesRotate;
-                targetss[3] = Mathf.Lerp(cur[3], targets[3], lerpValue) % rotateInfo[3].degreesRotate;
+                frameAngles[0] = Mathf.Lerp(cur[0], targets[0], lerpValue) % rotateInfo[0].degreesRotate;
+                frameAngles[1] = Mathf.Lerp(cur[1], targets[1], lerpValue) % rotateInfo[1].degreesRotate;
+                frameAngles[2] = Mathf.Lerp(cur[2], targets[2], lerpValue) % rotateInfo[2].degreesRotate;
+                frameAngles[3] = Mathf.Lerp(cur[3], targets[3], lerpValue) % rotateInfo[3].degreesRotate;
 
-                rotateInfo[0].transform.localEulerAngles = new Vector3(0, 0, targetss[0]);
-                rotateInfo[1].transform.localEulerAngles = new Vector3(0, 0, targetss[1]);
-                rotateInfo[2].transform.localEulerAngles = new Vector3(0, 0, targetss[2]);
-                rotateInfo[3].transform.localEulerAngles = new Vector3(0, 0, targetss[3]);
-                rotateInfo[0].transform.localRotation.ToAngleAxis(out target[0], out axis[0]);
-                rotateInfo[0].currentRotationZ = Mathf.Round(target[0]);
-                rotateInfo[1].transform.localRotation.ToAngleAxis(out target[1], out axis[1]);
-                rotateInfo[1].currentRotationZ = Mathf.Round(target[1]);
-                rotateInfo[2].transform.localRotation.ToAngleAxis(out target[2], out axis[2]);
-                rotateInfo[2].currentRotationZ = Mathf.Round(target[2]);
-                rotateInfo[3].transform.localRotation.ToAngleAxis(out target[3], out axis[3]);
-                rotateInfo[3].currentRotationZ = Mathf.Round(target[3]);
+                rotateInfo[0].transform.localEulerAngles = new Vector3(0, 0, frameAngles[0]);
+                rotateInfo[1].transform.localEulerAngles = new Vector3(0, 0, frameAngles[1]);
+                rotateInfo[2].transform.localEulerAngles = new Vector3(0, 0, frameAngles[2]);
+                rotateInfo[3].transform.localEulerAngles = new Vector3(0, 0, frameAngles[3]);
+                rotateInfo[0].transform.localRotation.ToAngleAxis(out turnedAngles[0], out axis[0]);
+                rotateInfo[0].currentRotationZ = Mathf.Round(turnedAngles[0]);
+                rotateInfo[1].transform.localRotation.ToAngleAxis(out turnedAngles[1], out axis[1]);
+                rotateInfo[1].currentRotationZ = Mathf.Round(turnedAngles[1]);
+                rotateInfo[2].transform.localRotation.ToAngleAxis(out turnedAngles[2], out axis[2]);
+                rotateInfo[2].currentRotationZ = Mathf.Round(turnedAngles[2]);
+                rotateInfo[3].transform.localRotation.ToAngleAxis(out turnedAngles[3], out axis[3]);
+                rotateInfo[3].currentRotationZ = Mathf.Round(turnedAngles[3]);
                 yield return null;
             }
 
