@@ -136,13 +136,13 @@ namespace DraleRa
 		{
 		}
 		#region Extras
-		private void SortList<T>(List<T> A)
+		private void SortList<T>(List<T> list)
 		{
 			System.Random rnd = new System.Random ();  
-			for (int i = 0; i < A.Count; i++) {
-				T temp = A [i];
-				A.RemoveAt (i);
-				A.Insert(rnd.Next(A.Count), temp); 
+			for (int i = 0; i < list.Count; i++) {
+				T temp = list [i];
+				list.RemoveAt (i);
+				list.Insert(rnd.Next(list.Count), temp); 
 			}
 		}
 

@@ -130,15 +130,15 @@ namespace DraleRa
 
         }
 
-        private void SortList(List<Transform> A)
+        private void SortList(List<Transform> list)
         {
             System.Random rnd = new System.Random();
 
-            for (int index = 0; index < A.Count; index++)
+            for (int index = 0; index < list.Count; index++)
             {
-                Transform value = A[index];
-                A.RemoveAt(index);
-                A.Insert(rnd.Next(A.Count), value);
+                Transform value = list[index];
+                list.RemoveAt(index);
+                list.Insert(rnd.Next(list.Count), value);
             }
         }
 
