@@ -110,17 +110,17 @@ namespace DraleRa
         void RandomNumber()
         {
             currentNum = UnityEngine.Random.Range(11, 100);
-            List<char> tempCharList = new List<char>();
+            List<char> digitChars = new List<char>();
             List<int> numbersIntList = new List<int>();
             string numbersString;
 
             numbersString = currentNum.ToString();
 
             for (int i = 0; i < numbersString.Length; i++)
-                tempCharList.Add(numbersString[i]);
+                digitChars.Add(numbersString[i]);
 
-            for (int i = 0; i < tempCharList.Count; i++)
-                numbersIntList.Add((int)char.GetNumericValue(tempCharList[i]));
+            for (int i = 0; i < digitChars.Count; i++)
+                numbersIntList.Add((int)char.GetNumericValue(digitChars[i]));
 
             firstNumImage.sprite = spriteNumbers[numbersIntList[0]];
             secondNumImage.sprite = spriteNumbers[numbersIntList[1]];
