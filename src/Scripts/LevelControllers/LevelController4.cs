@@ -5,10 +5,6 @@ using UnityEngine;
 
 namespace DraleRa
 {
-	public class Level4ButtonsInfo : MonoBehaviour
-	{
-		public string nameButton;
-	}
     public class LevelController4 : ILevelController
     {
 
@@ -140,13 +136,13 @@ namespace DraleRa
 		{
 		}
 		#region Extras
-		private void SortList<T>(List<T> A)
+		private void SortList<T>(List<T> list)
 		{
 			System.Random rnd = new System.Random ();  
-			for (int i = 0; i < A.Count; i++) {
-				T temp = A [i];
-				A.RemoveAt (i);
-				A.Insert(rnd.Next(A.Count), temp); 
+			for (int i = 0; i < list.Count; i++) {
+				T temp = list [i];
+				list.RemoveAt (i);
+				list.Insert(rnd.Next(list.Count), temp); 
 			}
 		}
 
