@@ -38,7 +38,7 @@ namespace DraleRa
         {
             if (SoundController.Instance != null)
             {
-                SoundController.Instance.PlayMainSound(20);
+                SoundController.Instance.PlayMainSound(GameSound.Win);
             }
             gameController.isWin = true;
             TranslateTexts.YouWinText(countTextUI);
@@ -64,7 +64,7 @@ namespace DraleRa
         {
             if(SoundController.Instance != null)
             {
-                SoundController.Instance.PlayMainSound(19);
+                SoundController.Instance.PlayMainSound(GameSound.Lose);
             }
             yield return new WaitForSeconds(2f);
             leftSpriteMask.enabled = false;

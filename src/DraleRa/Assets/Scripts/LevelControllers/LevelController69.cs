@@ -143,7 +143,7 @@ namespace DraleRa
         {
             if (SoundController.Instance != null)
             {
-                SoundController.Instance.PlayMainSound(20);
+                SoundController.Instance.PlayMainSound(GameSound.Win);
             }
             gameController.isWin = true;
             TranslateTexts.YouWinText(countTextUI);
@@ -169,7 +169,7 @@ namespace DraleRa
             stopkaController.b_gameLoose = true;
             if (SoundController.Instance != null)
             {
-                SoundController.Instance.PlayMainSound(19);
+                SoundController.Instance.PlayMainSound(GameSound.Lose);
             }
             TranslateTexts.GameOverText(countTextUI);
 
