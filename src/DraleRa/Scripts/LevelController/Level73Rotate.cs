@@ -40,14 +40,14 @@ namespace DraleRa
 				{
 					if (SoundController.Instance != null)
 					{
-						SoundController.Instance.PlayOtherSound(8);
+						SoundController.Instance.PlayOtherSound(OtherSound.Swipe);
 					}
 					questItem = raycastHit2D.collider.gameObject;
 					_isRotating = true;
 					Vector3 position = Camera.main.WorldToScreenPoint(questItem.transform.position);
 					position = Input.mousePosition - position;
-					baseAngle = Mathf.Atan2(position.y, position.x) * 57.29578f;
-					baseAngle -= Mathf.Atan2(questItem.transform.right.y, questItem.transform.right.x) * 57.29578f;
+					baseAngle = Mathf.Atan2(position.y, position.x) * Mathf.Rad2Deg;
+					baseAngle -= Mathf.Atan2(questItem.transform.right.y, questItem.transform.right.x) * Mathf.Rad2Deg;
 					startRot = baseAngle;
 					m_signInfo = questItem.GetComponent<Level73SignInfo>();
 				}
@@ -55,37 +55,34 @@ namespace DraleRa
 			if (Input.GetMouseButton(0) && questItem != null && _isRotating && m_signInfo != null)
 			{
 				currentRot = questItem.transform.localEulerAngles.z;
-				Vector3 position2 = Camera.main.WorldToScreenPoint(questItem.transform.position);
-				position2 = Input.mousePosition - position2;
-				float num = Mathf.Atan2(position2.y, position2.x) * 57.29578f - baseAngle;
-				float num2 = Mathf.Sin((num - startRot) * Mathf.Deg2Rad);
-				Quaternion localRotation = questItem.transform.localRotation;
-				localRotation.ToAngleAxis(out rotationZ, out vectorZ);
-				if (num2 < 0f)
+				Vector3 position = Camera.main.WorldToScreenPoint(questItem.transform.position);
+				position = Input.mousePosition - position;
+				float angle = Mathf.Atan2(position.y, position.x) * Mathf.Rad2Deg - baseAngle;
+				float turnSine = Mathf.Sin((angle - startRot) * Mathf.Deg2Rad);
+				questItem.transform.localRotation.ToAngleAxis(out rotationZ, out vectorZ);
+				if (turnSine < 0f)
 				{
 					isRight = true;
 					isLeft = false;
 				}
-				else if (num2 > 0f)
+				else if (turnSine > 0f)
 				{
 					isRight = false;
 					isLeft = true;
 				}
 				if (isRight && m_signInfo.m_rotateInfo == Level73SignInfo.RotateInfo.Right)
 				{
-					questItem.transform.rotation = Quaternion.AngleAxis(num, Vector3.forward);
-					Quaternion localRotation2 = questItem.transform.localRotation;
-					localRotation2.ToAngleAxis(out rotationZ, out vectorZ);
+					questItem.transform.rotation = Quaternion.AngleAxis(angle, Vector3.forward);
+					questItem.transform.localRotation.ToAngleAxis(out rotationZ, out vectorZ);
 				}
 				if (isLeft && m_signInfo.m_rotateInfo == Level73SignInfo.RotateInfo.Left)
 				{
-					questItem.transform.rotation = Quaternion.AngleAxis(num, Vector3.forward);
-					Quaternion localRotation3 = questItem.transform.localRotation;
-					localRotation3.ToAngleAxis(out rotationZ, out vectorZ);
+					questItem.transform.rotation = Quaternion.AngleAxis(angle, Vector3.forward);
+					questItem.transform.localRotation.ToAngleAxis(out rotationZ, out vectorZ);
 				}
 				if (m_signInfo.m_rotateInfo == Level73SignInfo.RotateInfo.Left)
 				{
-					if (num2 < 0f)
+					if (turnSine < 0f)
 					{
 						counter++;
 					}
@@ -114,7 +111,7 @@ namespace DraleRa
 						return;
 					}
 				}
-				if (m_signInfo.m_rotateInfo == Level73SignInfo.RotateInfo.Right && num2 > 0f)
+				if (m_signInfo.m_rotateInfo == Level73SignInfo.RotateInfo.Right && turnSine > 0f)
 				{
 					counter++;
 				}
@@ -143,7 +140,7 @@ namespace DraleRa
 				}
 				else
 				{
-					startRot = num;
+					startRot = angle;
 				}
 			}
 			if (Input.GetMouseButtonUp(0))
