@@ -76,7 +76,7 @@ namespace DraleRa
 
 			// Содержит инфу факта столкновения
 			// с объектом.
-            RaycastHit2D[] hitInfo = null;
+            RaycastHit2D[] hitInfoRight = null;
             RaycastHit2D[] hitInfoLeft = null;
             RaycastHit2D[] hitInfoUp = null;
             RaycastHit2D[] hitInfoDown = null;
@@ -85,23 +85,23 @@ namespace DraleRa
             // смещение берется таким образом
             // чтобы пуск луча был с краёв объекта
             // чтобы не убивать сам объект лучом
-			hitInfo = Physics2D.RaycastAll(new Vector2(transform.position.x + 0.7f, transform.position.y), Vector2.right, rayLength, mask);
+			hitInfoRight = Physics2D.RaycastAll(new Vector2(transform.position.x + 0.7f, transform.position.y), Vector2.right, rayLength, mask);
             hitInfoLeft = Physics2D.RaycastAll(new Vector2(transform.position.x - 0.7f, transform.position.y), Vector2.left, rayLength, mask);
             hitInfoUp = Physics2D.RaycastAll(new Vector2(transform.position.x, transform.position.y + 0.7f), Vector2.up, rayLength, mask);
             hitInfoDown = Physics2D.RaycastAll(new Vector2(transform.position.x, transform.position.y - 0.7f), Vector2.down, rayLength, mask);
 
-            if (hitInfo.Length > 0 || hitInfoLeft.Length > 0 || hitInfoUp.Length > 0 || hitInfoDown.Length > 0)
+            if (hitInfoRight.Length > 0 || hitInfoLeft.Length > 0 || hitInfoUp.Length > 0 || hitInfoDown.Length > 0)
             {
-                if (hitInfo.Length > 0)
+                if (hitInfoRight.Length > 0)
                 {
                     //Right//
-                    for (int i = 0; i < hitInfo.Length; i++)
+                    for (int i = 0; i < hitInfoRight.Length; i++)
                     {
-                        if (hitInfo[i].collider.CompareTag("QuestObject"))
+                        if (hitInfoRight[i].collider.CompareTag("QuestObject"))
                         {
-                            if (hitInfo[i].collider.gameObject.GetComponent<Level78OtherButtonInfo>().m_currentColorInfo == m_levelController.m_currentColorInfo)
+                            if (hitInfoRight[i].collider.gameObject.GetComponent<Level78OtherButtonInfo>().m_currentColorInfo == m_levelController.m_currentColorInfo)
                             {
-                                if (hitInfo[i].collider.gameObject.GetComponent<Level78OtherButtonInfo>().b_isActive)
+                                if (hitInfoRight[i].collider.gameObject.GetComponent<Level78OtherButtonInfo>().b_isActive)
                                 {
                                     ray[0] = true;
 

@@ -112,12 +112,12 @@ namespace DraleRa
 			m_itemKnifeSprite.SetActive(false);
 		}
 
-		public void f_EndTapObject(GameObject obj, Level73SignInfo singInfo, float currentRotZ)
+		public void f_EndTapObject(GameObject obj, Level73SignInfo signInfo, float currentRotZ)
 		{
 			if (obj != null && currentRotZ < 4f)
 			{
 				print("MoveToEndPos");
-				StartCoroutine(EnumRotateObj(obj, singInfo));
+				StartCoroutine(EnumRotateObj(obj, signInfo));
 			}
 		}
 

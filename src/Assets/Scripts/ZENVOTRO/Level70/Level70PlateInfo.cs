@@ -17,9 +17,9 @@ namespace DraleRa {
 		#region public methods
 		public void CheckDistanceBetweenHookAndPlate() {
 
-			float weight = Vector3.Distance (m_hook.localPosition, m_plate.localPosition);
-			print (weight);
-			if (weight < 3.1f && m_level70HookInfo.gameObject.activeSelf) {
+			float distance = Vector3.Distance (m_hook.localPosition, m_plate.localPosition);
+			print (distance);
+			if (distance < 3.1f && m_level70HookInfo.gameObject.activeSelf) {
 				m_hookObjectCollider.enabled = false;
 				m_buttons.SetActive (true);
 				m_plate.DOLocalMove (new Vector3 (0, 2.25f, 0), 0.5f);

@@ -112,18 +112,18 @@ namespace DraleRa
 
 		public override void		SwipeObject(GameObject obj)
 		{
-			Level70HookInfo info70 = obj.GetComponent<Level70HookInfo>();
-			Level70PlateInfo plate70 = obj.GetComponent<Level70PlateInfo>();
+			Level70HookInfo hookInfo = obj.GetComponent<Level70HookInfo>();
+			Level70PlateInfo plateInfo = obj.GetComponent<Level70PlateInfo>();
 
-			if(info70 != null) {
+			if(hookInfo != null) {
 				if(touchController.IsSwiping(SwipeDirection.Down) 
 					|| touchController.IsSwiping(SwipeDirection.LeftDown)
 					|| touchController.IsSwiping(SwipeDirection.RightDown)) {
 
-					info70.f_SwipeMoveObject();
+					hookInfo.f_SwipeMoveObject();
 				}	
 			}
-			if(plate70 != null) {
+			if(plateInfo != null) {
 				if(touchController.IsSwiping(SwipeDirection.Up) 
 					|| touchController.IsSwiping(SwipeDirection.LeftUp)
 					|| touchController.IsSwiping(SwipeDirection.RightUp)) {

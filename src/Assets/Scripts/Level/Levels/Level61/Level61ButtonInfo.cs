@@ -9,7 +9,7 @@ namespace DraleRa
 
         public void ChangeSprite()
         {
-            info.b_isWin = SetWin();
+            info.b_isWin = IsWin();
             info.m_spriteRenderer.sprite = info.m_levelController61.l_sprites[info.m_counter];
             info.m_counter++;
             if(info.m_counter >= info.m_levelController61.l_sprites.Count)
@@ -38,7 +38,7 @@ namespace DraleRa
             }
         }
 
-        private bool SetWin()
+        private bool IsWin()
         {
             if(info.b_isWinButton && info.m_counter == info.m_winCount)
             {

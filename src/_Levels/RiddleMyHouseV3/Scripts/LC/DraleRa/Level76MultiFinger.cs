@@ -18,7 +18,7 @@ namespace DraleRa
         private float swipeResistanceX = 20.0f;
 
         private Vector2[]   m_touchPositionOne = new Vector2[2];
-        private Vector2[] direction = new[] { new Vector2(0, 0), new Vector2(0, 0) };
+        private Vector2[] swipeVector = new[] { new Vector2(0, 0), new Vector2(0, 0) };
 
         private void Update()
         {
@@ -46,10 +46,10 @@ namespace DraleRa
                         case TouchPhase.Moved:
                             break;
                         case TouchPhase.Ended:
-                            direction[i] = m_touchPositionOne[i] - touch.position;
+                            swipeVector[i] = m_touchPositionOne[i] - touch.position;
 
-                            if (Mathf.Abs(direction[i].x) > swipeResistanceX)
-                                Direction[i] |= (direction[i].x < 0) ? SwipeDirection.Right : SwipeDirection.Left;
+                            if (Mathf.Abs(swipeVector[i].x) > swipeResistanceX)
+                                Direction[i] |= (swipeVector[i].x < 0) ? SwipeDirection.Right : SwipeDirection.Left;
 
                             if (m_SwipedObj.Count > 0) 
                             {
