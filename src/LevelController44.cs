@@ -122,7 +122,7 @@ namespace DraleRa {
 
             if (SoundController.Instance != null)
             {
-                SoundController.Instance.PlayMainSound(20);
+                SoundController.Instance.PlayMainSound(GameSound.Win);
             }
 
             gameController.isWin = true;
@@ -151,7 +151,7 @@ namespace DraleRa {
 
             if (SoundController.Instance != null)
             {
-                SoundController.Instance.PlayMainSound(19);
+                SoundController.Instance.PlayMainSound(GameSound.Lose);
             }
 
             TranslateTexts.GameOverText(countTextUI);

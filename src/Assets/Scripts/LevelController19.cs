@@ -164,7 +164,7 @@ namespace DraleRa
         {
             if (SoundController.Instance != null)
             {
-                SoundController.Instance.PlayMainSound(20);
+                SoundController.Instance.PlayMainSound(GameSound.Win);
             }
 
             gameController.isWin = true;
@@ -193,7 +193,7 @@ namespace DraleRa
         {
             if (SoundController.Instance != null)
             {
-                SoundController.Instance.PlayMainSound(19);
+                SoundController.Instance.PlayMainSound(GameSound.Lose);
             }
 
             yield return new WaitForSeconds(2f);

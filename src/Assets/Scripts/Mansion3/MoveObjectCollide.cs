@@ -32,7 +32,7 @@ namespace DraleRa
             safeCrackerController.StopQuestObject();
             if (SoundController.Instance != null)
             {
-                SoundController.Instance.PlayMainSound(19);
+                SoundController.Instance.PlayMainSound(GameSound.Lose);
             }
 
             yield return new WaitForSeconds(1.5f);

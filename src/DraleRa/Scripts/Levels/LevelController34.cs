@@ -180,7 +180,7 @@ namespace DraleRa
         IEnumerator EnumFinish()
         {
             if (SoundController.Instance != null)
-                SoundController.Instance.PlayMainSound(20);
+                SoundController.Instance.PlayMainSound(GameSound.Win);
             gameController.isWin = true;
             TranslateTexts.YouWinText(countTextUI);
             countTextUI.transform.localScale = Vector3.one;
@@ -204,7 +204,7 @@ namespace DraleRa
         IEnumerator EnumGameOver()
         {
             if (SoundController.Instance != null)
-                SoundController.Instance.PlayMainSound(19);
+                SoundController.Instance.PlayMainSound(GameSound.Lose);
             yield return new WaitForSeconds(2);
             leftSpriteMask.enabled = false;
             rightSpriteMask.enabled = false;

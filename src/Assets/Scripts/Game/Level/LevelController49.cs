@@ -210,7 +210,7 @@ namespace DraleRa
         {
             if (SoundController.Instance != null)
             {
-                SoundController.Instance.PlayMainSound(20);
+                SoundController.Instance.PlayMainSound(GameSound.Win);
             }
 
             gameController.isWin = true;
@@ -241,7 +241,7 @@ namespace DraleRa
         {
             if (SoundController.Instance != null)
             {
-                SoundController.Instance.PlayMainSound(19);
+                SoundController.Instance.PlayMainSound(GameSound.Lose);
             }
 
             yield return new WaitForSeconds(2f);

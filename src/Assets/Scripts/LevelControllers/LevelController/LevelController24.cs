@@ -142,7 +142,7 @@ namespace DraleRa
         {
             if (SoundController.Instance != null)
             {
-                SoundController.Instance.PlayMainSound(20);
+                SoundController.Instance.PlayMainSound(GameSound.Win);
             }
             gameController.isWin = true;
             TranslateTexts.YouWinText(countTextUI);
@@ -167,7 +167,7 @@ namespace DraleRa
             stopkaController.b_gameLoose = true;
             if (SoundController.Instance != null)
             {
-                SoundController.Instance.PlayMainSound(19);
+                SoundController.Instance.PlayMainSound(GameSound.Lose);
             }
             TranslateTexts.GameOverText(countTextUI);
             countTextUI.transform.localScale = Vector3.one;

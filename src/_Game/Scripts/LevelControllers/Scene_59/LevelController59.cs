@@ -102,7 +102,7 @@ puzzleDisplay.allPuzzleTile.ForEach(p => {
 	}
 });
 if (SoundController.Instance != null) {
-	SoundController.Instance.PlayMainSound(20);
+	SoundController.Instance.PlayMainSound(GameSound.Win);
 }
 gameController.isWin = true;
 TranslateTexts.YouWinText (countTextUI);
@@ -127,7 +127,7 @@ puzzleDisplay.allPuzzleTile.ForEach(p => {
 	}
 });
 if (SoundController.Instance != null) {
-	SoundController.Instance.PlayMainSound(19);
+	SoundController.Instance.PlayMainSound(GameSound.Lose);
 }
 TranslateTexts.GameOverText (countTextUI);
 countTextUI.transform.localScale = Vector3.one;

@@ -194,7 +194,7 @@ namespace DraleRa
 
             if (SoundController.Instance != null)
             {
-                SoundController.Instance.PlayMainSound(20);
+                SoundController.Instance.PlayMainSound(GameSound.Win);
             }
 
             gameController.isWin = true;
@@ -229,7 +229,7 @@ namespace DraleRa
 
             if (SoundController.Instance != null)
             {
-                SoundController.Instance.PlayMainSound(19);
+                SoundController.Instance.PlayMainSound(GameSound.Lose);
             }
 
             TranslateTexts.GameOverText(countTextUI);

@@ -167,7 +167,7 @@ namespace DraleRa
         {
             if (SoundController.Instance != null)
             {
-                SoundController.Instance.PlayMainSound(20);
+                SoundController.Instance.PlayMainSound(GameSound.Win);
             }
 
             gameController.isWin = true;
@@ -197,7 +197,7 @@ namespace DraleRa
 
             if (SoundController.Instance != null)
             {
-                SoundController.Instance.PlayMainSound(19);
+                SoundController.Instance.PlayMainSound(GameSound.Lose);
             }
 
             TranslateTexts.GameOverText(countTextUI);
