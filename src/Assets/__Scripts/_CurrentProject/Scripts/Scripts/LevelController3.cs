@@ -151,11 +151,11 @@ namespace DraleRa {
 
         #endregion
 
-        void FadeLamp (int num, bool fade) {
+        void FadeLamp (int lampIndex, bool fade) {
             if (fade) {
-                lightList[num].DOFade (1f, 0.2f);
+                lightList[lampIndex].DOFade (1f, 0.2f);
             } else {
-                lightList[num].DOFade (0f, 0.2f);
+                lightList[lampIndex].DOFade (0f, 0.2f);
             }
         }
 
